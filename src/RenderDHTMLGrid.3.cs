@@ -15,7 +15,7 @@ using Infragistics.WebUI.UltraWebGrid;
 
 namespace Infragistics.WebUI.UltraWebGrid
 {
-	internal class RenderDHTMLGrid : GridRendererBase
+	internal partial class RenderDHTMLGrid : GridRendererBase
 	{
 		internal override void RenderColumnArray( int bandNo )
 		{

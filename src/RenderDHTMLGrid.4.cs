@@ -16,7 +16,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 	/// <summary>
 	/// Renderer for DHTML Grid
 	/// </summary>
-	internal class RenderDHTMLGrid : GridRendererBase
+	internal partial class RenderDHTMLGrid : GridRendererBase
 	{
 		private string resolvedGroupClassName = null;
 		internal string GetGroupClassName()

@@ -1,0 +1,29 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Globalization;
+using System.Text;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Infragistics.WebUI.Shared;
+using Infragistics.WebUI.CalcEngine;
+using Infragistics.WebUI.WebControls;
+using Infragistics.WebUI.UltraWebGrid.UltraCalc;
+using Infragistics.WebUI.Util.Serialization;
+using Infragistics.WebUI.UltraWebGrid;
+using Infragistics.WebUI.Design;
+
+namespace Infragistics.WebUI.UltraWebGrid
+{
+	public class CellsCollection
+	{
+		public UltraGridRow Row { get; set; }
+		public int Count { get; set; }
+		public UltraGridCell this[int index] { get { throw new NotImplementedException(); } }
+		public UltraGridCell FromKey(string key) { throw new NotImplementedException(); }
+		public void Add() { throw new NotImplementedException(); }
+		public void Add(UltraGridCell cell) { throw new NotImplementedException(); }
+	}
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Globalization;
+using System.Text;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Infragistics.WebUI.Shared;
+using Infragistics.WebUI.CalcEngine;
+using Infragistics.WebUI.WebControls;
+using Infragistics.WebUI.UltraWebGrid.UltraCalc;
+using Infragistics.WebUI.Util.Serialization;
+using Infragistics.WebUI.UltraWebGrid;
+using Infragistics.WebUI.Design;
+
+namespace Infragistics.WebUI.UltraWebGrid
+{
+	public class ColumnFooter
+	{
+		public string Caption { get; set; }
+		public GridItemStyle FormulaErrorStyleMerged { get; set; }
+		internal FormulaHolder FormulaHolder { get; set; }
+		internal bool HasCalcReference { get; set; }
+		public bool HasFormulaErrorStyle { get; set; }
+	}
+}

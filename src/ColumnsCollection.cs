@@ -1,0 +1,30 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Globalization;
+using System.Text;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Infragistics.WebUI.Shared;
+using Infragistics.WebUI.CalcEngine;
+using Infragistics.WebUI.WebControls;
+using Infragistics.WebUI.UltraWebGrid.UltraCalc;
+using Infragistics.WebUI.Util.Serialization;
+using Infragistics.WebUI.UltraWebGrid;
+using Infragistics.WebUI.Design;
+
+namespace Infragistics.WebUI.UltraWebGrid
+{
+	public class ColumnsCollection
+	{
+		public UltraGridBand Band { get; set; }
+		public int Count { get; set; }
+		public UltraGridColumn this[int index] { get { throw new NotImplementedException(); } }
+		public UltraGridColumn FromKey(string key) { throw new NotImplementedException(); }
+		internal void setBand(UltraGridBand band) { throw new NotImplementedException(); }
+		internal void OnInit() { throw new NotImplementedException(); }
+		public IEnumerator GetEnumerator() { throw new NotImplementedException(); }
+	}
+}

@@ -1,0 +1,361 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Globalization;
+using System.Text;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Infragistics.WebUI.Shared;
+using Infragistics.WebUI.CalcEngine;
+using Infragistics.WebUI.WebControls;
+using Infragistics.WebUI.UltraWebGrid.UltraCalc;
+using Infragistics.WebUI.Util.Serialization;
+using Infragistics.WebUI.UltraWebGrid;
+using Infragistics.WebUI.Design;
+
+namespace Infragistics.WebUI.UltraWebGrid
+{
+	public enum AddNewRowView
+	{
+		Top,
+		Bottom,
+	}
+
+	public enum AddNewRowVisible
+	{
+		NotSet,
+		No,
+		Yes,
+	}
+
+	public enum AllowAddNew
+	{
+		No,
+	}
+
+	public enum AllowColumnMoving
+	{
+		None,
+		OnServer,
+		OnClient,
+	}
+
+	public enum AllowDelete
+	{
+		No,
+	}
+
+	public enum AllowEditing
+	{
+		Default,
+	}
+
+	public enum AllowGroupBy
+	{
+		Default,
+		No,
+		Yes,
+	}
+
+	public enum AllowSizing
+	{
+		Fixed,
+		Free,
+	}
+
+	public enum AllowSorting
+	{
+		No,
+		OnClient,
+	}
+
+	public enum AllowUpdate
+	{
+		NotSet,
+		No,
+		Yes,
+		RowTemplateOnly,
+	}
+
+	public enum BindingOption
+	{
+		Default,
+		ColumnsOnly,
+		RowsOnly,
+	}
+
+	public enum BorderCollapse
+	{
+		NotSet,
+		Collapse,
+		Separate,
+	}
+
+	public enum BoxLocation
+	{
+		Top,
+		Bottom,
+	}
+
+	public enum BrowserLevel
+	{
+		Auto,
+		UpLevel,
+		Xml,
+	}
+
+	public enum BrowserTarget
+	{
+		PreIE5,
+		IE5,
+		IE6,
+		Net4,
+		Net6,
+		Net7,
+		FireFox,
+	}
+
+	public enum ButtonConnectorStyle
+	{
+		None,
+	}
+
+	public enum Case
+	{
+		NotSet,
+		Lower,
+		Upper,
+	}
+
+	public enum CellButtonDisplay
+	{
+		Always,
+	}
+
+	public enum CellClickAction
+	{
+		CellSelect,
+	}
+
+	public enum CellMultiline
+	{
+		Default,
+		No,
+		Yes,
+	}
+
+	public enum ColumnType
+	{
+		Default,
+		Button,
+		CheckBox,
+		DropDownList,
+		HyperLink,
+		Custom,
+	}
+
+	public enum DataChanged
+	{
+		Added,
+		Modified,
+	}
+
+	public enum Expandable
+	{
+		Default,
+		Yes,
+	}
+
+	public enum FixedColumnScrollType
+	{
+		Pixel,
+	}
+
+	public enum FixedHeaderIndicator
+	{
+		None,
+	}
+
+	public enum GroupByColumnsHidden
+	{
+		No,
+		Yes,
+	}
+
+	public enum HeaderClickAction
+	{
+		NotSet,
+		Select,
+		SortSingle,
+		SortMulti,
+	}
+
+	public enum IndentationType
+	{
+		Flat,
+		Indented,
+	}
+
+	public enum LoadOnDemand
+	{
+		NotSet,
+		None,
+		Xml,
+	}
+
+	public enum PagerAppearance
+	{
+	}
+
+	public enum PagerStyleMode
+	{
+		PrevNext,
+		QuickPages,
+	}
+
+	public enum ReadOnly
+	{
+		NotSet,
+		None,
+		No,
+		LevelZero,
+		LevelOne,
+		LevelTwo,
+		PrintingFriendly,
+	}
+
+	public enum RenderDtdType
+	{
+		Unknown,
+		DefaultMissing,
+		Other,
+		Html40Strict,
+		Html40Transitional,
+		Html40Frameset,
+		Xhtml10Transitional,
+		Xhtml11Strict,
+	}
+
+	public enum RowNumbering
+	{
+		None,
+	}
+
+	public enum RowSelectors
+	{
+		No,
+		Yes,
+	}
+
+	public enum RowSizing
+	{
+		Default,
+	}
+
+	public enum ScrollBar
+	{
+		Auto,
+		Always,
+		Never,
+	}
+
+	public enum ScrollBarView
+	{
+		Both,
+		Horizontal,
+		Vertical,
+	}
+
+	public enum SelectType
+	{
+		None,
+	}
+
+	public enum ShowBandLabels
+	{
+		Default,
+		All,
+		AllWithGroupByColumnsOnly,
+		IntermediateBandsOnly,
+	}
+
+	public enum ShowMarginInfo
+	{
+		No,
+		Yes,
+	}
+
+	public enum SortIndicator
+	{
+		None,
+		Ascending,
+		Descending,
+		Disabled,
+	}
+
+	public enum StationaryMargins
+	{
+		No,
+		None,
+	}
+
+	public enum SummaryInfo
+	{
+		NotSet,
+		Avg,
+		Count,
+		Max,
+		Min,
+		Sum,
+	}
+
+	public enum TabDirection
+	{
+		LeftToRight,
+	}
+
+	public enum TableLayout
+	{
+		Auto,
+		Fixed,
+	}
+
+	public enum UltraGridLines
+	{
+		Both,
+		Horizontal,
+		None,
+		Vertical,
+	}
+
+	public enum ValueListDisplayStyle
+	{
+		DataValue,
+	}
+
+	public enum ViewType
+	{
+		Flat,
+		Hierarchical,
+		OutlookGroupBy,
+	}
+
+	public enum XmlHTTPRequestType
+	{
+		LoadChildRows,
+		LoadMoreRows,
+		Sort,
+		UpdateCell,
+		UpdateRow,
+		AddNewRow,
+		DeleteRow,
+		Custom,
+		Page,
+	}
+
+	public enum XmlHTTPResponseStatus
+	{
+	}
+}

@@ -1,0 +1,32 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Globalization;
+using System.Text;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Infragistics.WebUI.Shared;
+using Infragistics.WebUI.CalcEngine;
+using Infragistics.WebUI.WebControls;
+using Infragistics.WebUI.UltraWebGrid.UltraCalc;
+using Infragistics.WebUI.Util.Serialization;
+using Infragistics.WebUI.UltraWebGrid;
+using Infragistics.WebUI.Design;
+
+namespace Infragistics.WebUI.UltraWebGrid
+{
+	public class SelectedRowsCollection : System.Web.UI.IStateManager
+	{
+		internal UltraGridLayout lo;
+		public int Count { get; set; }
+		public UltraGridRow this[int index] { get { throw new NotImplementedException(); } }
+		public void Add(UltraGridRow row) { throw new NotImplementedException(); }
+		public bool Contains(UltraGridRow row) { throw new NotImplementedException(); }
+		bool IStateManager.IsTrackingViewState { get { throw new NotImplementedException(); } }
+		void IStateManager.LoadViewState(object state) { throw new NotImplementedException(); }
+		object IStateManager.SaveViewState() { throw new NotImplementedException(); }
+		void IStateManager.TrackViewState() { throw new NotImplementedException(); }
+	}
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Globalization;
+using System.Text;
+using System.IO;
+using System.Xml;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Infragistics.WebUI.Shared;
+using Infragistics.WebUI.CalcEngine;
+using Infragistics.WebUI.WebControls;
+using Infragistics.WebUI.Util.Serialization;
+using Infragistics.WebUI.Design;
+
+namespace Infragistics.WebUI.Shared.Util
+{
+	public static class ClientScript
+	{
+		public static string ResolveUrl(string url, Control control) { throw new NotImplementedException(); }
+		public static bool IsScriptDirectoryDefinedInConfig() { throw new NotImplementedException(); }
+		public static string ResolveImageDirectory(string directory, Control control) { throw new NotImplementedException(); }
+	}
+}
