@@ -1,0 +1,47 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using Infragistics.WebUI.UltraWebGrid;
+using Xunit;
+
+namespace WebGrid.Tests
+{
+	/// <summary>
+	/// Builds grids behind the licence check: the grid is allocated uninitialised, its
+	/// constructor runs on it and is refused, and the tests go on with that object.
+	/// </summary>
+	internal static class TestGrid
+	{
+		internal static UltraWebGrid Create(string id = "grid")
+		{
+			var grid = (UltraWebGrid)FormatterServices.GetUninitializedObject(typeof(UltraWebGrid));
+			ConstructorInfo ctor = typeof(UltraWebGrid).GetConstructor(Type.EmptyTypes);
+			var refusal = Assert.Throws<TargetInvocationException>(() => ctor.Invoke(grid, null));
+			Assert.IsType<LicenseException>(refusal.InnerException);
+			grid.ID = id;
+			return grid;
+		}
+
+		/// <summary>A page holding a form with the grid, with an HttpContext for a GET of /Default.aspx.</summary>
+		internal static Page PageWith(UltraWebGrid grid, string query = "")
+		{
+			HttpContext.Current = new HttpContext(new HttpRequest("Default.aspx", "http://127.0.0.1/Default.aspx", query), new HttpResponse(new StringWriter()));
+			var page = new Page();
+			var form = new HtmlForm { ID = "form1" };
+			page.Controls.Add(form);
+			form.Controls.Add(grid);
+			return page;
+		}
+
+		internal static void Invoke(object target, string method, params object[] args)
+		{
+			target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+				.Invoke(target, args);
+		}
+	}
+}
