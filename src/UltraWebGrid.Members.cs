@@ -19,44 +19,62 @@ namespace Infragistics.WebUI.UltraWebGrid
 {
 	public partial class UltraWebGrid
 	{
-		public BandsCollection Bands { get; set; }
-		internal BindingOption BindingOption { get; set; }
-		internal string BoundDataSourceID { get; set; }
-		internal ClientMachine Client { get; set; }
-		internal string dtdRowVertAlign;
-		internal bool IsXmlHttpRequest { get; set; }
-		internal string SortOrder { get; set; }
-		internal static readonly CultureInfo USCulture;
+		#region Properties over the backing fields
+		/// <summary>The bands of the grid's layout.</summary>
+		[Browsable(false)]
+		public BandsCollection Bands
+		{
+			get { return this.DisplayLayout.Bands; }
+		}
+
+		/// <summary>Which parts a data bind builds: columns, rows or both.</summary>
+		internal BindingOption BindingOption
+		{
+			get { return this.bindingOption; }
+			set { this.bindingOption = value; }
+		}
+
+		/// <summary>The DataSourceID the grid was bound through when it was initialized.</summary>
+		internal string BoundDataSourceID
+		{
+			get { return this.boundDataSourceID; }
+			set { this.boundDataSourceID = value; }
+		}
+
+		/// <summary>The requesting browser, as the renderers test it.</summary>
+		internal ClientMachine Client
+		{
+			get
+			{
+				if (this._Client == null)
+					this._Client = new ClientMachine(this.Context != null ? this.Context.Request.UserAgent : null);
+				return this._Client;
+			}
+		}
+
+		/// <summary>The row attribute that carries a row's height in XHTML documents.</summary>
+		internal string dtdRowVertAlign = "height";
+
+		/// <summary>True while the grid answers an XmlHttp (callback) request.</summary>
+		internal bool IsXmlHttpRequest
+		{
+			get { return this.isXmlHttpRequest; }
+			set { this.isXmlHttpRequest = value; }
+		}
+
+		/// <summary>The sort order the client asked for, DataView style ("Key DESC, Key2").</summary>
+		internal string SortOrder
+		{
+			get { return this._sortOrder; }
+			set { this._sortOrder = value; }
+		}
+
+		/// <summary>The culture in which values travel between the client and the server.</summary>
+		internal static readonly CultureInfo USCulture = new CultureInfo("en-US", false);
+		#endregion
+
 		internal DataSourceView GetDataSourceView() { throw new NotImplementedException(); }
 		internal object[] CreateDataKeyArray(UltraGridBand band, string[] keys) { throw new NotImplementedException(); }
 		internal void SetCellValue(UltraGridCell cell, string value, CultureInfo culture) { throw new NotImplementedException(); }
-		internal bool OnInitializeDataSource() { throw new NotImplementedException(); }
-		internal bool OnXmlHTTPRequest(XmlHTTPRequestType type, UltraGridBand band, UltraGridColumn column, int rowIndex, object[] dataKey, object param) { throw new NotImplementedException(); }
-		internal bool OnXmlHTTPRequest(XmlHTTPRequestType type, UltraGridBand band, UltraGridColumn column, int rowIndex, string dataKey, object param) { throw new NotImplementedException(); }
-		internal void OnUpdateCell(UltraGridCell cell, object oldValue) { throw new NotImplementedException(); }
-		internal bool OnAddRow(UltraGridRow row) { throw new NotImplementedException(); }
-		internal bool OnUpdateRow(UltraGridRow row, object oldRow) { throw new NotImplementedException(); }
-		internal bool OnUpdateRowBatch(UltraGridRow row, UltraGridRow oldRow) { throw new NotImplementedException(); }
-		internal bool OnDeleteRow(UltraGridRow row, int rowIndex) { throw new NotImplementedException(); }
-		internal bool OnPageIndexChanged(int newIndex, int oldIndex) { throw new NotImplementedException(); }
-		internal void OnUpdateGrid(UltraWebGrid grid) { throw new NotImplementedException(); }
-		internal bool ActiveCellChangeHandled() { throw new NotImplementedException(); }
-		internal bool ActiveRowChangeHandled() { throw new NotImplementedException(); }
-		internal bool AddRowHandled() { throw new NotImplementedException(); }
-		internal bool ClickCellButtonHandled() { throw new NotImplementedException(); }
-		internal bool ClickHandled() { throw new NotImplementedException(); }
-		internal bool CollapseRowHandled() { throw new NotImplementedException(); }
-		internal bool DblClickHandled() { throw new NotImplementedException(); }
-		internal bool DeleteRowHandled() { throw new NotImplementedException(); }
-		internal bool ExpandRowHandled() { throw new NotImplementedException(); }
-		internal bool InitializeDataSourceHandled() { throw new NotImplementedException(); }
-		internal bool MoveRowHandled() { throw new NotImplementedException(); }
-		internal bool SelectedCellsChangeHandled() { throw new NotImplementedException(); }
-		internal bool SelectedColumnsChangeHandled() { throw new NotImplementedException(); }
-		internal bool SelectedRowsChangeHandled() { throw new NotImplementedException(); }
-		internal bool SortColumnHandled() { throw new NotImplementedException(); }
-		internal bool UpdateCellHandled() { throw new NotImplementedException(); }
-		internal bool UpdateRowHandled() { throw new NotImplementedException(); }
-		internal bool XmlHTTPRequestHandled() { throw new NotImplementedException(); }
 	}
 }

@@ -1,25 +1,17 @@
-using System;
-using System.Collections;
-using System.ComponentModel;
-using System.Data;
-using System.Drawing;
-using System.Globalization;
-using System.Text;
-using System.IO;
-using System.Xml;
-using System.Web.UI;
-using System.Web.UI.WebControls;
-using Infragistics.WebUI.Shared;
-using Infragistics.WebUI.CalcEngine;
-using Infragistics.WebUI.WebControls;
-using Infragistics.WebUI.Util.Serialization;
-using Infragistics.WebUI.Design;
-
+// Stand-in for the maker's web-controls library (Infragistics.WebUI.WebControls): what the
+// requesting browser is, read from its user-agent string.
 namespace Infragistics.WebUI.WebControls
 {
 	public class ClientMachine
 	{
-		public bool IsIE { get; set; }
-		public bool IsIE7 { get; set; }
+		public ClientMachine(string userAgent)
+		{
+			string agent = userAgent ?? string.Empty;
+			this.IsIE = agent.Contains("MSIE") || agent.Contains("Trident/");
+			this.IsIE7 = agent.Contains("MSIE 7.");
+		}
+
+		public bool IsIE { get; }
+		public bool IsIE7 { get; }
 	}
 }
