@@ -1,28 +1,56 @@
 using System;
-using System.Collections;
-using System.ComponentModel;
-using System.Data;
-using System.Drawing;
-using System.Globalization;
-using System.Text;
-using System.Web.UI;
-using System.Web.UI.WebControls;
-using Infragistics.WebUI.Shared;
-using Infragistics.WebUI.CalcEngine;
-using Infragistics.WebUI.WebControls;
 using Infragistics.WebUI.UltraWebGrid.UltraCalc;
-using Infragistics.WebUI.Util.Serialization;
-using Infragistics.WebUI.UltraWebGrid;
-using Infragistics.WebUI.Design;
 
 namespace Infragistics.WebUI.UltraWebGrid
 {
+	/// <summary>
+	/// The footer of a column. Its settings are kept in the column's view state.
+	/// </summary>
 	public class ColumnFooter
 	{
-		public string Caption { get; set; }
-		public GridItemStyle FormulaErrorStyleMerged { get; set; }
-		internal FormulaHolder FormulaHolder { get; set; }
-		internal bool HasCalcReference { get; set; }
-		public bool HasFormulaErrorStyle { get; set; }
+		private readonly UltraGridColumn column;
+		private FormulaHolder formulaHolder;
+
+		internal ColumnFooter(UltraGridColumn column)
+		{
+			this.column = column;
+		}
+
+		public string Caption
+		{
+			get { return column.Get<string>("FooterCaption", null); }
+			set { column.ViewState["FooterCaption"] = value; }
+		}
+
+		internal FormulaHolder FormulaHolder
+		{
+			get
+			{
+				if (formulaHolder == null)
+					formulaHolder = new FormulaHolder();
+				return formulaHolder;
+			}
+		}
+
+		/// <summary>True once the footer takes part in the calc network.</summary>
+		internal bool HasCalcReference
+		{
+			get { return formulaHolder != null; }
+		}
+
+		public GridItemStyle FormulaErrorStyle
+		{
+			get { return column.styles.Get(UltraGridColumn.FooterFormulaErrorSlot, column.Grid); }
+		}
+
+		public bool HasFormulaErrorStyle
+		{
+			get { return column.styles.Has(UltraGridColumn.FooterFormulaErrorSlot); }
+		}
+
+		public GridItemStyle FormulaErrorStyleMerged
+		{
+			get { return column.styles.Merged(UltraGridColumn.FooterFormulaErrorSlot, column.Band.Layout, column.Band.Layout.FormulaErrorStyleDefault); }
+		}
 	}
 }

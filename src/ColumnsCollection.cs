@@ -1,30 +1,125 @@
 using System;
 using System.Collections;
-using System.ComponentModel;
-using System.Data;
-using System.Drawing;
-using System.Globalization;
-using System.Text;
 using System.Web.UI;
-using System.Web.UI.WebControls;
-using Infragistics.WebUI.Shared;
-using Infragistics.WebUI.CalcEngine;
-using Infragistics.WebUI.WebControls;
-using Infragistics.WebUI.UltraWebGrid.UltraCalc;
-using Infragistics.WebUI.Util.Serialization;
-using Infragistics.WebUI.UltraWebGrid;
-using Infragistics.WebUI.Design;
 
 namespace Infragistics.WebUI.UltraWebGrid
 {
-	public class ColumnsCollection
+	/// <summary>
+	/// The columns of a band, in cell order.
+	/// </summary>
+	public class ColumnsCollection : IStateManager
 	{
-		public UltraGridBand Band { get; set; }
-		public int Count { get; set; }
-		public UltraGridColumn this[int index] { get { throw new NotImplementedException(); } }
-		public UltraGridColumn FromKey(string key) { throw new NotImplementedException(); }
-		internal void setBand(UltraGridBand band) { throw new NotImplementedException(); }
-		internal void OnInit() { throw new NotImplementedException(); }
-		public IEnumerator GetEnumerator() { throw new NotImplementedException(); }
+		private readonly ArrayList columns = new ArrayList();
+		private UltraGridBand band;
+		private bool isTrackingViewState;
+
+		public UltraGridBand Band
+		{
+			get { return band; }
+		}
+
+		internal void setBand(UltraGridBand band)
+		{
+			this.band = band;
+		}
+
+		public int Count
+		{
+			get { return columns.Count; }
+		}
+
+		/// <summary>The column at index, or null past the end.</summary>
+		public UltraGridColumn this[int index]
+		{
+			get { return index >= 0 && index < columns.Count ? (UltraGridColumn)columns[index] : null; }
+		}
+
+		/// <summary>The column with the key, or null.</summary>
+		public UltraGridColumn FromKey(string key)
+		{
+			foreach (UltraGridColumn column in columns)
+				if (column.Key == key)
+					return column;
+			return null;
+		}
+
+		/// <summary>Appends the column and makes this its collection; a column added while tracking is saved whole.</summary>
+		public void Add(UltraGridColumn column)
+		{
+			column.setPrimaryCollection(this);
+			columns.Add(column);
+			if (isTrackingViewState)
+			{
+				((IStateManager)column).TrackViewState();
+				column.SetDirty();
+			}
+		}
+
+		internal int IndexOf(UltraGridColumn column)
+		{
+			return columns.IndexOf(column);
+		}
+
+		/// <summary>Instantiates the header and footer templates of the templated columns.</summary>
+		internal void OnInit()
+		{
+			foreach (UltraGridColumn column in columns)
+			{
+				TemplatedColumn templated = column as TemplatedColumn;
+				if (templated != null)
+					templated.InstantiateTemplates();
+			}
+		}
+
+		public IEnumerator GetEnumerator()
+		{
+			return columns.GetEnumerator();
+		}
+
+		internal void CopyFrom(ColumnsCollection source)
+		{
+			columns.Clear();
+			foreach (UltraGridColumn column in source)
+			{
+				UltraGridColumn copy = (UltraGridColumn)Activator.CreateInstance(column.GetType());
+				Add(copy);
+				copy.CopyFrom(column);
+			}
+		}
+
+		#region IStateManager implementation
+
+		bool IStateManager.IsTrackingViewState
+		{
+			get { return isTrackingViewState; }
+		}
+
+		/// <summary>Restores each column's state, adding the columns that the saved state has beyond these.</summary>
+		void IStateManager.LoadViewState(object savedState)
+		{
+			object[] states = (object[])savedState;
+			for (int i = 0; i < states.Length; i++)
+			{
+				if (i == columns.Count)
+					Add(new UltraGridColumn());
+				((IStateManager)this[i]).LoadViewState(states[i]);
+			}
+		}
+
+		object IStateManager.SaveViewState()
+		{
+			object[] states = new object[columns.Count];
+			for (int i = 0; i < states.Length; i++)
+				states[i] = ((IStateManager)this[i]).SaveViewState();
+			return states;
+		}
+
+		void IStateManager.TrackViewState()
+		{
+			isTrackingViewState = true;
+			foreach (IStateManager column in columns)
+				column.TrackViewState();
+		}
+		#endregion IStateManager implementation
 	}
 }

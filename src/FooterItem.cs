@@ -1,24 +1,15 @@
 using System;
-using System.Collections;
-using System.ComponentModel;
-using System.Data;
-using System.Drawing;
-using System.Globalization;
-using System.Text;
 using System.Web.UI;
-using System.Web.UI.WebControls;
-using Infragistics.WebUI.Shared;
-using Infragistics.WebUI.CalcEngine;
-using Infragistics.WebUI.WebControls;
-using Infragistics.WebUI.UltraWebGrid.UltraCalc;
-using Infragistics.WebUI.Util.Serialization;
-using Infragistics.WebUI.UltraWebGrid;
-using Infragistics.WebUI.Design;
 
 namespace Infragistics.WebUI.UltraWebGrid
 {
-	public class FooterItem : System.Web.UI.Control
+	/// <summary>
+	/// The container a TemplatedColumn's footer template is instantiated in; the template can
+	/// bind to the summary of the rendered rows.
+	/// </summary>
+	public class FooterItem : Control, INamingContainer
 	{
+		/// <summary>The column's footer summary, set before the footer is rendered.</summary>
 		public object FooterSummary { get; set; }
 	}
 }

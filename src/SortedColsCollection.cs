@@ -1,27 +1,59 @@
 using System;
 using System.Collections;
-using System.ComponentModel;
-using System.Data;
-using System.Drawing;
-using System.Globalization;
-using System.Text;
-using System.Web.UI;
-using System.Web.UI.WebControls;
 using Infragistics.WebUI.Shared;
-using Infragistics.WebUI.CalcEngine;
-using Infragistics.WebUI.WebControls;
-using Infragistics.WebUI.UltraWebGrid.UltraCalc;
-using Infragistics.WebUI.Util.Serialization;
-using Infragistics.WebUI.UltraWebGrid;
-using Infragistics.WebUI.Design;
 
 namespace Infragistics.WebUI.UltraWebGrid
 {
+	/// <summary>
+	/// The columns a band is sorted by, in sort order; group-by columns come first.
+	/// Every change refreshes the band's sort expression.
+	/// </summary>
 	public class SortedColsCollection
 	{
-		public int Count { get; set; }
-		public UltraGridColumn this[int index] { get { throw new NotImplementedException(); } }
-		public void Add(UltraGridColumn column) { throw new NotImplementedException(); }
-		public int IndexOf(IKeyedObject item) { throw new NotImplementedException(); }
+		private readonly ArrayList columns = new ArrayList();
+		private readonly UltraGridBand band;
+
+		internal SortedColsCollection(UltraGridBand band)
+		{
+			this.band = band;
+		}
+
+		public int Count
+		{
+			get { return columns.Count; }
+		}
+
+		public UltraGridColumn this[int index]
+		{
+			get { return (UltraGridColumn)columns[index]; }
+		}
+
+		public void Add(UltraGridColumn column)
+		{
+			Insert(columns.Count, column);
+		}
+
+		internal void Insert(int index, UltraGridColumn column)
+		{
+			columns.Insert(index, column);
+			band.RefreshSortOrder();
+		}
+
+		internal void Remove(UltraGridColumn column)
+		{
+			columns.Remove(column);
+			band.RefreshSortOrder();
+		}
+
+		internal void Clear()
+		{
+			columns.Clear();
+			band.RefreshSortOrder();
+		}
+
+		public int IndexOf(IKeyedObject item)
+		{
+			return columns.IndexOf(item);
+		}
 	}
 }

@@ -1,29 +1,43 @@
 using System;
-using System.Collections;
-using System.ComponentModel;
-using System.Data;
-using System.Drawing;
-using System.Globalization;
-using System.Text;
 using System.Web.UI;
-using System.Web.UI.WebControls;
-using Infragistics.WebUI.Shared;
-using Infragistics.WebUI.CalcEngine;
-using Infragistics.WebUI.WebControls;
-using Infragistics.WebUI.UltraWebGrid.UltraCalc;
-using Infragistics.WebUI.Util.Serialization;
-using Infragistics.WebUI.UltraWebGrid;
-using Infragistics.WebUI.Design;
 
 namespace Infragistics.WebUI.UltraWebGrid
 {
+	/// <summary>
+	/// The values a drop-down column offers, or the combo control that offers them.
+	/// </summary>
 	public class ValueList
 	{
+		private GridItemStyle style;
+		private readonly ValueListItemsCollection items = new ValueListItemsCollection();
+
+		/// <summary>Whether the list shows each item's display text or its data value.</summary>
 		public ValueListDisplayStyle DisplayStyle { get; set; }
-		public bool HasStyle { get; set; }
+
+		/// <summary>The text shown at the top of the list.</summary>
 		public string Prompt { get; set; }
-		public GridItemStyle Style { get; set; }
-		public ValueListItemsCollection ValueListItems { get; set; }
+
+		public ValueListItemsCollection ValueListItems
+		{
+			get { return items; }
+		}
+
+		/// <summary>A combo control that edits the column instead of the list.</summary>
 		public Control WebCombo { get; set; }
+
+		public GridItemStyle Style
+		{
+			get
+			{
+				if (style == null)
+					style = new GridItemStyle(null);
+				return style;
+			}
+		}
+
+		public bool HasStyle
+		{
+			get { return style != null; }
+		}
 	}
 }

@@ -1,25 +1,21 @@
 using System;
 using System.Collections;
-using System.ComponentModel;
-using System.Data;
-using System.Drawing;
-using System.Globalization;
-using System.Text;
-using System.Web.UI;
-using System.Web.UI.WebControls;
-using Infragistics.WebUI.Shared;
-using Infragistics.WebUI.CalcEngine;
-using Infragistics.WebUI.WebControls;
-using Infragistics.WebUI.UltraWebGrid.UltraCalc;
-using Infragistics.WebUI.Util.Serialization;
-using Infragistics.WebUI.UltraWebGrid;
-using Infragistics.WebUI.Design;
 
 namespace Infragistics.WebUI.UltraWebGrid
 {
-	public class ValueListItemsCollection
+	/// <summary>
+	/// The items of a value list, in display order.
+	/// </summary>
+	public class ValueListItemsCollection : CollectionBase
 	{
-		public int Count { get; set; }
-		public ValueListItem this[int index] { get { throw new NotImplementedException(); } }
+		public ValueListItem this[int index]
+		{
+			get { return (ValueListItem)List[index]; }
+		}
+
+		public int Add(ValueListItem item)
+		{
+			return List.Add(item);
+		}
 	}
 }
