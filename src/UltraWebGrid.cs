@@ -962,7 +962,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 						this.documentType = RenderDtdType.Html40Transitional;
 					else if ( docType.IndexOf( "FRAMESET", x + 9 ) != -1 )
 						this.documentType = RenderDtdType.Html40Frameset;
-					else if ( docType.IndexOf( "//", x + 9 ) != -1 )
+					else if ( docType.IndexOf( "//", x + 8 ) != -1 )
 						this.documentType = RenderDtdType.Html40Strict;
 					else
 						this.documentType = RenderDtdType.Other;
