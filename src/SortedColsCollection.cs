@@ -28,9 +28,11 @@ namespace Infragistics.WebUI.UltraWebGrid
 			get { return (UltraGridColumn)columns[index]; }
 		}
 
+		/// <summary>Appends the column unless the band is already sorted by it.</summary>
 		public void Add(UltraGridColumn column)
 		{
-			Insert(columns.Count, column);
+			if (!columns.Contains(column))
+				Insert(columns.Count, column);
 		}
 
 		internal void Insert(int index, UltraGridColumn column)
