@@ -70,7 +70,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			{
 				if (this.RaiseStateChangeEvent(changes[i]))
 					this.SetPostedState(changes[i], true);
-				else if (changes[i].Operation == StateChangeType.Page)
+				else if (changes[i].Operation == StateChangeType.Page || changes[i].Operation == StateChangeType.Sort)
 					this.RequiresDataBinding = true;
 			}
 			if (this.selRowsChanged && this.Fire(this.selectedRowsChangeHandler, new UltraGridEventArgs()))
@@ -96,8 +96,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 			column.IsGroupByColumn = group;
 			if (this.Fire(group ? (Delegate)this.groupColumnHandler : this.unGroupColumnHandler, new ColumnEventArgs(column)))
 				column.IsGroupByColumn = !group;
-			else
-				this.NeedPerformGroupRows = true;
 		}
 
 		#endregion IPostBackEventHandler
@@ -226,8 +224,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 					Unit size = revert ? (Unit)change.Old : Unit.Parse(change.Text, USCulture);
 					if (row != null)
 					{
-						old = row.Height;
-						row.Height = size;
+						old = row.Style.Height;
+						row.Style.Height = size;
 					}
 					else
 					{
@@ -237,7 +235,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 					break;
 				case StateChangeType.Sort:
 					old = column.SortIndicator;
+					column.Band.SortedColumns.Add(column);
 					column.SortIndicator = revert ? (SortIndicator)change.Old : (SortIndicator)change.Index;
+					if (column.SortIndicator == SortIndicator.None)
+						column.Band.SortedColumns.Remove(column);
 					break;
 				case StateChangeType.Page:
 					old = layout.Pager.CurrentPageIndex;
