@@ -1,0 +1,206 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Collections.Specialized;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using Infragistics.WebUI.UltraWebGrid;
+using Xunit;
+
+namespace WebGrid.Tests
+{
+	public class PostBackTests
+	{
+		/// <summary>A data source control whose view records the grid's writes.</summary>
+		private class RecordingSource : DataSourceControl
+		{
+			internal readonly RecordingView View;
+			public RecordingSource() { View = new RecordingView(this); }
+			protected override DataSourceView GetView(string viewName) { return View; }
+		}
+
+		private class RecordingView : DataSourceView
+		{
+			internal readonly List<string> Writes = new List<string>();
+			public RecordingView(IDataSource owner) : base(owner, string.Empty) { }
+			public override bool CanInsert { get { return true; } }
+			public override bool CanUpdate { get { return true; } }
+			public override bool CanDelete { get { return true; } }
+			protected override IEnumerable ExecuteSelect(DataSourceSelectArguments arguments) { return null; }
+			protected override int ExecuteInsert(IDictionary values) { Writes.Add("insert " + values["Name"]); return 1; }
+			protected override int ExecuteDelete(IDictionary keys, IDictionary oldValues) { Writes.Add("delete " + keys["Id"]); return 1; }
+			protected override int ExecuteUpdate(IDictionary keys, IDictionary values, IDictionary oldValues) { Writes.Add("update " + keys["Id"] + " " + values["Name"] + " was " + oldValues["Name"]); return 1; }
+		}
+
+		// No HttpContext: with one, Mono reads the web configuration of the request's path, which no host has set up.
+		private static UltraWebGrid Grid()
+		{
+			UltraWebGrid grid = TestGrid.Create();
+			HttpContext.Current = null;
+			var page = new Page();
+			var form = new HtmlForm { ID = "form1" };
+			page.Controls.Add(form);
+			form.Controls.Add(grid);
+			form.Controls.Add(new RecordingSource { ID = "src" });
+			TestGrid.Invoke(grid, "OnInit", EventArgs.Empty);
+			((IStateManager)grid.DisplayLayout).TrackViewState();
+			grid.Bands[0].DataKeyField = "Id";
+			return grid;
+		}
+
+		/// <summary>
+		/// A first request binds three rows (Id, Name) and keeps the layout's view state; the post
+		/// builds the grid again, loads that state and the grid's posted form field, and raises the
+		/// changed events, as the page does.
+		/// </summary>
+		private static UltraWebGrid Post(string changes, Action<UltraWebGrid> wire = null, Action<UltraWebGrid> first = null)
+		{
+			UltraWebGrid bound = Grid();
+			var table = new DataTable();
+			table.Columns.Add("Id", typeof(int));
+			table.Columns.Add("Name", typeof(string));
+			table.Rows.Add(1, "a");
+			table.Rows.Add(2, "b");
+			table.Rows.Add(3, "c");
+			bound.DataSource = table;
+			bound.DataBind();
+			first?.Invoke(bound);
+			object state = ((IStateManager)bound.DisplayLayout).SaveViewState();
+
+			UltraWebGrid grid = Grid();
+			grid.DataSourceID = "src";
+			((IStateManager)grid.DisplayLayout).LoadViewState(state);
+			wire?.Invoke(grid);
+			var handler = (IPostBackDataHandler)grid;
+			var form = new NameValueCollection { { grid.UniqueID, changes == null ? null : "<Changes>" + changes + "</Changes>" } };
+			if (handler.LoadPostData(grid.UniqueID, form))
+				handler.RaisePostDataChangedEvent();
+			return grid;
+		}
+
+		private static List<string> Writes(UltraWebGrid grid)
+		{
+			return ((RecordingSource)grid.NamingContainer.FindControl("src")).View.Writes;
+		}
+
+		[Fact]
+		public void PostedCellEditChangesTheRowAndFiresUpdateCellAndUpdateRow()
+		{
+			var raised = new List<string>();
+			UltraWebGrid grid = Post("<Update Cell='1_1'>z</Update>", g =>
+			{
+				g.UpdateCell += (s, e) => raised.Add("cell " + e.Cell.Value);
+				g.UpdateRow += (s, e) => raised.Add("row " + e.Row.Cells[0].Value);
+				g.UpdateGrid += (s, e) => raised.Add("grid");
+			});
+
+			Assert.Equal("z", grid.Rows[1].Cells[1].Value);
+			Assert.Equal(new[] { "cell z", "row 2", "grid" }, raised);
+			Assert.Equal(new[] { "update 2 z was b" }, Writes(grid));
+
+			grid = Post("<Update Cell='1_1'>z</Update>", g => g.UpdateRow += (s, e) => e.Cancel = true);
+
+			Assert.Equal("b", grid.Rows[1].Cells[1].Value);
+			Assert.Empty(Writes(grid));
+		}
+
+		[Fact]
+		public void PostedAddedAndDeletedRowsReachTheirEventsAndTheDataSourceView()
+		{
+			var raised = new List<string>();
+			UltraWebGrid grid = Post("<Delete Row='0'/><Add Row='3'/><Update Cell='3_1'>d</Update><Update Cell='1_1'>e</Update>", g =>
+			{
+				g.AddRow += (s, e) => raised.Add("add " + e.Row.Cells[1].Value);
+				g.DeleteRow += (s, e) => raised.Add("delete " + e.Row.Cells[0].Value);
+			});
+
+			// levels name the rows as rendered: the delete of row 0 goes last
+			Assert.Equal(new[] { "add d", "delete 1" }, raised);
+			Assert.Equal(new object[] { "e", "c", "d" }, new[] { grid.Rows[0].Cells[1].Value, grid.Rows[1].Cells[1].Value, grid.Rows[2].Cells[1].Value });
+			Assert.Equal(new[] { "delete 1", "insert d", "update 2 e was b" }, Writes(grid));
+
+			grid = Post("<Add Row='3'/><Delete Row='0'/>", g =>
+			{
+				g.AddRow += (s, e) => e.Cancel = true;
+				g.DeleteRow += (s, e) => e.Cancel = true;
+			});
+
+			Assert.Equal(3, grid.Rows.Count);
+			Assert.Empty(Writes(grid));
+		}
+
+		[Fact]
+		public void PostedActiveCellAndSelectionFireTheirEventsAndAreRestored()
+		{
+			var raised = new List<string>();
+			UltraWebGrid grid = Post("<Activate Cell='2_1'/><Select Row='0'/><Select Row='2'/>", g =>
+			{
+				g.ActiveCellChange += (s, e) => raised.Add("active " + e.Cell.Value);
+				g.SelectedRowsChange += (s, e) => raised.Add("selected");
+			}, first => first.DisplayLayout.SelectedRows.Add(first.Rows[1]));
+
+			UltraGridLayout layout = grid.DisplayLayout;
+			Assert.Equal(new[] { "active c", "selected" }, raised);
+			Assert.Same(grid.Rows[2].Cells[1], layout.ActiveCell);
+			Assert.Equal(new[] { grid.Rows[0], grid.Rows[2] }, new[] { layout.SelectedRows[0], layout.SelectedRows[1] });
+			Assert.Equal(2, layout.SelectedRows.Count);
+
+			// a cancelled change keeps the state of the first request
+			grid = Post("<Activate Row='0'/><Select Row=''/>", g =>
+			{
+				g.ActiveRowChange += (s, e) => e.Cancel = true;
+				g.SelectedRowsChange += (s, e) => e.Cancel = true;
+			}, first => { first.DisplayLayout.ActiveCell = first.Rows[1].Cells[0]; first.DisplayLayout.SelectedRows.Add(first.Rows[1]); });
+
+			Assert.Same(grid.Rows[1].Cells[0], grid.DisplayLayout.ActiveCell);
+			Assert.Same(grid.Rows[1], grid.DisplayLayout.SelectedRows[0]);
+
+			// nothing posted changes nothing, but the active row of the first request comes back
+			raised.Clear();
+			grid = Post(null, g => g.ActiveRowChange += (s, e) => raised.Add("active"), first => first.DisplayLayout.ActiveRow = first.Rows[2]);
+
+			Assert.Same(grid.Rows[2], grid.DisplayLayout.ActiveRow);
+			Assert.Empty(raised);
+		}
+
+		[Fact]
+		public void GroupByDropGroupsTheColumnAndRaisesGroupColumn()
+		{
+			UltraWebGrid grid = Post(null);
+			var raised = new List<string>();
+			grid.GroupColumn += (s, e) => raised.Add("group " + e.Column.Key);
+			grid.UnGroupColumn += (s, e) => raised.Add("ungroup " + e.Column.Key);
+			var handler = (IPostBackEventHandler)grid;
+
+			handler.RaisePostBackEvent("GroupByDrop:group:0:1:true:band:0");
+			Assert.True(grid.Columns[1].IsGroupByColumn);
+			handler.RaisePostBackEvent("GroupByDrop:drop:0:1");
+			handler.RaisePostBackEvent("GroupByDrop:ungroup:0:1");
+
+			Assert.False(grid.Columns[1].IsGroupByColumn);
+			Assert.Equal(new[] { "group Name", "ungroup Name" }, raised);
+		}
+
+		[Fact]
+		public void RequiredFieldValidatorFailsForAnEmptiedCellAndPassesForAFilledOne()
+		{
+			foreach (string value in new[] { "", "x" })
+			{
+				var validator = new RequiredFieldValidator { ID = "required", ControlToValidate = "grid" };
+				UltraWebGrid grid = Post("<Update Cell='0_1'>" + value + "</Update><Update Cell='1_0'></Update>", g =>
+				{
+					g.Parent.Controls.Add(validator);
+					TestGrid.Invoke(validator, "OnInit", EventArgs.Empty);
+					g.Columns[1].Validators.Add(validator.ID);
+				});
+
+				grid.Page.Validate();
+
+				Assert.Equal(value.Length > 0, validator.IsValid);
+			}
+		}
+	}
+}
