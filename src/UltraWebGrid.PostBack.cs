@@ -46,11 +46,11 @@ namespace Infragistics.WebUI.UltraWebGrid
 				if (change.Operation == StateChangeType.Select)
 					this.SelectPosted(change);
 				else
-				{
 					layout.StateChanges.Add(change);
-					change.Old = this.SetPostedState(change, false);
-				}
 			}
+			// applied once every level is resolved against the rows as rendered
+			for (int i = 0; i < layout.StateChanges.Count; i++)
+				layout.StateChanges[i].Old = this.SetPostedState(layout.StateChanges[i], false);
 			this.bLoadedPostData = true;
 			return layout.StateChanges.Count > 0 || this.selRowsChanged || this.selCellsChanged || this.selColsChanged;
 		}

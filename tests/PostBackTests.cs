@@ -136,16 +136,19 @@ namespace WebGrid.Tests
 		public void PostedActiveCellAndSelectionFireTheirEventsAndAreRestored()
 		{
 			var raised = new List<string>();
-			UltraWebGrid grid = Post("<Activate Cell='2_1'/><Select Row='0'/><Select Row='2'/>", g =>
+			UltraWebGrid grid = Post("<Move Row='0'>2</Move><Activate Cell='2_1'/><Select Row='0'/><Select Row='2'/>", g =>
 			{
+				g.MoveRow += (s, e) => raised.Add("move " + e.Row.Cells[1].Value);
 				g.ActiveCellChange += (s, e) => raised.Add("active " + e.Cell.Value);
 				g.SelectedRowsChange += (s, e) => raised.Add("selected");
 			}, first => first.DisplayLayout.SelectedRows.Add(first.Rows[1]));
 
+			// levels name the rows as rendered (a, b, c): the move to b, c, a applies after them
 			UltraGridLayout layout = grid.DisplayLayout;
-			Assert.Equal(new[] { "active c", "selected" }, raised);
-			Assert.Same(grid.Rows[2].Cells[1], layout.ActiveCell);
-			Assert.Equal(new[] { grid.Rows[0], grid.Rows[2] }, new[] { layout.SelectedRows[0], layout.SelectedRows[1] });
+			Assert.Equal(new[] { "move a", "active c", "selected" }, raised);
+			Assert.Equal("a", grid.Rows[2].Cells[1].Value);
+			Assert.Same(grid.Rows[1].Cells[1], layout.ActiveCell);
+			Assert.Equal(new[] { grid.Rows[2], grid.Rows[1] }, new[] { layout.SelectedRows[0], layout.SelectedRows[1] });
 			Assert.Equal(2, layout.SelectedRows.Count);
 
 			// a cancelled change keeps the state of the first request
