@@ -1,23 +1,16 @@
 using System;
-using System.Collections;
-using System.ComponentModel;
-using System.Data;
-using System.Drawing;
-using System.Globalization;
-using System.Text;
-using System.Web.UI;
-using System.Web.UI.WebControls;
-using Infragistics.WebUI.Shared;
-using Infragistics.WebUI.CalcEngine;
-using Infragistics.WebUI.WebControls;
-using Infragistics.WebUI.UltraWebGrid.UltraCalc;
-using Infragistics.WebUI.Util.Serialization;
-using Infragistics.WebUI.UltraWebGrid;
-using Infragistics.WebUI.Design;
+using System.ComponentModel.Design;
 
 namespace Infragistics.WebUI.UltraWebGrid
 {
-	public class ColumnsEditor : System.Drawing.Design.UITypeEditor
+	/// <summary>The designer's collection editor for the grid's Columns.</summary>
+	public class ColumnsEditor : CollectionEditor
 	{
+		public ColumnsEditor() : base(typeof(ColumnsCollection)) { }
+
+		protected override Type CreateCollectionItemType()
+		{
+			return typeof(UltraGridColumn);
+		}
 	}
 }

@@ -1,25 +1,39 @@
-using System;
-using System.Collections;
-using System.ComponentModel;
-using System.Data;
-using System.Drawing;
-using System.Globalization;
-using System.Text;
-using System.Web.UI;
-using System.Web.UI.WebControls;
-using Infragistics.WebUI.Shared;
 using Infragistics.WebUI.CalcEngine;
-using Infragistics.WebUI.WebControls;
-using Infragistics.WebUI.UltraWebGrid.UltraCalc;
-using Infragistics.WebUI.Util.Serialization;
-using Infragistics.WebUI.UltraWebGrid;
-using Infragistics.WebUI.Design;
 
 namespace Infragistics.WebUI.UltraWebGrid.UltraCalc
 {
+	/// <summary>
+	/// A column's or footer's link into the calc network: it keeps the owner's reference in the
+	/// grid's calc manager. Formulas are the manager's work.
+	/// </summary>
 	public class FormulaHolder
 	{
-		internal bool HasActiveFormula { get; set; }
-		internal void ReAddReferenceToCalcNetwork(IUltraCalcManager oldCalcManager) { throw new NotImplementedException(); }
+		private UltraGridColumn column;
+		private object owner;
+		private IUltraCalcManager calcManager;
+
+		/// <param name="column">The column, through whose band the grid's calc manager is found.</param>
+		/// <param name="owner">The column or footer the reference stands for.</param>
+		internal FormulaHolder(UltraGridColumn column, object owner)
+		{
+			this.column = column;
+			this.owner = owner;
+		}
+
+		/// <summary>True while the owner's reference is in a calc manager.</summary>
+		internal bool HasActiveFormula
+		{
+			get { return this.calcManager != null; }
+		}
+
+		/// <summary>Moves the owner's reference from the old calc manager to the grid's current one.</summary>
+		internal void ReAddReferenceToCalcNetwork(IUltraCalcManager oldCalcManager)
+		{
+			if (oldCalcManager != null)
+				oldCalcManager.RemoveReference(this.owner);
+			this.calcManager = this.column.Band.Layout.CalcManager;
+			if (this.calcManager != null)
+				this.calcManager.AddReference(this.owner);
+		}
 	}
 }

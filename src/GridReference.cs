@@ -1,24 +1,14 @@
-using System;
-using System.Collections;
-using System.ComponentModel;
-using System.Data;
-using System.Drawing;
-using System.Globalization;
-using System.Text;
-using System.Web.UI;
-using System.Web.UI.WebControls;
-using Infragistics.WebUI.Shared;
-using Infragistics.WebUI.CalcEngine;
-using Infragistics.WebUI.WebControls;
-using Infragistics.WebUI.UltraWebGrid.UltraCalc;
-using Infragistics.WebUI.Util.Serialization;
-using Infragistics.WebUI.UltraWebGrid;
-using Infragistics.WebUI.Design;
-
 namespace Infragistics.WebUI.UltraWebGrid.UltraCalc
 {
+	/// <summary>The grid's reference in a calc manager's network, created by the layout.</summary>
 	public class GridReference
 	{
-		internal GridReference(UltraGridLayout layout) { }
+		internal GridReference(UltraGridLayout layout)
+		{
+			this.Layout = layout;
+		}
+
+		/// <summary>The layout of the grid the reference stands for.</summary>
+		public UltraGridLayout Layout { get; }
 	}
 }

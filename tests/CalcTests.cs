@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using System.Web.UI;
+using Infragistics.WebUI.CalcEngine;
+using Infragistics.WebUI.UltraWebGrid;
+using Xunit;
+
+namespace WebGrid.Tests
+{
+	public class CalcTests
+	{
+		/// <summary>A calc manager control that records what the grid tells it.</summary>
+		private class Manager : Control, IUltraCalcManager
+		{
+			internal readonly List<IUltraCalcParticipant> Participants = new List<IUltraCalcParticipant>();
+			internal readonly List<object> References = new List<object>();
+			public void AddParticipant(IUltraCalcParticipant participant) { this.Participants.Add(participant); }
+			public void RemoveParticipant(IUltraCalcParticipant participant) { this.Participants.Remove(participant); }
+			public void AddReference(object reference) { this.References.Add(reference); }
+			public void RemoveReference(object reference) { this.References.Remove(reference); }
+		}
+
+		private static UltraWebGrid LoadedGridWith(Manager manager)
+		{
+			// Mono's Page needs the application's paths once an HttpContext is current.
+			AppDomain.CurrentDomain.SetData(".appVPath", "/");
+			AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
+			UltraWebGrid grid = TestGrid.Create();
+			Page page = TestGrid.PageWith(grid);
+			page.Controls.Add(manager);
+			TestGrid.Invoke(grid, "OnInit", EventArgs.Empty);
+			TestGrid.Invoke(grid, "OnLoad", EventArgs.Empty);
+			return grid;
+		}
+
+		[Fact]
+		public void GridRegistersOnLoadAndStaysOutWhileTheLayoutSuspendsNotifications()
+		{
+			var manager = new Manager();
+			UltraWebGrid grid = LoadedGridWith(manager);
+			Assert.Same(manager, grid.CalcManager);
+			Assert.Equal(new IUltraCalcParticipant[] { grid }, manager.Participants);
+			Assert.Single(manager.References);
+
+			// Suspending twice needs two resumes before the grid registers again.
+			TestGrid.Invoke(grid.DisplayLayout, "SuspendCalcManagerNotifications");
+			TestGrid.Invoke(grid.DisplayLayout, "SuspendCalcManagerNotifications");
+			Assert.Empty(manager.Participants);
+			Assert.Empty(manager.References);
+			TestGrid.Invoke(grid.DisplayLayout, "ResumeCalcManagerNotifications");
+			Assert.Empty(manager.Participants);
+			TestGrid.Invoke(grid.DisplayLayout, "ResumeCalcManagerNotifications");
+			Assert.Equal(new IUltraCalcParticipant[] { grid }, manager.Participants);
+			Assert.Single(manager.References);
+		}
+	}
+}
