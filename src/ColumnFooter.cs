@@ -27,7 +27,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			get
 			{
 				if (formulaHolder == null)
-					formulaHolder = new FormulaHolder();
+					formulaHolder = new FormulaHolder(column, this);
 				return formulaHolder;
 			}
 		}

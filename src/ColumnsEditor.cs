@@ -12,5 +12,24 @@ namespace Infragistics.WebUI.UltraWebGrid
 		{
 			return typeof(UltraGridColumn);
 		}
+
+		protected override object[] GetItems(object editValue)
+		{
+			ColumnsCollection columns = (ColumnsCollection)editValue;
+			object[] items = new object[columns.Count];
+			for (int i = 0; i < items.Length; i++)
+				items[i] = columns[i];
+			return items;
+		}
+
+		/// <summary>The collection takes copies of the edited columns, in their edited order.</summary>
+		protected override object SetItems(object editValue, object[] value)
+		{
+			ColumnsCollection edited = new ColumnsCollection();
+			foreach (UltraGridColumn column in value)
+				edited.Add(column);
+			((ColumnsCollection)editValue).CopyFrom(edited);
+			return editValue;
+		}
 	}
 }

@@ -418,7 +418,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			get
 			{
 				if (formulaHolder == null)
-					formulaHolder = new FormulaHolder();
+					formulaHolder = new FormulaHolder(this, this);
 				return formulaHolder;
 			}
 		}

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Web.UI;
 using Infragistics.WebUI.CalcEngine;
 using Infragistics.WebUI.UltraWebGrid;
+using Infragistics.WebUI.UltraWebGrid.UltraCalc;
 using Xunit;
 
 namespace WebGrid.Tests
@@ -20,16 +21,19 @@ namespace WebGrid.Tests
 			public void RemoveReference(object reference) { this.References.Remove(reference); }
 		}
 
-		private static UltraWebGrid LoadedGridWith(Manager manager)
+		private static UltraWebGrid InitGridWith(Manager manager)
 		{
 			// Mono's Page needs the application's paths once an HttpContext is current.
 			AppDomain.CurrentDomain.SetData(".appVPath", "/");
 			AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
 			UltraWebGrid grid = TestGrid.Create();
 			Page page = TestGrid.PageWith(grid);
-			page.Controls.Add(manager);
+			var panel = new System.Web.UI.WebControls.Panel();
+			page.Controls[0].Controls.Add(panel);
+			panel.Controls.Add(manager);
+			// The page supplies its data itself, so loading binds nothing.
+			grid.InitializeDataSource += (sender, e) => { };
 			TestGrid.Invoke(grid, "OnInit", EventArgs.Empty);
-			TestGrid.Invoke(grid, "OnLoad", EventArgs.Empty);
 			return grid;
 		}
 
@@ -37,10 +41,11 @@ namespace WebGrid.Tests
 		public void GridRegistersOnLoadAndStaysOutWhileTheLayoutSuspendsNotifications()
 		{
 			var manager = new Manager();
-			UltraWebGrid grid = LoadedGridWith(manager);
+			UltraWebGrid grid = InitGridWith(manager);
+			TestGrid.Invoke(grid, "OnLoad", EventArgs.Empty);
 			Assert.Same(manager, grid.CalcManager);
 			Assert.Equal(new IUltraCalcParticipant[] { grid }, manager.Participants);
-			Assert.Single(manager.References);
+			Assert.IsType<GridReference>(Assert.Single(manager.References));
 
 			// Suspending twice needs two resumes before the grid registers again.
 			TestGrid.Invoke(grid.DisplayLayout, "SuspendCalcManagerNotifications");
@@ -52,6 +57,28 @@ namespace WebGrid.Tests
 			TestGrid.Invoke(grid.DisplayLayout, "ResumeCalcManagerNotifications");
 			Assert.Equal(new IUltraCalcParticipant[] { grid }, manager.Participants);
 			Assert.Single(manager.References);
+		}
+
+		[Fact]
+		public void ANewManagerTakesOverTheColumnsAndFootersReferences()
+		{
+			var old = new Manager();
+			UltraWebGrid grid = InitGridWith(old);
+			var price = new UltraGridColumn { Key = "Price" };
+			var total = new UltraGridColumn { Key = "Total" };
+			grid.Columns.Add(price);
+			grid.Columns.Add(total);
+			ColumnFooter footer = total.Footer;
+			TestGrid.Invoke(grid, "OnLoad", EventArgs.Empty);
+			Assert.Equal(new object[] { price, total, footer }, old.References.GetRange(1, 3));
+
+			var current = new Manager();
+			grid.CalcManager = current;
+			Assert.Empty(old.Participants);
+			Assert.Empty(old.References);
+			Assert.Equal(new IUltraCalcParticipant[] { grid }, current.Participants);
+			Assert.Equal(new object[] { price, total, footer }, current.References.GetRange(1, 3));
+			Assert.Equal(4, current.References.Count);
 		}
 	}
 }

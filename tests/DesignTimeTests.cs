@@ -37,7 +37,16 @@ namespace WebGrid.Tests
 					list.SelectedItem = this.Choice;
 			}
 			public void CloseDropDown() { }
-			public DialogResult ShowDialog(Form dialog) { return DialogResult.None; }
+			/// <summary>Presses the collection form's Add button, then OK.</summary>
+			public DialogResult ShowDialog(Form dialog)
+			{
+				dialog.Show();
+				foreach (string button in new[] { "Add", "OK" })
+					foreach (Control control in dialog.Controls)
+						if (control.Text == button)
+							((Button)control).PerformClick();
+				return dialog.DialogResult;
+			}
 
 			public void OnComponentChanged(object component, MemberDescriptor member, object oldValue, object newValue) { this.Changes++; }
 			public void OnComponentChanging(object component, MemberDescriptor member) { }
@@ -62,7 +71,7 @@ namespace WebGrid.Tests
 			try
 			{
 				var column = new UltraGridColumn();
-				var editor = (UITypeEditor)Activator.CreateInstance(typeof(UltraWebGrid).Assembly.GetType("Infragistics.WebUI.UltraWebGrid.MaskEditor"));
+				var editor = (UITypeEditor)TypeDescriptor.GetProperties(column)["Format"].GetEditor(typeof(UITypeEditor));
 				var designer = new Designer { Instance = column, Choice = "Date" };
 				Assert.Equal(UITypeEditorEditStyle.DropDown, editor.GetEditStyle(designer));
 
@@ -78,6 +87,21 @@ namespace WebGrid.Tests
 			{
 				Thread.CurrentThread.CurrentCulture = culture;
 			}
+		}
+
+		[Fact]
+		public void TheColumnsEditorAddsAColumnToTheGridsFirstBand()
+		{
+			UltraWebGrid grid = TestGrid.Create();
+			TestGrid.Invoke(grid, "OnInit", EventArgs.Empty);
+			grid.Columns.Add(new UltraGridColumn { Key = "Price" });
+			var editor = (UITypeEditor)TypeDescriptor.GetProperties(grid)["Columns"].GetEditor(typeof(UITypeEditor));
+			var designer = new Designer { Instance = grid };
+
+			Assert.Same(grid.Columns, editor.EditValue(designer, designer, grid.Columns));
+			Assert.Equal(2, grid.Columns.Count);
+			Assert.Equal("Price", grid.Columns[0].Key);
+			Assert.Same(grid.DisplayLayout.Bands[0], grid.Columns[1].Band);
 		}
 
 		[Fact]
