@@ -137,7 +137,12 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 		internal void ResetCalcReference()
 		{
-			throw new NotImplementedException("Calc network (J21): the band's calc reference.");
+			foreach (UltraGridColumn column in this.Columns)
+			{
+				column.FormulaHolder.ReAddReferenceToCalcNetwork(this.Layout.CalcManager);
+				if (column.HasFooter)
+					column.Footer.FormulaHolder.ReAddReferenceToCalcNetwork(this.Layout.CalcManager);
+			}
 		}
 
 		#endregion Identity

@@ -23,9 +23,6 @@ namespace WebGrid.Tests
 
 		private static UltraWebGrid InitGridWith(Manager manager)
 		{
-			// Mono's Page needs the application's paths once an HttpContext is current.
-			AppDomain.CurrentDomain.SetData(".appVPath", "/");
-			AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
 			UltraWebGrid grid = TestGrid.Create();
 			Page page = TestGrid.PageWith(grid);
 			var panel = new System.Web.UI.WebControls.Panel();

@@ -30,6 +30,9 @@ namespace WebGrid.Tests
 		/// <summary>A page holding a form with the grid, with an HttpContext for a GET of /Default.aspx.</summary>
 		internal static Page PageWith(UltraWebGrid grid, string query = "")
 		{
+			// Mono's Page needs the application's paths once an HttpContext is current.
+			AppDomain.CurrentDomain.SetData(".appVPath", "/");
+			AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
 			HttpContext.Current = new HttpContext(new HttpRequest("Default.aspx", "http://127.0.0.1/Default.aspx", query), new HttpResponse(new StringWriter()));
 			var page = new Page();
 			var form = new HtmlForm { ID = "form1" };
