@@ -2,10 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
-using System.Collections.Specialized;
 using System.Web;
 using System.Web.UI;
-using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Infragistics.WebUI.UltraWebGrid;
 using Xunit;
@@ -35,16 +33,10 @@ namespace WebGrid.Tests
 			protected override int ExecuteUpdate(IDictionary keys, IDictionary values, IDictionary oldValues) { Writes.Add("update " + keys["Id"] + " " + values["Name"] + " was " + oldValues["Name"]); return 1; }
 		}
 
-		// No HttpContext: with one, Mono reads the web configuration of the request's path, which no host has set up.
-		private static UltraWebGrid Grid()
+		private static UltraWebGrid Grid(string query = "")
 		{
 			UltraWebGrid grid = TestGrid.Create();
-			HttpContext.Current = null;
-			var page = new Page();
-			var form = new HtmlForm { ID = "form1" };
-			page.Controls.Add(form);
-			form.Controls.Add(grid);
-			form.Controls.Add(new RecordingSource { ID = "src" });
+			TestGrid.PageWith(grid, query).Controls[0].Controls.Add(new RecordingSource { ID = "src" });
 			TestGrid.Invoke(grid, "OnInit", EventArgs.Empty);
 			((IStateManager)grid.DisplayLayout).TrackViewState();
 			grid.Bands[0].DataKeyField = "Id";
@@ -53,8 +45,8 @@ namespace WebGrid.Tests
 
 		/// <summary>
 		/// A first request binds three rows (Id, Name) and keeps the layout's view state; the post
-		/// builds the grid again, loads that state and the grid's posted form field, and raises the
-		/// changed events, as the page does.
+		/// builds the grid again on a request carrying the grid's value, loads that state and the
+		/// value, and raises the changed events, as the page does.
 		/// </summary>
 		private static UltraWebGrid Post(string changes, Action<UltraWebGrid> wire = null, Action<UltraWebGrid> first = null)
 		{
@@ -70,13 +62,12 @@ namespace WebGrid.Tests
 			first?.Invoke(bound);
 			object state = ((IStateManager)bound.DisplayLayout).SaveViewState();
 
-			UltraWebGrid grid = Grid();
+			UltraWebGrid grid = Grid(changes == null ? "" : "grid=" + HttpUtility.UrlEncode("<Changes>" + changes + "</Changes>"));
 			grid.DataSourceID = "src";
 			((IStateManager)grid.DisplayLayout).LoadViewState(state);
 			wire?.Invoke(grid);
 			var handler = (IPostBackDataHandler)grid;
-			var form = new NameValueCollection { { grid.UniqueID, changes == null ? null : "<Changes>" + changes + "</Changes>" } };
-			if (handler.LoadPostData(grid.UniqueID, form))
+			if (handler.LoadPostData(grid.UniqueID, HttpContext.Current.Request.QueryString))
 				handler.RaisePostDataChangedEvent();
 			return grid;
 		}
