@@ -10,15 +10,15 @@ namespace Infragistics.WebUI.UltraWebGrid
 	{
 		#region IPostBackDataHandler
 
-		// The client posts its changes in the form field named by the grid's UniqueID, as
-		// <Changes>...</Changes> with one element per change in the order made. The element names
-		// the operation (StateChangeType), its one attribute the object: Row="0_2" or Cell="0_2_1"
-		// (row levels as rendered, then the cell's index) or Column="band:column"; its text is the
-		// new value: the cell's text (Update), the row's new index (Move Row), the band's column keys
-		// joined by ';' (Move Column), the width or height (Size), the SortIndicator number (Sort),
-		// the page index (Page). Add names the added row, which follows the rendered rows of its
-		// collection. The Select elements of a kind give its whole new selection; an empty level
-		// selects nothing.
+		// The client posts its changes in the form field named by the grid's UniqueID, URL-encoded
+		// (raw markup would fail the page's request validation), as <Changes>...</Changes> with one
+		// element per change in the order made. The element names the operation (StateChangeType),
+		// its one attribute the object: Row="0_2" or Cell="0_2_1" (row levels as rendered, then the
+		// cell's index) or Column="band:column"; its text is the new value: the cell's text (Update),
+		// the row's new index (Move Row), the band's column keys joined by ';' (Move Column), the
+		// width or height (Size), the SortIndicator number (Sort), the page index (Page). Add names
+		// the added row, which follows the rendered rows of its collection. The Select elements of a
+		// kind give its whole new selection; an empty level selects nothing.
 
 		/// <summary>
 		/// Restores the active row and cell, reads the posted changes into the layout's StateChanges
@@ -33,7 +33,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			if (IsNullOrEmpty(this._value))
 				return false;
 			this._valueXml = new XmlDocument();
-			this._valueXml.LoadXml(this._value);
+			this._valueXml.LoadXml(RenderDHTMLGrid.UrlDecode(this._value));
 			foreach (XmlElement element in this._valueXml.DocumentElement.SelectNodes("*"))
 			{
 				XmlAttribute attribute = element.Attributes.Count == 0 ? null : element.Attributes[0];

@@ -62,7 +62,7 @@ namespace WebGrid.Tests
 			first?.Invoke(bound);
 			object state = ((IStateManager)bound.DisplayLayout).SaveViewState();
 
-			UltraWebGrid grid = Grid(changes == null ? "" : "grid=" + HttpUtility.UrlEncode("<Changes>" + changes + "</Changes>"));
+			UltraWebGrid grid = Grid(changes == null ? "" : "grid=" + HttpUtility.UrlEncode(HttpUtility.UrlEncode("<Changes>" + changes + "</Changes>")));
 			grid.DataSourceID = "src";
 			((IStateManager)grid.DisplayLayout).LoadViewState(state);
 			wire?.Invoke(grid);
