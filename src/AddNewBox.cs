@@ -1,33 +1,41 @@
-using System;
-using System.Collections;
-using System.ComponentModel;
-using System.Data;
-using System.Drawing;
-using System.Globalization;
-using System.Text;
-using System.Web.UI;
-using System.Web.UI.WebControls;
-using Infragistics.WebUI.Shared;
-using Infragistics.WebUI.CalcEngine;
-using Infragistics.WebUI.WebControls;
-using Infragistics.WebUI.UltraWebGrid.UltraCalc;
-using Infragistics.WebUI.Util.Serialization;
-using Infragistics.WebUI.UltraWebGrid;
-using Infragistics.WebUI.Design;
-
 namespace Infragistics.WebUI.UltraWebGrid
 {
-	public class AddNewBox : System.Web.UI.IStateManager
+	/// <summary>The box of buttons that add a row to a band.</summary>
+	public class AddNewBox : LayoutPart
 	{
-		internal UltraGridLayout lo;
-		public GridItemStyle ButtonStyleMerged { get; set; }
-		public AddNewBox CopyFrom(AddNewBox source) { throw new NotImplementedException(); }
-		public bool Hidden { get; set; }
-		public BoxLocation Location { get; set; }
-		public void Reset() { throw new NotImplementedException(); }
-		bool IStateManager.IsTrackingViewState { get { throw new NotImplementedException(); } }
-		void IStateManager.LoadViewState(object state) { throw new NotImplementedException(); }
-		object IStateManager.SaveViewState() { throw new NotImplementedException(); }
-		void IStateManager.TrackViewState() { throw new NotImplementedException(); }
+		public AddNewBox() : base(1)
+		{
+		}
+
+		public bool Hidden
+		{
+			get { return this.Get("Hidden", false); }
+			set { this.ViewState["Hidden"] = value; }
+		}
+
+		public BoxLocation Location
+		{
+			get { return this.Get("Location", BoxLocation.Bottom); }
+			set { this.ViewState["Location"] = value; }
+		}
+
+		/// <summary>Style of the buttons.</summary>
+		public GridItemStyle ButtonStyle
+		{
+			get { return this.GetStyle(0); }
+		}
+
+		/// <summary>The button style merged with the layout's merged header style.</summary>
+		public GridItemStyle ButtonStyleMerged
+		{
+			get { return this.MergedStyle(0, this.lo.HeaderStyleMerged); }
+		}
+
+		/// <summary>Copies the settings and style of source.</summary>
+		public AddNewBox CopyFrom(AddNewBox source)
+		{
+			this.CopyState(source);
+			return this;
+		}
 	}
 }

@@ -1,24 +1,10 @@
-using System;
-using System.Collections;
-using System.ComponentModel;
-using System.Data;
-using System.Drawing;
-using System.Globalization;
-using System.Text;
-using System.Web.UI;
-using System.Web.UI.WebControls;
-using Infragistics.WebUI.Shared;
-using Infragistics.WebUI.CalcEngine;
-using Infragistics.WebUI.WebControls;
-using Infragistics.WebUI.UltraWebGrid.UltraCalc;
-using Infragistics.WebUI.Util.Serialization;
-using Infragistics.WebUI.UltraWebGrid;
-using Infragistics.WebUI.Design;
-
+// The grid's enumerations. Where a value is cast to int it goes to the client script, so the
+// members keep their declaration order; look-alike names are aliases of one value.
 namespace Infragistics.WebUI.UltraWebGrid
 {
 	public enum AddNewRowView
 	{
+		NotSet,
 		Top,
 		Bottom,
 	}
@@ -156,10 +142,11 @@ namespace Infragistics.WebUI.UltraWebGrid
 		Custom,
 	}
 
+	// Modified first: a changed row counts as added only when marked so.
 	public enum DataChanged
 	{
-		Added,
 		Modified,
+		Added,
 	}
 
 	public enum Expandable
@@ -201,12 +188,13 @@ namespace Infragistics.WebUI.UltraWebGrid
 	public enum LoadOnDemand
 	{
 		NotSet,
-		None,
+		None = NotSet,
 		Xml,
 	}
 
 	public enum PagerAppearance
 	{
+		Bottom,
 	}
 
 	public enum PagerStyleMode
@@ -218,8 +206,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 	public enum ReadOnly
 	{
 		NotSet,
-		None,
-		No,
+		None = NotSet,
+		No = NotSet,
 		LevelZero,
 		LevelOne,
 		LevelTwo,
@@ -287,18 +275,19 @@ namespace Infragistics.WebUI.UltraWebGrid
 		Yes,
 	}
 
+	// The client sends these codes back as numbers (UltraWebGrid.2.cs decodes them).
 	public enum SortIndicator
 	{
-		None,
-		Ascending,
-		Descending,
-		Disabled,
+		None = 0,
+		Ascending = 1,
+		Descending = 2,
+		Disabled = 3,
 	}
 
 	public enum StationaryMargins
 	{
 		No,
-		None,
+		None = No,
 	}
 
 	public enum SummaryInfo
@@ -357,5 +346,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 	public enum XmlHTTPResponseStatus
 	{
+		Success,
+		Failed,
 	}
 }

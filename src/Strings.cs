@@ -1,30 +1,17 @@
-using System;
-using System.Collections;
-using System.ComponentModel;
-using System.Data;
-using System.Drawing;
-using System.Globalization;
-using System.Text;
-using System.Web.UI;
-using System.Web.UI.WebControls;
-using Infragistics.WebUI.Shared;
-using Infragistics.WebUI.CalcEngine;
-using Infragistics.WebUI.WebControls;
-using Infragistics.WebUI.UltraWebGrid.UltraCalc;
-using Infragistics.WebUI.Util.Serialization;
-using Infragistics.WebUI.UltraWebGrid;
-using Infragistics.WebUI.Design;
-
 namespace Infragistics.WebUI.UltraWebGrid
 {
-	public class Strings : System.Web.UI.IStateManager
+	/// <summary>The grid's localizable strings, kept with the layout's view state.</summary>
+	public class Strings : LayoutPart
 	{
-		internal UltraGridLayout lo;
-		public Strings CopyFrom(Strings source) { throw new NotImplementedException(); }
-		public void Reset() { throw new NotImplementedException(); }
-		bool IStateManager.IsTrackingViewState { get { throw new NotImplementedException(); } }
-		void IStateManager.LoadViewState(object state) { throw new NotImplementedException(); }
-		object IStateManager.SaveViewState() { throw new NotImplementedException(); }
-		void IStateManager.TrackViewState() { throw new NotImplementedException(); }
+		public Strings() : base(0)
+		{
+		}
+
+		/// <summary>Copies the strings of source.</summary>
+		public Strings CopyFrom(Strings source)
+		{
+			this.CopyState(source);
+			return this;
+		}
 	}
 }

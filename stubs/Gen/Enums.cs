@@ -15,14 +15,6 @@ using Infragistics.WebUI.WebControls;
 using Infragistics.WebUI.Util.Serialization;
 using Infragistics.WebUI.Design;
 
-namespace Infragistics.WebUI.Shared
-{
-	public enum Cursors
-	{
-		NotSet,
-	}
-}
-
 namespace Infragistics.WebUI.Util.Serialization
 {
 	public enum PresetType
