@@ -3858,13 +3858,13 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 			object[] stateAll = new object[expectedViewStateLength];
 			if(ActiveCell != null && ActiveCell.Row != null && ActiveCell.Column != null)
-				_viewState["serActiveCellString"] = GridRendererBase.concat(new StringBuilder(), new string[] { ActiveCell.Row.GetRowLevel(true), "_", ActiveCell.Column.Index.ToString() });
+				ViewState["serActiveCellString"] = GridRendererBase.concat(new StringBuilder(), new string[] { ActiveCell.Row.GetRowLevel(true), "_", ActiveCell.Column.Index.ToString() });
 			else
-				_viewState["serActiveCellString"] = null;
+				ViewState["serActiveCellString"] = null;
 			if(ActiveRow != null)
-				_viewState["serActiveRowString"] = ActiveRow.GetRowLevel(true);
+				ViewState["serActiveRowString"] = ActiveRow.GetRowLevel(true);
 			else
-				_viewState["serActiveRowString"] = null;
+				ViewState["serActiveRowString"] = null;
 
 			if (_viewState != null) stateAll[0] = ((IStateManager)_viewState).SaveViewState();
 			if (HasFrameStyle) stateAll[1] = ((IStateManager)FrameStyle).SaveViewState();
