@@ -240,6 +240,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 	public enum RowSizing
 	{
 		Default,
+		Fixed,
+		Free,
 	}
 
 	public enum ScrollBar
@@ -288,6 +290,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 	{
 		No,
 		None = No,
+		Header,
+		Footer,
+		HeaderAndFooter,
 	}
 
 	public enum SummaryInfo

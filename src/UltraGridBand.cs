@@ -366,7 +366,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// <summary>The layout's row sizing, as the rows state it.</summary>
 		public RowSizing RowSizingResolved
 		{
-			get { return (RowSizing)Enum.Parse(typeof(RowSizing), layout.RowSizingDefault.ToString()); }
+			get { return layout.RowSizingDefault == AllowSizing.Free ? RowSizing.Free : RowSizing.Fixed; }
 		}
 
 		public string NullText
@@ -419,15 +419,14 @@ namespace Infragistics.WebUI.UltraWebGrid
 			get { return layout.ImageUrls.LocalImgPath(CollapseImage, ImageUrls.IMG_collapseImage); }
 		}
 
-		// StationaryMargins names the margins it keeps in place (Header, Footer, HeaderAndFooter).
 		public bool HasStationaryHeader
 		{
-			get { return layout.StationaryMargins.ToString().StartsWith("Header"); }
+			get { return layout.StationaryMargins == StationaryMargins.Header || layout.StationaryMargins == StationaryMargins.HeaderAndFooter; }
 		}
 
 		public bool HasStationaryFooter
 		{
-			get { return layout.StationaryMargins.ToString().EndsWith("Footer"); }
+			get { return layout.StationaryMargins == StationaryMargins.Footer || layout.StationaryMargins == StationaryMargins.HeaderAndFooter; }
 		}
 
 		#endregion Settings
