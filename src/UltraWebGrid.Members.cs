@@ -66,15 +66,62 @@ namespace Infragistics.WebUI.UltraWebGrid
 		internal string SortOrder
 		{
 			get { return this._sortOrder; }
-			set { this._sortOrder = value; }
+			set
+			{
+				// The order is the one of the band being bound: the band under the row to
+				// expand, or the top band.
+				this._sortOrder = value;
+				UltraGridBand band = this.Bands[this.rowToExpand == null ? 0 : this.rowToExpand.Length];
+				if (band != null)
+					band.sortOrder = value;
+			}
 		}
 
 		/// <summary>The culture in which values travel between the client and the server.</summary>
 		internal static readonly CultureInfo USCulture = new CultureInfo("en-US", false);
 		#endregion
 
-		internal DataSourceView GetDataSourceView() { throw new NotImplementedException(); }
-		internal object[] CreateDataKeyArray(UltraGridBand band, string[] keys) { throw new NotImplementedException(); }
-		internal void SetCellValue(UltraGridCell cell, string value, CultureInfo culture) { throw new NotImplementedException(); }
+		#region Data source helpers
+		/// <summary>The view of the data source control that DataSourceID names; null without one.</summary>
+		internal DataSourceView GetDataSourceView()
+		{
+			if (this.DataSourceID.Length == 0)
+				return null;
+			IDataSource source = this.NamingContainer.FindControl(this.DataSourceID) as IDataSource;
+			return source == null ? null : source.GetView(this.DataMember);
+		}
+
+		/// <summary>
+		/// Turns the client's key strings (written with the server's culture) back into values of
+		/// the types of the band's DataKeyField columns; an empty string is a null key.
+		/// </summary>
+		internal object[] CreateDataKeyArray(UltraGridBand band, string[] keys)
+		{
+			string[] fields = (band.DataKeyField ?? string.Empty).Split(',');
+			object[] values = new object[keys.Length];
+			for (int i = 0; i < keys.Length; i++)
+			{
+				if (keys[i].Length > 0)
+					values[i] = ParseValue(i < fields.Length ? DBBinding.FindColumn(band, fields[i]) : null, keys[i], CultureInfo.CurrentCulture);
+			}
+			return values;
+		}
+
+		/// <summary>Sets the cell's value from a client string parsed into its column's type.</summary>
+		internal void SetCellValue(UltraGridCell cell, string value, CultureInfo culture)
+		{
+			cell.Value = value == null ? null : ParseValue(cell.Column, value, culture);
+		}
+
+		// The string as a value of the column's DataType; the string itself without a type, and
+		// null for an empty string of another type.
+		private static object ParseValue(UltraGridColumn column, string value, CultureInfo culture)
+		{
+			Type type = column == null || String.IsNullOrEmpty(column.DataType) ? null : Type.GetType(column.DataType);
+			if (type == null || type == typeof(string))
+				return value;
+			return value.Length == 0 ? null : TypeDescriptor.GetConverter(type).ConvertFromString(null, culture, value);
+		}
+		#endregion
 	}
 }

@@ -19,7 +19,12 @@ namespace Infragistics.WebUI.UltraWebGrid
 {
 	public partial class UltraWebGrid
 	{
-		protected override void CreateControlHierarchy(bool useDataSource) { throw new NotImplementedException(); }
+		/// <summary>Binds the data when DataBind asks for it; rows kept in view state need nothing here.</summary>
+		protected override void CreateControlHierarchy(bool useDataSource)
+		{
+			if (useDataSource)
+				this.dataBinding.DataBind();
+		}
 		protected override void PrepareControlHierarchy() { throw new NotImplementedException(); }
 	}
 }
