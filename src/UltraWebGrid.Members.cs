@@ -41,6 +41,20 @@ namespace Infragistics.WebUI.UltraWebGrid
 			set { this.boundDataSourceID = value; }
 		}
 
+		/// <summary>
+		/// The ID of the data source control. Set without refusing a grid whose DataSource is set
+		/// (Mono's base refuses that), as the callbacks clear it at their end.
+		/// </summary>
+		public override string DataSourceID
+		{
+			get { return base.DataSourceID; }
+			set
+			{
+				this.ViewState["DataSourceID"] = value;
+				this.OnDataPropertyChanged();
+			}
+		}
+
 		/// <summary>The requesting browser, as the renderers test it.</summary>
 		internal ClientMachine Client
 		{

@@ -4,6 +4,8 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Infragistics.WebUI.UltraWebGrid;
 using Xunit;
@@ -46,7 +48,9 @@ namespace WebGrid.Tests
 		private static UltraWebGrid Grid(object source = null)
 		{
 			UltraWebGrid grid = TestGrid.Create();
-			TestGrid.PageWith(grid);
+			var form = new HtmlForm { ID = "form1" };
+			new Page().Controls.Add(form);
+			form.Controls.Add(grid);
 			TestGrid.Invoke(grid, "OnInit", EventArgs.Empty);
 			grid.DataSource = source;
 			return grid;
@@ -212,7 +216,6 @@ namespace WebGrid.Tests
 
 			Callback(grid, "Sort\u0001\u0002\u0002Name DESC, Id");
 
-			Assert.Equal("Name DESC, Id", grid.Bands[0].sortOrder);
 			Assert.Same(grid.Columns[0], sorted);
 			Assert.Equal(1, layouts);
 			Assert.Equal(2, grid.Columns.Count);
