@@ -216,15 +216,12 @@ namespace Infragistics.WebUI.UltraWebGrid
 				object item = items[i];
 				UltraGridRow row = new UltraGridRow();
 				rows.Add(row, false, false);
-				row.setParentCollection(rows);
 				foreach (PropertyDescriptor field in bandData.Fields)
 					row.Cells.Add(new UltraGridCell(field == null ? null : Value(field, item)));
 				row.DataKey = DataKey(bandData, item);
 				this.grid.OnInitializeRow(row);
 				if (hasChildren)
 				{
-					row.Rows.setOwner(row);
-					row.Rows.Band = ((BandData)this.bands[level + 1]).Band;
 					IList children = this.Sort(((DataRowView)item).CreateChildView(bandData.Relation), level + 1);
 					this.AddRows(row.Rows, children, level + 1, 0, children.Count);
 				}
