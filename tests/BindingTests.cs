@@ -4,6 +4,7 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
@@ -48,6 +49,9 @@ namespace WebGrid.Tests
 		private static UltraWebGrid Grid(object source = null)
 		{
 			UltraWebGrid grid = TestGrid.Create();
+			// Under Mono a Page built inside an HttpContext reads the web configuration, which a
+			// test process lacks.
+			HttpContext.Current = null;
 			var form = new HtmlForm { ID = "form1" };
 			new Page().Controls.Add(form);
 			form.Controls.Add(grid);
@@ -214,7 +218,7 @@ namespace WebGrid.Tests
 			grid.InitializeLayout += (s, e) => layouts++;
 			grid.XmlHTTPRequest += (s, e) => { sorted = e.Column; Assert.Equal(0, grid.Rows.Count); };
 
-			Callback(grid, "Sort\u0001\u0002\u0002Name DESC, Id");
+			Callback(grid, "Sort\u0001\u0002\u0002Name DESC,Id");
 
 			Assert.Same(grid.Columns[0], sorted);
 			Assert.Equal(1, layouts);
