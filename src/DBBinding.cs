@@ -192,7 +192,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			int start = 0, count = items.Count;
 			if (paged)
 			{
-				pager.PageCount = (items.Count + pager.PageSize - 1) / pager.PageSize;
+				pager.PageCount = Math.Max(1, (items.Count + pager.PageSize - 1) / pager.PageSize);
 				if (!lo.EnableInternalRowsManagement)
 				{
 					start = (pager.CurrentPageIndex - 1) * pager.PageSize;
