@@ -4,9 +4,6 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
-using System.Web;
-using System.Web.UI;
-using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Infragistics.WebUI.UltraWebGrid;
 using Xunit;
@@ -49,12 +46,7 @@ namespace WebGrid.Tests
 		private static UltraWebGrid Grid(object source = null)
 		{
 			UltraWebGrid grid = TestGrid.Create();
-			// Under Mono a Page built inside an HttpContext reads the web configuration, which a
-			// test process lacks.
-			HttpContext.Current = null;
-			var form = new HtmlForm { ID = "form1" };
-			new Page().Controls.Add(form);
-			form.Controls.Add(grid);
+			TestGrid.PageWith(grid);
 			TestGrid.Invoke(grid, "OnInit", EventArgs.Empty);
 			grid.DataSource = source;
 			return grid;
