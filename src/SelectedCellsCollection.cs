@@ -15,18 +15,59 @@ using Infragistics.WebUI.Util.Serialization;
 using Infragistics.WebUI.UltraWebGrid;
 using Infragistics.WebUI.Design;
 
+
 namespace Infragistics.WebUI.UltraWebGrid
 {
-	public class SelectedCellsCollection : System.Web.UI.IStateManager
+	/// <summary>
+	/// The layout's selected cells; view state keeps each as its row's level and its index ("0_2_3")
+	/// </summary>
+	public class SelectedCellsCollection : SelectedCollectionBase
 	{
-		internal UltraGridLayout lo;
-		public int Count { get; set; }
-		public UltraGridCell this[int index] { get { throw new NotImplementedException(); } }
-		public void Add(UltraGridCell cell) { throw new NotImplementedException(); }
-		internal int index(UltraGridCell cell) { throw new NotImplementedException(); }
-		bool IStateManager.IsTrackingViewState { get { throw new NotImplementedException(); } }
-		void IStateManager.LoadViewState(object state) { throw new NotImplementedException(); }
-		object IStateManager.SaveViewState() { throw new NotImplementedException(); }
-		void IStateManager.TrackViewState() { throw new NotImplementedException(); }
+		/// <summary>
+		/// The selected cell at index; null past the end
+		/// </summary>
+		public UltraGridCell this[int index]
+		{
+			get { return (UltraGridCell)Get(index); }
+		}
+
+		/// <summary>
+		/// Selects a cell
+		/// </summary>
+		public void Add(UltraGridCell cell)
+		{
+			AddItem(cell);
+		}
+
+		internal bool Contains(UltraGridCell cell)
+		{
+			return List.Contains(cell);
+		}
+
+		/// <summary>
+		/// Index of the cell in its row, to find the matching cell of a copied row
+		/// </summary>
+		internal int index(UltraGridCell cell)
+		{
+			return cell.index;
+		}
+
+		internal override string KeyOf(object item)
+		{
+			UltraGridCell cell = (UltraGridCell)item;
+			return cell.Row.GetRowLevel() + "_" + cell.index;
+		}
+
+		internal override object Find(string key)
+		{
+			int split = key.LastIndexOf('_');
+			UltraGridRow row = lo.Rows.FromLevel(key.Substring(0, split));
+			return row == null ? null : row.Cells[int.Parse(key.Substring(split + 1))];
+		}
+
+		internal override bool Ready
+		{
+			get { return lo.Rows.Count > 0; }
+		}
 	}
 }

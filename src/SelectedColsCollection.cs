@@ -15,17 +15,46 @@ using Infragistics.WebUI.Util.Serialization;
 using Infragistics.WebUI.UltraWebGrid;
 using Infragistics.WebUI.Design;
 
+
 namespace Infragistics.WebUI.UltraWebGrid
 {
-	public class SelectedColsCollection : System.Web.UI.IStateManager
+	/// <summary>
+	/// The layout's selected columns; view state keeps each as its band's and its own index ("1_3")
+	/// </summary>
+	public class SelectedColsCollection : SelectedCollectionBase
 	{
-		internal UltraGridLayout lo;
-		public int Count { get; set; }
-		public UltraGridColumn this[int index] { get { throw new NotImplementedException(); } }
-		public void Add(UltraGridColumn column) { throw new NotImplementedException(); }
-		bool IStateManager.IsTrackingViewState { get { throw new NotImplementedException(); } }
-		void IStateManager.LoadViewState(object state) { throw new NotImplementedException(); }
-		object IStateManager.SaveViewState() { throw new NotImplementedException(); }
-		void IStateManager.TrackViewState() { throw new NotImplementedException(); }
+		/// <summary>
+		/// The selected column at index; null past the end
+		/// </summary>
+		public UltraGridColumn this[int index]
+		{
+			get { return (UltraGridColumn)Get(index); }
+		}
+
+		/// <summary>
+		/// Selects a column
+		/// </summary>
+		public void Add(UltraGridColumn column)
+		{
+			AddItem(column);
+		}
+
+		internal override string KeyOf(object item)
+		{
+			UltraGridColumn column = (UltraGridColumn)item;
+			return column.Band.Index + "_" + column.Index;
+		}
+
+		internal override object Find(string key)
+		{
+			string[] indexes = key.Split('_');
+			UltraGridBand band = lo.Bands[int.Parse(indexes[0])];
+			return band == null ? null : band.Columns[int.Parse(indexes[1])];
+		}
+
+		internal override bool Ready
+		{
+			get { return lo.Bands.Count > 0; }
+		}
 	}
 }

@@ -15,18 +15,51 @@ using Infragistics.WebUI.Util.Serialization;
 using Infragistics.WebUI.UltraWebGrid;
 using Infragistics.WebUI.Design;
 
+
 namespace Infragistics.WebUI.UltraWebGrid
 {
-	public class SelectedRowsCollection : System.Web.UI.IStateManager
+	/// <summary>
+	/// The layout's selected rows; view state keeps their levels
+	/// </summary>
+	public class SelectedRowsCollection : SelectedCollectionBase
 	{
-		internal UltraGridLayout lo;
-		public int Count { get; set; }
-		public UltraGridRow this[int index] { get { throw new NotImplementedException(); } }
-		public void Add(UltraGridRow row) { throw new NotImplementedException(); }
-		public bool Contains(UltraGridRow row) { throw new NotImplementedException(); }
-		bool IStateManager.IsTrackingViewState { get { throw new NotImplementedException(); } }
-		void IStateManager.LoadViewState(object state) { throw new NotImplementedException(); }
-		object IStateManager.SaveViewState() { throw new NotImplementedException(); }
-		void IStateManager.TrackViewState() { throw new NotImplementedException(); }
+		/// <summary>
+		/// The selected row at index; null past the end
+		/// </summary>
+		public UltraGridRow this[int index]
+		{
+			get { return (UltraGridRow)Get(index); }
+		}
+
+		/// <summary>
+		/// Selects a row
+		/// </summary>
+		public void Add(UltraGridRow row)
+		{
+			AddItem(row);
+		}
+
+		/// <summary>
+		/// True if the row is selected
+		/// </summary>
+		public bool Contains(UltraGridRow row)
+		{
+			return List.Contains(row);
+		}
+
+		internal override string KeyOf(object item)
+		{
+			return ((UltraGridRow)item).GetRowLevel();
+		}
+
+		internal override object Find(string key)
+		{
+			return lo.Rows.FromLevel(key);
+		}
+
+		internal override bool Ready
+		{
+			get { return lo.Rows.Count > 0; }
+		}
 	}
 }

@@ -15,41 +15,421 @@ using Infragistics.WebUI.Util.Serialization;
 using Infragistics.WebUI.UltraWebGrid;
 using Infragistics.WebUI.Design;
 
+
 namespace Infragistics.WebUI.UltraWebGrid
 {
+	/// <summary>
+	/// A row of the grid: its cells, its child rows and its state, kept in a StateBag that
+	/// travels with the rows collection's view state.
+	/// </summary>
 	public class UltraGridRow
 	{
-		public UltraGridRow() { }
-		public UltraGridRow(bool trackViewState) { }
+		#region Private Members
+
 		internal RowsCollection rows;
-		public UltraGridBand Band { get; set; }
-		public CellsCollection Cells { get; set; }
-		public UltraGridRow CopyFrom(UltraGridRow source) { throw new NotImplementedException(); }
+		private RowsCollection parentCollection;
+		private CellsCollection cells;
+		private StateBag viewState;
+		private GridItemStyle style;
+		private GridItemStyle rowSelectorStyle;
+		private long rowNumber;
+
+		#endregion Private Members
+
+		#region Constructors
+
+		/// <summary>
+		/// Constructor
+		/// </summary>
+		public UltraGridRow() { }
+
+		/// <summary>
+		/// Constructor; the row's state bag tracks changes from the start when trackViewState is true
+		/// </summary>
+		public UltraGridRow(bool trackViewState)
+		{
+			if (trackViewState) ((IStateManager)ViewState).TrackViewState();
+		}
+
+		#endregion Constructors
+
+		#region State
+
+		/// <summary>
+		/// State of the row kept across postbacks
+		/// </summary>
+		protected StateBag ViewState
+		{
+			get
+			{
+				if (viewState == null) viewState = new StateBag(false);
+				return viewState;
+			}
+		}
+
+		private bool GetFlag(string name)
+		{
+			object o = viewState == null ? null : viewState[name];
+			return o != null && (bool)o;
+		}
+
+		/// <summary>
+		/// Saves the row's bag, cell values and child rows; every item is saved since rows are never declared in markup.
+		/// </summary>
+		internal virtual object SaveViewState()
+		{
+			object bag = null;
+			if (viewState != null)
+			{
+				viewState.SetDirty(true);
+				bag = ((IStateManager)viewState).SaveViewState();
+			}
+			object[] values = new object[Cells.Count];
+			for (int i = 0; i < values.Length; i++) values[i] = Cells[i].Value;
+			return new object[] { bag, values, HasChildRows ? ((IStateManager)rows).SaveViewState() : null };
+		}
+
+		internal virtual void LoadViewState(object[] state)
+		{
+			if (state[0] != null) ((IStateManager)ViewState).LoadViewState(state[0]);
+			foreach (object value in (object[])state[1])
+				Cells.Add(new UltraGridCell(value));
+			if (state[2] != null) ((IStateManager)Rows).LoadViewState(state[2]);
+		}
+
+		#endregion State
+
+		#region Links
+
+		/// <summary>
+		/// The band of the rows collection that holds the row
+		/// </summary>
+		public UltraGridBand Band
+		{
+			get { return parentCollection == null ? null : parentCollection.Band; }
+		}
+
+		/// <summary>
+		/// The collection that holds the row
+		/// </summary>
+		public RowsCollection ParentCollection
+		{
+			get { return parentCollection; }
+		}
+
+		internal void setParentCollection(RowsCollection rows)
+		{
+			parentCollection = rows;
+		}
+
+		/// <summary>
+		/// The row (data or group row) whose child rows hold this row; null at the top level
+		/// </summary>
+		public UltraGridRow ParentRow
+		{
+			get { return parentCollection == null ? null : parentCollection.Owner as UltraGridRow; }
+		}
+
+		/// <summary>
+		/// The cells of the row, one per column of the band, by column index
+		/// </summary>
+		public CellsCollection Cells
+		{
+			get
+			{
+				if (cells == null) cells = new CellsCollection(this);
+				return cells;
+			}
+		}
+
+		/// <summary>
+		/// The child rows: rows of the next band under a data row, the grouped rows under a group row
+		/// </summary>
+		public RowsCollection Rows
+		{
+			get
+			{
+				if (rows == null)
+				{
+					rows = new RowsCollection();
+					rows.setOwner(this);
+				}
+				return rows;
+			}
+		}
+
+		/// <summary>
+		/// True if the row holds child rows
+		/// </summary>
+		public bool HasChildRows
+		{
+			get { return rows != null && rows.Count > 0; }
+		}
+
+		/// <summary>
+		/// Position of the row in its collection; -1 when it is in none
+		/// </summary>
+		public int Index
+		{
+			get { return parentCollection == null ? -1 : parentCollection.IndexOf(this); }
+		}
+
+		private UltraGridLayout Layout
+		{
+			get { return Band == null ? null : Band.Layout; }
+		}
+
+		#endregion Links
+
+		#region Properties
+
+		/// <summary>
+		/// Key of the row's record: one value, or an object[] for a key of several fields
+		/// </summary>
+		public object DataKey
+		{
+			get { return viewState == null ? null : viewState["DataKey"]; }
+			set { ViewState["DataKey"] = value; }
+		}
+
+		/// <summary>
+		/// True if the row's child rows are shown
+		/// </summary>
+		public bool Expanded
+		{
+			get { return GetFlag("Expanded"); }
+			set { ViewState["Expanded"] = value; }
+		}
+
+		/// <summary>
+		/// True if the row is hidden
+		/// </summary>
+		public bool Hidden
+		{
+			get { return GetFlag("Hidden"); }
+			set { ViewState["Hidden"] = value; }
+		}
+
+		/// <summary>
+		/// True if the row shows an expansion button though its child rows are not loaded
+		/// </summary>
+		public bool ShowExpand
+		{
+			get { return GetFlag("ShowExpand"); }
+			set { ViewState["ShowExpand"] = value; }
+		}
+
+		/// <summary>
+		/// Whether the user may resize the row
+		/// </summary>
+		public RowSizing Sizing
+		{
+			get
+			{
+				object o = viewState == null ? null : viewState["Sizing"];
+				return o != null ? (RowSizing)o : RowSizing.Default;
+			}
+			set { ViewState["Sizing"] = value; }
+		}
+
+		/// <summary>
+		/// True if the row is in the layout's selected rows
+		/// </summary>
+		public bool Selected
+		{
+			get { return Layout != null && Layout.SelectedRows.Contains(this); }
+			set
+			{
+				if (value == Selected) return;
+				if (value) Layout.SelectedRows.Add(this);
+				else Layout.SelectedRows.Remove(this);
+			}
+		}
+
+		/// <summary>
+		/// How the row changed on the client: added or modified
+		/// </summary>
 		public DataChanged DataChanged { get; set; }
-		public object DataKey { get; set; }
-		public bool Expanded { get; set; }
-		internal Unit GetHeightResolvedDTD(bool flag) { throw new NotImplementedException(); }
-		internal string GetPageRowLevel(UltraGridLayout layout) { throw new NotImplementedException(); }
-		internal string GetRowId() { throw new NotImplementedException(); }
-		public string GetRowLevel() { throw new NotImplementedException(); }
-		public string GetRowLevel(bool flag) { throw new NotImplementedException(); }
-		public long GetRowNumber() { throw new NotImplementedException(); }
-		public bool HasChildRows { get; set; }
-		public bool HasRowSelectorStyle { get; set; }
-		public bool HasStyle { get; set; }
-		public Unit HeightResolved { get; set; }
-		public bool Hidden { get; set; }
-		public int Index { get; set; }
+
 		internal bool IsAddNewRow { get; set; }
-		public bool IsAlternate() { throw new NotImplementedException(); }
-		public RowsCollection ParentCollection { get; set; }
-		public UltraGridRow ParentRow { get; set; }
-		public GridItemStyle RowSelectorStyleMerged { get; set; }
-		public RowsCollection Rows { get; set; }
-		public bool Selected { get; set; }
-		internal void setParentCollection(RowsCollection rows) { throw new NotImplementedException(); }
-		public bool ShowExpand { get; set; }
-		public RowSizing Sizing { get; set; }
-		public GridItemStyle Style { get; set; }
+
+		#endregion Properties
+
+		#region Styles
+
+		/// <summary>
+		/// Style of the row
+		/// </summary>
+		public GridItemStyle Style
+		{
+			get
+			{
+				if (style == null) style = new GridItemStyle(Band == null ? null : Band.Grid);
+				return style;
+			}
+		}
+
+		/// <summary>
+		/// True if the row has a style of its own
+		/// </summary>
+		public bool HasStyle
+		{
+			get { return style != null; }
+		}
+
+		/// <summary>
+		/// Style of the row's selector
+		/// </summary>
+		public GridItemStyle RowSelectorStyle
+		{
+			get
+			{
+				if (rowSelectorStyle == null) rowSelectorStyle = new GridItemStyle(Band == null ? null : Band.Grid);
+				return rowSelectorStyle;
+			}
+		}
+
+		/// <summary>
+		/// True if the row's selector has a style of its own
+		/// </summary>
+		public bool HasRowSelectorStyle
+		{
+			get { return rowSelectorStyle != null; }
+		}
+
+		/// <summary>
+		/// The row selector style merged with the band's
+		/// </summary>
+		public GridItemStyle RowSelectorStyleMerged
+		{
+			get
+			{
+				GridItemStyle merged = new GridItemStyle(Band == null ? null : Band.Grid);
+				if (HasRowSelectorStyle) merged.CopyFrom(rowSelectorStyle);
+				if (Band != null) merged.MergeWith(Band.RowSelectorStyleMerged);
+				return merged;
+			}
+		}
+
+		/// <summary>
+		/// Height of the row: its style's height, else the band's row height
+		/// </summary>
+		public Unit HeightResolved
+		{
+			get
+			{
+				if (HasStyle && !style.Height.IsEmpty) return style.Height;
+				return Band == null ? Unit.Empty : Band.RowHeightResolved;
+			}
+		}
+
+		/// <summary>
+		/// Height written for an XHTML document: less the row style's padding and borders when minusStyle is true
+		/// </summary>
+		internal Unit GetHeightResolvedDTD(bool minusStyle)
+		{
+			return minusStyle && HasStyle ? GridItemStyle.CalcHeightMinus(style, HeightResolved) : HeightResolved;
+		}
+
+		#endregion Styles
+
+		#region Levels and numbers
+
+		/// <summary>
+		/// The row's path from the top: the indexes of its ancestors and its own, joined by '_' ("0_2_1")
+		/// </summary>
+		public string GetRowLevel()
+		{
+			return GetRowLevel(false);
+		}
+
+		/// <summary>
+		/// The row's path; with a leading '_' when withSeparator is true ("_0_2_1")
+		/// </summary>
+		public string GetRowLevel(bool withSeparator)
+		{
+			string level = ParentRow == null ? Index.ToString() : ParentRow.GetRowLevel(false) + "_" + Index;
+			return withSeparator ? "_" + level : level;
+		}
+
+		/// <summary>
+		/// The row's path with a leading '_', its top index counted from the first row of the current page
+		/// </summary>
+		internal string GetPageRowLevel(UltraGridLayout layout)
+		{
+			string level = GetRowLevel(true);
+			Pager pager = layout.Pager;
+			if (!pager.AllowPaging || !layout.EnableInternalRowsManagement || pager.AllowCustomPaging || pager.CurrentPageIndex <= 1)
+				return level;
+			int end = level.IndexOf('_', 1);
+			int top = int.Parse(end < 0 ? level.Substring(1) : level.Substring(1, end - 1)) - (pager.CurrentPageIndex - 1) * pager.PageSize;
+			return "_" + top + (end < 0 ? "" : level.Substring(end));
+		}
+
+		/// <summary>
+		/// Client id of the row's element
+		/// </summary>
+		internal virtual string GetRowId()
+		{
+			return Layout.Name + "r" + GetRowLevel();
+		}
+
+		/// <summary>
+		/// Number shown in the row selector: given on first request from its collection's counter; -1 outside a collection
+		/// </summary>
+		public long GetRowNumber()
+		{
+			if (parentCollection == null) return -1;
+			if (rowNumber == 0) rowNumber = ++parentCollection.CurrentRowNumber;
+			return rowNumber;
+		}
+
+		/// <summary>
+		/// True for every second row of a collection
+		/// </summary>
+		public bool IsAlternate()
+		{
+			return Index % 2 == 1;
+		}
+
+		#endregion Levels and numbers
+
+		#region Copy
+
+		/// <summary>
+		/// Copies the state, cell values and (deeply) the child rows of source
+		/// </summary>
+		public UltraGridRow CopyFrom(UltraGridRow source)
+		{
+			CopyOwn(source);
+			if (source.HasChildRows) Rows.CopyFrom(source.rows);
+			return this;
+		}
+
+		/// <summary>
+		/// A copy of the row's state and cell values, linked to the row's collection but not in it
+		/// </summary>
+		public UltraGridRow Clone()
+		{
+			UltraGridRow copy = new UltraGridRow();
+			copy.setParentCollection(parentCollection);
+			copy.CopyOwn(this);
+			return copy;
+		}
+
+		internal virtual void CopyOwn(UltraGridRow source)
+		{
+			if (source.viewState != null)
+				foreach (string key in source.viewState.Keys) ViewState[key] = source.viewState[key];
+			for (int i = 0; i < source.Cells.Count; i++)
+			{
+				if (i >= Cells.Count) Cells.Add();
+				Cells[i].Value = source.Cells[i].Value;
+			}
+			DataChanged = source.DataChanged;
+			if (source.HasStyle) Style.CopyFrom(source.style);
+		}
+
+		#endregion Copy
 	}
 }
