@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web.UI;
+using Infragistics.WebUI.UltraWebGrid;
+using Xunit;
+
+namespace WebGrid.Tests
+{
+	public class GroupByTests
+	{
+		private static readonly object[][] Data =
+		{
+			new object[] { "North", "Ann", 1 },
+			new object[] { "South", "Bob", 2 },
+			new object[] { "North", "Cid", 2 },
+			new object[] { null, "Dan", 1 },
+			new object[] { "North", "Eve", 1 },
+		};
+
+		private static UltraWebGrid Grid()
+		{
+			var grid = RowsTests.InitedGrid();
+			foreach (string key in new[] { "Region", "Name", "Shift" })
+				grid.Columns.Add(new UltraGridColumn { Key = key, HeaderText = key });
+			foreach (object[] values in Data)
+				RowsTests.AddRow(grid.Rows, values[1], values);
+			grid.DisplayLayout.ViewType = ViewType.OutlookGroupBy;
+			return grid;
+		}
+
+		/// <summary>Groups as the layout does before it saves its view state.</summary>
+		private static void SaveState(UltraWebGrid grid)
+		{
+			RowsTests.LayoutState(grid);
+		}
+
+		private static List<UltraGridRow> List(RowsCollection rows)
+		{
+			var list = new List<UltraGridRow>();
+			foreach (UltraGridRow row in rows)
+				list.Add(row);
+			return list;
+		}
+
+		private static GroupByRow[] Groups(RowsCollection rows)
+		{
+			return List(rows).Cast<GroupByRow>().ToArray();
+		}
+
+		private static string[] Names(RowsCollection rows)
+		{
+			return List(rows).Select(r => (string)r.Cells[1].Value).ToArray();
+		}
+
+		[Fact]
+		public void OneGroupedColumnGivesOneGroupRowPerValueWithItsCountAndRows()
+		{
+			var grid = Grid();
+			var raised = new List<UltraGridRow>();
+			grid.InitializeGroupByRow += (s, e) => raised.Add(e.Row);
+			grid.Columns.FromKey("Region").IsGroupByColumn = true;
+
+			SaveState(grid);
+
+			GroupByRow[] groups = Groups(grid.Rows);
+			Assert.Equal(new object[] { null, "North", "South" }, groups.Select(g => g.Value).ToArray());
+			Assert.Equal("Region : North (3)", groups[1].Text);
+			Assert.Equal("Region : South (1)", groups[2].Text);
+			Assert.Equal(new[] { "Ann", "Cid", "Eve" }, Names(groups[1].Rows));
+			Assert.Same(groups[1], groups[1].Rows[2].ParentRow);
+			Assert.Equal("1_2", groups[1].Rows[2].GetRowLevel());
+			Assert.Same(grid.Columns.FromKey("Region"), groups[0].Column);
+			Assert.Equal(groups, raised);
+		}
+
+		[Fact]
+		public void TwoGroupedColumnsNestInTheOrderTheyWereGrouped()
+		{
+			var grid = Grid();
+			grid.Columns.FromKey("Shift").IsGroupByColumn = true;
+			grid.Columns.FromKey("Region").IsGroupByColumn = true;
+
+			SaveState(grid);
+
+			var shiftOne = (GroupByRow)grid.Rows[0];
+			Assert.Equal(1, shiftOne.Value);
+			Assert.Equal("Shift : 1 (3)", shiftOne.Text);
+			Assert.Equal(new object[] { null, "North" }, Groups(shiftOne.Rows).Select(g => g.Value).ToArray());
+			var north = (GroupByRow)shiftOne.Rows[1];
+			Assert.Equal("Region : North (2)", north.Text);
+			Assert.Equal(new[] { "Ann", "Eve" }, Names(north.Rows));
+		}
+
+		[Fact]
+		public void UngroupingAndLeavingTheGroupByViewGiveTheFlatRowsBack()
+		{
+			var grid = Grid();
+			grid.Columns.FromKey("Region").IsGroupByColumn = true;
+			grid.Columns.FromKey("Shift").IsGroupByColumn = true;
+			SaveState(grid);
+
+			grid.Columns.FromKey("Region").IsGroupByColumn = false;
+			SaveState(grid);
+			Assert.Equal(new object[] { 1, 2 }, Groups(grid.Rows).Select(g => g.Value).ToArray());
+
+			grid.DisplayLayout.ViewType = ViewType.Flat;
+			SaveState(grid);
+			Assert.Equal(new[] { "Ann", "Bob", "Cid", "Dan", "Eve" }, Names(grid.Rows));
+			Assert.Null(grid.Rows[4].ParentRow);
+			Assert.Equal("4", grid.Rows[4].GetRowLevel());
+		}
+
+		[Fact]
+		public void GroupRowsComeBackFromViewStateAndUngroupThere()
+		{
+			var grid = Grid();
+			grid.Columns.FromKey("Region").IsGroupByColumn = true;
+			object state = RowsTests.LayoutState(grid);
+			var copy = RowsTests.InitedGrid();
+			((IStateManager)copy.DisplayLayout).LoadViewState(state);
+
+			var north = (GroupByRow)copy.Rows[1];
+			Assert.Same(copy.Columns.FromKey("Region"), north.Column);
+			Assert.Equal("North", north.Value);
+			Assert.Equal("Region : North (3)", north.Text);
+			Assert.Equal(new[] { "Ann", "Cid", "Eve" }, Names(north.Rows));
+
+			copy.Columns.FromKey("Region").IsGroupByColumn = false;
+			SaveState(copy);
+			Assert.Equal(5, copy.Rows.Count);
+			Assert.DoesNotContain(List(copy.Rows), r => r is GroupByRow);
+		}
+	}
+}
