@@ -12,7 +12,6 @@ namespace WebGrid.Tests
 		internal static UltraWebGrid InitedGrid(int bands = 1)
 		{
 			var grid = TestGrid.Create();
-			TestGrid.PageWith(grid);
 			TestGrid.Invoke(grid, "OnInit", EventArgs.Empty);
 			((IStateManager)grid.DisplayLayout).TrackViewState();
 			while (grid.Bands.Count < bands)
@@ -72,6 +71,7 @@ namespace WebGrid.Tests
 			for (int i = 0; i < 5; i++)
 				AddRow(grid.Rows, i, "r" + i);
 			var child = AddRow(grid.Rows[3].Rows, 30, "c");
+			grid.DisplayLayout.EnableInternalRowsManagement = true;
 			grid.DisplayLayout.Pager.AllowPaging = true;
 			grid.DisplayLayout.Pager.PageSize = 2;
 			grid.DisplayLayout.Pager.CurrentPageIndex = 2;
@@ -90,6 +90,7 @@ namespace WebGrid.Tests
 			var parent = AddRow(grid.Rows, 2, "b", null, new DateTime(2020, 1, 2));
 			parent.Expanded = true;
 			var child = AddRow(parent.Rows, 21, "y");
+			grid.DisplayLayout.RowsRange = 20;
 			child.Hidden = true;
 			child.Selected = true;
 			grid.DisplayLayout.ActiveRow = child;
