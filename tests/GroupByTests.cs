@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using System.Web.UI;
 using Infragistics.WebUI.UltraWebGrid;
@@ -20,11 +21,17 @@ namespace WebGrid.Tests
 
 		private static UltraWebGrid Grid()
 		{
-			var grid = RowsTests.InitedGrid();
-			foreach (string key in new[] { "Region", "Name", "Shift" })
-				grid.Columns.Add(new UltraGridColumn { Key = key, HeaderText = key });
+			var table = new DataTable("Staff");
+			table.Columns.Add("Region", typeof(string));
+			table.Columns.Add("Name", typeof(string));
+			table.Columns.Add("Shift", typeof(int));
 			foreach (object[] values in Data)
-				RowsTests.AddRow(grid.Rows, values[1], values);
+				table.Rows.Add(values[0] ?? DBNull.Value, values[1], values[2]);
+			var grid = RowsTests.InitedGrid();
+			grid.DataSource = table;
+			grid.DataBind();
+			grid.Columns.FromKey("Region").HeaderText = "Area";
+			grid.Columns.FromKey("Shift").HeaderText = "Shift";
 			grid.DisplayLayout.ViewType = ViewType.OutlookGroupBy;
 			return grid;
 		}
@@ -65,8 +72,8 @@ namespace WebGrid.Tests
 
 			GroupByRow[] groups = Groups(grid.Rows);
 			Assert.Equal(new object[] { null, "North", "South" }, groups.Select(g => g.Value).ToArray());
-			Assert.Equal("Region : North (3)", groups[1].Text);
-			Assert.Equal("Region : South (1)", groups[2].Text);
+			Assert.Equal("Area : North (3)", groups[1].Text);
+			Assert.Equal("Area : South (1)", groups[2].Text);
 			Assert.Equal(new[] { "Ann", "Cid", "Eve" }, Names(groups[1].Rows));
 			Assert.Same(groups[1], groups[1].Rows[2].ParentRow);
 			Assert.Equal("1_2", groups[1].Rows[2].GetRowLevel());
@@ -88,7 +95,7 @@ namespace WebGrid.Tests
 			Assert.Equal("Shift : 1 (3)", shiftOne.Text);
 			Assert.Equal(new object[] { null, "North" }, Groups(shiftOne.Rows).Select(g => g.Value).ToArray());
 			var north = (GroupByRow)shiftOne.Rows[1];
-			Assert.Equal("Region : North (2)", north.Text);
+			Assert.Equal("Area : North (2)", north.Text);
 			Assert.Equal(new[] { "Ann", "Eve" }, Names(north.Rows));
 		}
 
@@ -123,7 +130,7 @@ namespace WebGrid.Tests
 			var north = (GroupByRow)copy.Rows[1];
 			Assert.Same(copy.Columns.FromKey("Region"), north.Column);
 			Assert.Equal("North", north.Value);
-			Assert.Equal("Region : North (3)", north.Text);
+			Assert.Equal("Area : North (3)", north.Text);
 			Assert.Equal(new[] { "Ann", "Cid", "Eve" }, Names(north.Rows));
 
 			copy.Columns.FromKey("Region").IsGroupByColumn = false;

@@ -12,6 +12,7 @@ namespace WebGrid.Tests
 		internal static UltraWebGrid InitedGrid(int bands = 1)
 		{
 			var grid = TestGrid.Create();
+			TestGrid.PageWith(grid);
 			TestGrid.Invoke(grid, "OnInit", EventArgs.Empty);
 			((IStateManager)grid.DisplayLayout).TrackViewState();
 			while (grid.Bands.Count < bands)
