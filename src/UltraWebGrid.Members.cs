@@ -124,14 +124,14 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// <summary>Sets the cell's value from a client string parsed into its column's type.</summary>
 		internal void SetCellValue(UltraGridCell cell, string value, CultureInfo culture)
 		{
-			cell.Value = value == null ? null : ParseValue(cell.Column, value, culture);
+			cell.Value = ParseValue(cell.Column, value, culture);
 		}
 
 		// The string as a value of the column's DataType; the string itself without a type, and
 		// null for an empty string of another type.
 		private static object ParseValue(UltraGridColumn column, string value, CultureInfo culture)
 		{
-			Type type = column == null || String.IsNullOrEmpty(column.DataType) ? null : Type.GetType(column.DataType);
+			Type type = column == null ? null : Type.GetType(column.DataType);
 			if (type == null || type == typeof(string))
 				return value;
 			return value.Length == 0 ? null : TypeDescriptor.GetConverter(type).ConvertFromString(null, culture, value);
