@@ -279,12 +279,16 @@ namespace Infragistics.WebUI.UltraWebGrid
 			return e.Cancel;
 		}
 
-		/// <summary>Raises InitializeDataSource; true when a handler is attached to supply the data.</summary>
+		/// <summary>
+		/// Raises InitializeDataSource and binds the DataSource its handler set; true when a
+		/// handler is attached to supply the data.
+		/// </summary>
 		internal bool OnInitializeDataSource()
 		{
 			if (this.initializeDataSourceHandler == null)
 				return false;
 			this.Fire(this.initializeDataSourceHandler, new UltraGridEventArgs());
+			this.DataBind();
 			return true;
 		}
 

@@ -263,7 +263,7 @@ namespace WebGrid.Tests
 			Assert.Equal(new object[] { "pad", "pen" }, Values(grid.Rows, 1));
 		}
 
-		[Fact(Skip = "Until OnInitializeDataSource (UltraWebGrid.Events.cs) calls DataBind after a handler ran")]
+		[Fact]
 		public void HandledInitializeDataSourceBindsTheSourceItsHandlerSet()
 		{
 			UltraWebGrid grid = Grid();

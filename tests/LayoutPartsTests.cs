@@ -17,7 +17,7 @@ namespace WebGrid.Tests
 			return grid.DisplayLayout;
 		}
 
-		[Fact(Skip = "Waits for the view state of the selected-items collections, rows and activation object, GridRendererBase.concat and PerformGroupRows")]
+		[Fact]
 		public void LayoutViewStateCarriesStylesPagerAndImageUrlsToAnotherLayout()
 		{
 			UltraGridLayout source = InitializedLayout();
