@@ -1,25 +1,35 @@
-using System;
-using System.Collections;
-using System.ComponentModel;
-using System.Data;
-using System.Drawing;
-using System.Globalization;
-using System.Text;
+using System.IO;
+using System.Threading;
 using System.Web.UI;
-using System.Web.UI.WebControls;
-using Infragistics.WebUI.Shared;
-using Infragistics.WebUI.CalcEngine;
-using Infragistics.WebUI.WebControls;
-using Infragistics.WebUI.UltraWebGrid.UltraCalc;
-using Infragistics.WebUI.Util.Serialization;
-using Infragistics.WebUI.UltraWebGrid;
-using Infragistics.WebUI.Design;
 
 namespace Infragistics.WebUI.UltraWebGrid
 {
 	public partial class UltraWebGrid
 	{
-		void ICallbackEventHandler.RaiseCallbackEvent(string eventArgument) { throw new NotImplementedException(); }
-		string ICallbackEventHandler.GetCallbackResult() { throw new NotImplementedException(); }
+		#region ICallbackEventHandler
+
+		/// <summary>Runs the XmlHttp command the client sent (see RaiseCallbackEventHandler).</summary>
+		void ICallbackEventHandler.RaiseCallbackEvent(string eventArgument)
+		{
+			this.RaiseCallbackEventHandler(eventArgument);
+		}
+
+		/// <summary>The Xml answer to the request: the response object, the rows asked for and the pager.</summary>
+		string ICallbackEventHandler.GetCallbackResult()
+		{
+			StringWriter answer = new StringWriter();
+			try
+			{
+				new RenderXmlGrid(this.DisplayLayout).VisitObjects(new HtmlTextWriter(answer));
+			}
+			catch (ThreadAbortException)
+			{
+				// Response.End ends the answer; the page itself writes it out.
+				Thread.ResetAbort();
+			}
+			return answer.ToString();
+		}
+
+		#endregion ICallbackEventHandler
 	}
 }

@@ -22,10 +22,3 @@ namespace Infragistics.WebUI.Shared
 		NotSet,
 	}
 }
-
-namespace Infragistics.WebUI.Util.Serialization
-{
-	public enum PresetType
-	{
-	}
-}
