@@ -142,7 +142,7 @@ namespace Infragistics.WebUI.Util.Serialization
 					reset.Invoke(target, null);
 				else if (IsSub(p))
 				{
-					object value = p.GetValue(target);
+					object value = Has(p, target) ? p.GetValue(target) : null;
 					if (value != null && !(value is IEnumerable))
 						Reset(value, mask == null ? null : mask[p.Name]);
 				}
@@ -175,9 +175,18 @@ namespace Infragistics.WebUI.Util.Serialization
 			return !p.IsReadOnly && p.Converter.CanConvertFrom(typeof(string)) && p.Converter.CanConvertTo(typeof(string));
 		}
 
+		/// <summary>False when the target's HasX says the part was never made, so that reading it does not make it.</summary>
+		private static bool Has(PropertyDescriptor p, object target)
+		{
+			PropertyDescriptor has = TypeDescriptor.GetProperties(target)["Has" + p.Name];
+			return has == null || (bool)has.GetValue(target);
+		}
+
 		/// <summary>ShouldSerializeX when the type has it, else a value other than its DefaultValue.</summary>
 		private static bool ShouldSerialize(PropertyDescriptor p, object target)
 		{
+			if (!Has(p, target))
+				return false;
 			MethodInfo should = Method(target, "ShouldSerialize" + p.Name);
 			if (should != null)
 				return (bool)should.Invoke(target, null);
