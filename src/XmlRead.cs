@@ -1,25 +1,58 @@
 using System;
-using System.Collections;
 using System.ComponentModel;
-using System.Data;
-using System.Drawing;
-using System.Globalization;
-using System.Text;
 using System.Xml;
-using System.Web.UI;
-using System.Web.UI.WebControls;
-using Infragistics.WebUI.Shared;
-using Infragistics.WebUI.CalcEngine;
-using Infragistics.WebUI.WebControls;
-using Infragistics.WebUI.UltraWebGrid.UltraCalc;
 using Infragistics.WebUI.Util.Serialization;
-using Infragistics.WebUI.UltraWebGrid;
-using Infragistics.WebUI.Design;
 
 namespace Infragistics.WebUI.UltraWebGrid
 {
+	/// <summary>Reads into a layout, part by part as its flags say, the XML that XmlWrite writes.</summary>
 	public class XmlRead
 	{
-		internal void LoadLayout(UltraGridLayout layout, XmlTextReader reader, bool readStyles, bool readBehaviors, bool readColumns, bool readData) { throw new NotImplementedException(); }
+		internal void LoadLayout(UltraGridLayout layout, XmlTextReader reader, bool readStyles, bool readBehaviors, bool readColumns, bool readData)
+		{
+			XmlDocument doc = new XmlDocument();
+			doc.Load(reader);
+			XmlElement root = doc.DocumentElement;
+			Serializer.ReadObject(root, layout, p => XmlWrite.IsStyle(p) ? readStyles : readBehaviors);
+			if (readColumns && root["Bands"] != null)
+			{
+				Predicate<PropertyDescriptor> keep = p => readStyles || !XmlWrite.IsStyle(p);
+				int b = 0;
+				foreach (XmlElement bandElement in root["Bands"].ChildNodes)
+				{
+					UltraGridBand band = layout.Bands[b++];
+					if (band == null)
+						layout.Bands.Add(band = new UltraGridBand());
+					Serializer.ReadObject(bandElement, band, keep);
+					int c = 0;
+					foreach (XmlElement columnElement in bandElement.GetElementsByTagName("UltraGridColumn", Serializer.Namespace))
+					{
+						if (c == band.Columns.Count)
+							band.Columns.Add(new UltraGridColumn());
+						Serializer.ReadObject(columnElement, band.Columns[c++], keep);
+					}
+				}
+			}
+			if (readData && root["Rows"] != null)
+			{
+				layout.Rows.Clear();
+				this.ReadRows(root["Rows"], layout.Rows);
+			}
+		}
+
+		private void ReadRows(XmlElement rowsElement, RowsCollection rows)
+		{
+			foreach (XmlElement rowElement in rowsElement.ChildNodes)
+			{
+				UltraGridRow row = new UltraGridRow();
+				rows.Add(row, false, false);
+				foreach (XmlElement cell in rowElement.SelectNodes("Cell"))
+					row.Cells.Add(new UltraGridCell(cell.HasAttribute("Type")
+						? TypeDescriptor.GetConverter(Type.GetType(cell.GetAttribute("Type"))).ConvertFromInvariantString(cell.InnerText)
+						: null));
+				if (rowElement["Rows"] != null)
+					this.ReadRows(rowElement["Rows"], row.Rows);
+			}
+		}
 	}
 }
