@@ -13,7 +13,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			XmlDocument doc = new XmlDocument();
 			doc.Load(reader);
 			XmlElement root = doc.DocumentElement;
-			Serializer.ReadObject(root, layout, p => XmlWrite.IsStyle(p) ? readStyles : readBehaviors);
+			Serializer.ReadObject(root, layout, XmlWrite.Parts(readStyles, readBehaviors));
 			if (readColumns && root["Bands"] != null)
 			{
 				Predicate<PropertyDescriptor> keep = p => readStyles || !XmlWrite.IsStyle(p);

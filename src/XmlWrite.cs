@@ -15,7 +15,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		internal void SaveLayout(UltraGridLayout layout, XmlTextWriter writer, bool writeStyles, bool writeBehaviors, bool writeColumns, bool writeData)
 		{
 			writer.WriteStartDocument();
-			Serializer.WriteStartObject(writer, "UltraGridLayout", layout, p => IsStyle(p) ? writeStyles : writeBehaviors);
+			Serializer.WriteStartObject(writer, "UltraGridLayout", layout, Parts(writeStyles, writeBehaviors));
 			if (writeColumns)
 			{
 				Predicate<PropertyDescriptor> keep = p => writeStyles || !IsStyle(p);
@@ -61,6 +61,12 @@ namespace Infragistics.WebUI.UltraWebGrid
 				writer.WriteEndElement();
 			}
 			writer.WriteEndElement();
+		}
+
+		/// <summary>The layout's own settings by flag: its styles, the rest as behaviours; its Name stays the grid's.</summary>
+		internal static Predicate<PropertyDescriptor> Parts(bool styles, bool behaviors)
+		{
+			return p => p.Name != "Name" && (IsStyle(p) ? styles : behaviors);
 		}
 
 		internal static bool IsStyle(PropertyDescriptor p)
