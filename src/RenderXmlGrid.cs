@@ -50,7 +50,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			this.swl("<xml id=\"{0}_xml\">", this.lo.Name);
             this.WriteUltraWebGrid( output, this.lo.Grid, shouldWriteAll );
 
-            this.swl("");
+            this.swl("</xml>");
 
             if (this.lo.Grid.IsXmlHttpRequest)
             {
@@ -2239,7 +2239,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 			this.w( this.litPrefix );
 			this.w( "level=\"" );
-			this.w( row.GetPageRowLevel( this.lo ).Substring (1) );
+			this.w( row.ParentRow == null ? "" : row.ParentRow.GetPageRowLevel( this.lo ).Substring (1) + "_" );
 			int ri = row.Index;
 
             
