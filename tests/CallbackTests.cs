@@ -24,9 +24,6 @@ namespace WebGrid.Tests
 		/// <summary>A grid on a page, bound through an ObjectDataSource to five people keyed by Id.</summary>
 		private static UltraWebGrid Grid()
 		{
-			// Mono's Page needs the application's paths once an HttpContext is current.
-			AppDomain.CurrentDomain.SetData(".appVPath", "/");
-			AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
 			Store.Table = new DataTable("People");
 			Store.Table.Columns.Add("Id", typeof(int));
 			Store.Table.Columns.Add("Name", typeof(string));
