@@ -14,11 +14,3 @@ using Infragistics.WebUI.CalcEngine;
 using Infragistics.WebUI.WebControls;
 using Infragistics.WebUI.Util.Serialization;
 using Infragistics.WebUI.Design;
-
-namespace Infragistics.WebUI.Shared
-{
-	public enum Cursors
-	{
-		NotSet,
-	}
-}
