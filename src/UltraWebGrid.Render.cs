@@ -20,6 +20,40 @@ namespace Infragistics.WebUI.UltraWebGrid
 	public partial class UltraWebGrid
 	{
 		protected override void CreateControlHierarchy(bool useDataSource) { throw new NotImplementedException(); }
-		protected override void PrepareControlHierarchy() { throw new NotImplementedException(); }
+		#region Rendering
+
+		/// <summary>
+		/// Prepares the layout for rendering: the browser the markup targets, read from the
+		/// request's user agent (standards browsers are served as IE6).
+		/// </summary>
+		protected override void PrepareControlHierarchy()
+		{
+			string agent = this.Context == null ? null : this.Context.Request.UserAgent;
+			agent = agent ?? string.Empty;
+			this.DisplayLayout.Browser = agent.Contains("Firefox") ? BrowserTarget.FireFox
+				: agent.Contains("Netscape/7") ? BrowserTarget.Net7
+				: agent.Contains("Netscape6") ? BrowserTarget.Net6
+				: agent.Contains("MSIE 5") ? BrowserTarget.IE5
+				: agent.Contains("MSIE 4") ? BrowserTarget.PreIE5
+				: BrowserTarget.IE6;
+		}
+
+		/// <summary>Groups the rows anew when grouping changed since they were last grouped.</summary>
+		protected override void OnPreRender(EventArgs e)
+		{
+			base.OnPreRender(e);
+			if (this.NeedPerformGroupRows)
+				this.PerformGroupRows();
+		}
+
+		/// <summary>Renders the grid as DHTML, or as the Xml island with its frame when Browser is Xml.</summary>
+		protected override void Render(HtmlTextWriter writer)
+		{
+			this.PrepareControlHierarchy();
+			this.renderer = this.Browser == BrowserLevel.Xml ? new RenderXmlGrid(this.DisplayLayout) : new RenderDHTMLGrid(this.DisplayLayout);
+			this.renderer.VisitObjects(writer);
+		}
+
+		#endregion Rendering
 	}
 }
