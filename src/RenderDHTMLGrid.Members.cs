@@ -39,8 +39,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// <summary>Writes the message in the grid's frame.</summary>
 		internal override void EmitNoDataMessage(string message)
 		{
-			this.wf("<div id='{0}_main'{1} style='{2}'>{3}</div>", this.lo.Name, this.ClassAttribute(((Style)this.lo.FrameStyle).CssClass),
-				this.writeStyles(this.lo.FrameStyle, ""), HttpUtility.HtmlEncode(message));
+			this.wf("<div id='{0}_main'{1}{2}>{3}</div>", this.lo.Name, this.ClassAttribute(((Style)this.lo.FrameStyle).CssClass),
+				this.StyleAttribute(this.writeStyles(this.lo.FrameStyle, "")), HttpUtility.HtmlEncode(message));
 			this.wl();
 		}
 
@@ -97,7 +97,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		{
 			this.siw(this.concat("<table id='", this.lo.Name, "_main' border='0' cellpadding='0' cellspacing='0'"));
 			this.w(this.ClassAttribute(((Style)this.lo.FrameStyle).CssClass));
-			this.swl(this.concat(" style='", this.writeStyles(this.lo.FrameStyle, ""), "'>"));
+			this.swl(this.concat(this.StyleAttribute(this.writeStyles(this.lo.FrameStyle, "")), ">"));
 			this.indent();
 			if (ViewType.OutlookGroupBy == this.lo.ViewType && BoxLocation.Top == this.lo.GroupByBox.Location && !this.lo.GroupByBox.Hidden)
 				this.RenderGroupByBox();
@@ -113,9 +113,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 			if (this.lo.Pager.AllowPaging)
 			{
 				Pager pager = this.lo.Pager;
-				this.siwl(this.concat("<tr><td id='", this.lo.Name, "_pager' style='",
-					pager.Alignment == HorizontalAlign.NotSet ? "" : "text-align:" + pager.Alignment.ToString().ToLowerInvariant() + ";",
-					this.writeStyles(pager.Style, ""), "'>", pager.RenderPagerLabels(this), "</td></tr>"));
+				string align = pager.Alignment == HorizontalAlign.NotSet ? "" : "text-align:" + pager.Alignment.ToString().ToLowerInvariant() + ";";
+				this.siwl(this.concat("<tr><td id='", this.lo.Name, "_pager'", this.StyleAttribute(align + this.writeStyles(pager.Style, "")),
+					">", pager.RenderPagerLabels(this), "</td></tr>"));
 			}
 			this.outdent();
 			this.siwl("</table>");
@@ -162,11 +162,12 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 		/// <summary>
 		/// Writes the band's header row into sb, each line after the indentation given: the
-		/// expansion and row selector corners, then a header per rendered column.
+		/// expansion and row selector corners, then a header per rendered column. The rows under
+		/// a group-by row go without, the band's headers being above the groups.
 		/// </summary>
 		internal void RenderColumnsHeaders(StringBuilder sb, UltraGridBand band, string indent)
 		{
-			if (band.ColHeadersVisible != ShowMarginInfo.Yes)
+			if (band.ColHeadersVisible != ShowMarginInfo.Yes || this.currentRows.Owner is GroupByRow)
 				return;
 			string name = this.lo.Name;
 			wsl(sb, "<thead>", indent);
@@ -443,8 +444,11 @@ namespace Infragistics.WebUI.UltraWebGrid
 		// The style attribute of a column's item: hidden columns are not displayed.
 		private string StyleAttribute(UltraGridColumn column, string style)
 		{
-			if (column.Hidden)
-				style = "display:none;" + style;
+			return this.StyleAttribute(column.Hidden ? "display:none;" + style : style);
+		}
+
+		private string StyleAttribute(string style)
+		{
 			return style.Length == 0 ? string.Empty : this.concat(" style=\"", style, "\"");
 		}
 

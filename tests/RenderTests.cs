@@ -1,0 +1,146 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Web.UI;
+using Infragistics.WebUI.UltraWebGrid;
+using Xunit;
+
+namespace WebGrid.Tests
+{
+	public class RenderTests
+	{
+		private static DataTable People(int count)
+		{
+			var table = new DataTable("People");
+			table.Columns.Add("Id", typeof(int));
+			table.Columns.Add("Name", typeof(string));
+			for (int i = 1; i <= count; i++)
+				table.Rows.Add(i, "Person" + i);
+			return table;
+		}
+
+		private static UltraWebGrid Grid(object source)
+		{
+			// Mono's Page needs the application's paths once an HttpContext is current.
+			AppDomain.CurrentDomain.SetData(".appVPath", "/");
+			AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
+			UltraWebGrid grid = TestGrid.Create();
+			TestGrid.PageWith(grid);
+			TestGrid.Invoke(grid, "OnInit", EventArgs.Empty);
+			grid.DataSource = source;
+			return grid;
+		}
+
+		private static UltraWebGrid Bound(object source)
+		{
+			UltraWebGrid grid = Grid(source);
+			grid.DataBind();
+			return grid;
+		}
+
+		private static string Render(UltraWebGrid grid)
+		{
+			var html = new StringWriter();
+			grid.RenderControl(new HtmlTextWriter(html));
+			return html.ToString();
+		}
+
+		private static int Count(string html, string pattern)
+		{
+			return Regex.Matches(html, pattern).Count;
+		}
+
+		[Fact]
+		public void BoundTableRendersItsCellsHeadersIdsAndScriptArrays()
+		{
+			UltraWebGrid grid = Bound(People(2));
+			grid.Bands[0].Columns[0].HeaderText = "Number";
+			grid.Bands[0].Columns[1].HeaderText = "Full name";
+			string html = Render(grid);
+			string name = grid.DisplayLayout.Name;
+
+			Assert.Contains("id='" + name + "_main'", html);
+			Assert.Contains("id='G_" + name + "' bandNo='0'", html);
+			Assert.Matches("<th id='" + name + "c_0_0'[^>]*>Number</th>", html);
+			Assert.Matches("<th id='" + name + "c_0_1'[^>]*>Full name</th>", html);
+			Assert.Matches("<tr id='" + name + "r1'", html);
+			Assert.Matches("<td id='" + name + "rc1_1'[^>]*>Person2</td>", html);
+			Assert.Contains("igtbl_" + name + "_Columns_0 = [", html);
+			Assert.Contains("[\"Id\",\"Number\",", html);
+			Assert.Contains("igtbl_" + name + "_Events = [", html);
+			Assert.Contains("<script type=\"text/javascript\" src=", html);
+		}
+
+		[Fact]
+		public void RelatedTablesRenderChildRowsInANestedTable()
+		{
+			var data = new DataSet();
+			DataTable parents = data.Tables.Add("Parents");
+			parents.Columns.Add("Id", typeof(int));
+			parents.Rows.Add(1);
+			parents.Rows.Add(2);
+			DataTable children = data.Tables.Add("Children");
+			children.Columns.Add("ParentId", typeof(int));
+			children.Columns.Add("Toy", typeof(string));
+			children.Rows.Add(2, "Kite");
+			data.Relations.Add("Toys", parents.Columns["Id"], children.Columns["ParentId"]);
+			UltraWebGrid grid = Bound(data);
+			grid.DisplayLayout.ViewType = ViewType.Hierarchical;
+			string html = Render(grid);
+			string name = grid.DisplayLayout.Name;
+
+			Assert.Matches("<tr id='" + name + "rh_1'[^>]*hiddenRow='true'>\\s*(<td[^>]*>.*?</td>\\s*)*<td[^>]*>\\s*<table id='" + name + "t_1' bandNo='1'", html);
+			Assert.Matches("<td id='" + name + "rc1_0_1'[^>]*>Kite</td>", html);
+			Assert.DoesNotContain(name + "rh_0", html);
+			Assert.Contains("igtbl_" + name + "_Columns_1 = [", html);
+		}
+
+		[Fact]
+		public void PagingRendersTheCurrentPageAlone()
+		{
+			UltraWebGrid grid = Grid(People(5));
+			grid.DisplayLayout.Pager.AllowPaging = true;
+			grid.DisplayLayout.Pager.PageSize = 2;
+			grid.DisplayLayout.Pager.CurrentPageIndex = 2;
+			grid.DataBind();
+			string html = Render(grid);
+			string name = grid.DisplayLayout.Name;
+
+			Assert.Contains(">Person3<", html);
+			Assert.Contains(">Person4<", html);
+			Assert.DoesNotContain("Person1", html);
+			Assert.DoesNotContain("Person5", html);
+			Assert.Contains("<td id='" + name + "_pager'", html);
+			Assert.Contains("igtbl_pageGrid('" + name + "',1);\">Prev</a>", html);
+			Assert.Contains("igtbl_pageGrid('" + name + "',3);\">Next</a>", html);
+		}
+
+		[Fact]
+		public void LayoutStylesBecomeClassesOfTheirItems()
+		{
+			UltraWebGrid grid = Bound(People(2));
+			string name = grid.DisplayLayout.Name;
+			grid.DisplayLayout.RowStyleDefault.BackColor = Color.Red;
+			grid.DisplayLayout.HeaderStyleDefault.Font.Bold = true;
+			string html = Render(grid);
+
+			Assert.Matches("\\." + name + "-ic\\s*\\{[^}]*background-color:Red;", html);
+			Assert.Matches("\\." + name + "-hc\\s*\\{[^}]*font-weight:bold;", html);
+			Assert.Matches("<th id='" + name + "c_0_0' columnNo='0' class=\"" + name + "-hc\"", html);
+			Assert.Matches("<td id='" + name + "rc0_0' class=\"" + name + "-ic ", html);
+		}
+
+		[Fact]
+		public void NoRowsGivesTheNoDataMessage()
+		{
+			UltraWebGrid grid = Bound(People(0));
+			grid.DisplayLayout.NoDataMessage = "Nothing here";
+			string html = Render(grid);
+
+			Assert.Contains(">Nothing here</div>", html);
+			Assert.DoesNotContain("G_", html);
+		}
+	}
+}
