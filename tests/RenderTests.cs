@@ -23,9 +23,6 @@ namespace WebGrid.Tests
 
 		private static UltraWebGrid Grid(object source)
 		{
-			// Mono's Page needs the application's paths once an HttpContext is current.
-			AppDomain.CurrentDomain.SetData(".appVPath", "/");
-			AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
 			UltraWebGrid grid = TestGrid.Create();
 			TestGrid.PageWith(grid);
 			TestGrid.Invoke(grid, "OnInit", EventArgs.Empty);
