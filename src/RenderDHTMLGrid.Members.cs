@@ -16,7 +16,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 	/// </summary>
 	internal partial class RenderDHTMLGrid
 	{
-		private bool renderingStationaryFooter;		// the footers are being written below the scrolling area
+		private bool renderingStationary;		// the first band's headers or footers are being written outside the scrolling area
 
 		internal RenderDHTMLGrid(UltraGridLayout lo) : base(lo)
 		{
@@ -90,8 +90,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 		}
 
 		/// <summary>
-		/// The frame: a table holding the top boxes, the scrolling area with the grid's table,
-		/// the status line area and the pager.
+		/// The frame: a table holding the top boxes, the stationary headers, the scrolling area
+		/// with the grid's table, the status line area and the pager.
 		/// </summary>
 		internal override void RenderTableFrame()
 		{
@@ -103,6 +103,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 				this.RenderGroupByBox();
 			if (this.addNewIncl && BoxLocation.Top == this.lo.AddNewBox.Location)
 				this.RenderAddNewBox();
+			if (this.IsStationary(this.lo.Bands[0].HasStationaryHeader))
+				this.RenderStationary("_hdr", true);
 			this.siwl("<tr><td>");
 			this.siwl(this.concat("<div id='", this.lo.Name, "_div' style='", this.Overflow(), "width:100%;",
 				this.lo.FrameStyle.Height.IsEmpty ? "" : "height:100%;", "position:relative;'>"));
@@ -163,11 +165,13 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// <summary>
 		/// Writes the band's header row into sb, each line after the indentation given: the
 		/// expansion and row selector corners, then a header per rendered column. The rows under
-		/// a group-by row go without, the band's headers being above the groups.
+		/// a group-by row go without, the band's headers being above the groups; stationary
+		/// headers of the first band are written above the scrolling area instead.
 		/// </summary>
 		internal void RenderColumnsHeaders(StringBuilder sb, UltraGridBand band, string indent)
 		{
-			if (band.ColHeadersVisible != ShowMarginInfo.Yes || this.currentRows.Owner is GroupByRow)
+			if (band.ColHeadersVisible != ShowMarginInfo.Yes || this.currentRows.Owner is GroupByRow
+				|| this.currentRows.Owner == null && this.IsStationary(band.HasStationaryHeader) && !this.renderingStationary)
 				return;
 			string name = this.lo.Name;
 			wsl(sb, "<thead>", indent);
@@ -213,7 +217,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		{
 			UltraGridBand band = rows.Band;
 			if (band.ColFootersVisible != ShowMarginInfo.Yes
-				|| rows.Owner == null && band.HasStationaryFooter && !this.renderingStationaryFooter)
+				|| rows.Owner == null && this.IsStationary(band.HasStationaryFooter) && !this.renderingStationary)
 				return;
 			this.siwl("<tfoot>");
 			this.siw("<tr>");
@@ -254,15 +258,28 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// <summary>The first band's footers in a table of their own below the scrolling area.</summary>
 		internal void RenderFooterStationary()
 		{
+			this.RenderStationary("_ft", false);
+		}
+
+		// The first band's headers or footers in a frame row of their own.
+		private void RenderStationary(string id, bool headers)
+		{
 			UltraGridBand band = this.lo.Bands[0];
 			this.siwl("<tr><td>");
-			this.siwl(this.concat("<table id='", this.lo.Name, "_ft' border='0' cellpadding='", band.CellPaddingResolved.ToString(),
+			this.siwl(this.concat("<table id='", this.lo.Name, id, "' border='0' cellpadding='", band.CellPaddingResolved.ToString(),
 				"' cellspacing='", band.CellSpacingResolved.ToString(), "' style='table-layout:fixed;width:100%;'>"));
-			this.renderingStationaryFooter = true;
-			this.RenderColumnsFooters(this.lo.Rows);
-			this.renderingStationaryFooter = false;
+			this.renderingStationary = true;
+			if (headers) this.RenderColumnsHeaders(this.lo.Rows);
+			else this.RenderColumnsFooters(this.lo.Rows);
+			this.renderingStationary = false;
 			this.siwl("</table>");
 			this.siwl("</td></tr>");
+		}
+
+		// Stationary margins stay in place where the grid is not read only, or read only at level two.
+		private bool IsStationary(bool margin)
+		{
+			return margin && (ReadOnly.None == this.lo.ReadOnly || ReadOnly.LevelTwo == this.lo.ReadOnly);
 		}
 
 		/// <summary>
