@@ -19,7 +19,13 @@ namespace Infragistics.WebUI.UltraWebGrid
 {
 	public partial class UltraWebGrid
 	{
-		protected override void CreateControlHierarchy(bool useDataSource) { throw new NotImplementedException(); }
+		/// <summary>Binds the data when DataBind asks for it; rows kept in view state need nothing here.</summary>
+		protected override void CreateControlHierarchy(bool useDataSource)
+		{
+			if (useDataSource)
+				this.dataBinding.DataBind();
+		}
+
 		#region Rendering
 
 		/// <summary>
