@@ -117,7 +117,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				Pager pager = this.lo.Pager;
 				string align = pager.Alignment == HorizontalAlign.NotSet ? "" : "text-align:" + pager.Alignment.ToString().ToLowerInvariant() + ";";
 				this.siwl(this.concat("<tr><td id='", this.lo.Name, "_pager'", this.StyleAttribute(align + this.writeStyles(pager.Style, "")),
-					">", pager.RenderPagerLabels(this), "</td></tr>"));
+					">", this.RenderPagerLabels(pager), "</td></tr>"));
 			}
 			this.outdent();
 			this.siwl("</table>");
