@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
+using System.Text.RegularExpressions;
 using System.Linq;
 using System.Web.UI;
 using Infragistics.WebUI.UltraWebGrid;
@@ -61,15 +63,22 @@ namespace WebGrid.Tests
 		}
 
 		[Fact]
-		public void OneGroupedColumnGivesOneGroupRowPerValueWithItsCountAndRows()
+		public void OneGroupedColumnRendersOneGroupRowPerValueWithItsCountAndRows()
 		{
 			var grid = Grid();
 			var raised = new List<UltraGridRow>();
 			grid.InitializeGroupByRow += (s, e) => raised.Add(e.Row);
 			grid.Columns.FromKey("Region").IsGroupByColumn = true;
 
-			SaveState(grid);
+			TestGrid.Invoke(grid, "OnPreRender", EventArgs.Empty);
+			var html = new StringWriter();
+			grid.RenderControl(new HtmlTextWriter(html));
 
+			string page = html.ToString(), name = grid.DisplayLayout.Name;
+			Assert.Equal(3, Regex.Matches(page, "<tr id='" + name + "gr_\\d'").Count);
+			Assert.Contains("Area : North (3)", page);
+			Assert.True(page.IndexOf("Area : North (3)") < page.IndexOf("id='" + name + "r1_2'"));
+			Assert.True(page.IndexOf("id='" + name + "r1_2'") < page.IndexOf("Area : South (1)"));
 			GroupByRow[] groups = Groups(grid.Rows);
 			Assert.Equal(new object[] { null, "North", "South" }, groups.Select(g => g.Value).ToArray());
 			Assert.Equal("Area : North (3)", groups[1].Text);
