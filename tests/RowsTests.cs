@@ -91,7 +91,6 @@ namespace WebGrid.Tests
 			var parent = AddRow(grid.Rows, 2, "b", null, new DateTime(2020, 1, 2));
 			parent.Expanded = true;
 			var child = AddRow(parent.Rows, 21, "y");
-			grid.DisplayLayout.RowsRange = 20;
 			child.Hidden = true;
 			child.Selected = true;
 			grid.DisplayLayout.ActiveRow = child;
