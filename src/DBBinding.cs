@@ -126,6 +126,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 					{
 						UltraGridColumn column = new UltraGridColumn();
 						column.Key = prop.Name;
+						column.HeaderText = prop.Name;
 						band.Columns.Add(column);
 					}
 				}

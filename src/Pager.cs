@@ -157,7 +157,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 		internal string RenderPagerLabels(GridRendererBase renderer)
 		{
-			throw new NotImplementedException("Issue: Render the grid as DHTML");
+			return renderer.RenderPagerLabels(this);
 		}
 	}
 }

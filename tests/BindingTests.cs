@@ -277,19 +277,14 @@ namespace WebGrid.Tests
 		[Fact]
 		public void ExamplePageDataBindsIntoTheGridOnLoad()
 		{
-			var table = new DataTable("Fruit");
-			table.Columns.Add("Id", typeof(int));
-			table.Columns.Add("Name", typeof(string));
-			table.Columns.Add("Price", typeof(decimal));
-			table.Rows.Add(1, "Apple", 0.5m);
-			table.Rows.Add(2, "Pear", 0.75m);
-			table.Rows.Add(3, "Plum", 0.2m);
-			UltraWebGrid grid = Grid(table);
+			UltraWebGrid grid = Grid();
+			ExampleData.Bind(grid);
 
 			TestGrid.Invoke(grid, "OnLoad", EventArgs.Empty);
 
-			Assert.Equal(new object[] { "Apple", "Pear", "Plum" }, Values(grid.Rows, 1));
-			Assert.Equal(0.75m, grid.Rows[1].Cells[2].Value);
+			Assert.Equal(new object[] { "Apple", "Pear" }, Values(grid.Rows, 1));
+			Assert.Equal(2, grid.Rows[0].Rows.Count);
+			Assert.Equal(2, grid.DisplayLayout.Pager.PageCount);
 		}
 	}
 }
