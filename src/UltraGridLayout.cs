@@ -2379,6 +2379,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 					{
 						// switch to automatic browser detection mode (i.e. down level pages)
 						this.Grid.Browser = BrowserLevel.Auto;
+						ViewState["ReadOnly"] = value;
 					}
 
 					if(this.LoadOnDemand != global::Infragistics.WebUI.UltraWebGrid.LoadOnDemand.NotSet )
@@ -3586,7 +3587,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				}
 
 				// add the matching cell of the copied row to the selected cells
-				SelectedCells.Add(tempRow.Cells[passin.SelectedCells.index(cell)]);
+				SelectedCells.Add(tempRow.Cells[cell.Column.Index]);
 			}
 			// Copy selected columns
 			selectedColumns = new SelectedColsCollection();
