@@ -59,7 +59,11 @@ namespace Infragistics.WebUI.UltraWebGrid
 				: items.Count > 0 ? TypeDescriptor.GetProperties(items[0]) : PropertyDescriptorCollection.Empty;
 			this.BindBands(lo, props, data is DataView ? ((DataView)data).Table : null, option != BindingOption.RowsOnly);
 			if (option != BindingOption.ColumnsOnly)
+			{
 				this.BindRows(lo, items);
+				// Columns still grouped from view state group the new rows too.
+				this.grid.NeedPerformGroupRows = true;
+			}
 		}
 
 		// The data of DataSourceID's view, or the DataSource; a DataSet gives its DataMember table
