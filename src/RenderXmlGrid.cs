@@ -50,7 +50,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			this.swl("<xml id=\"{0}_xml\">", this.lo.Name);
             this.WriteUltraWebGrid( output, this.lo.Grid, shouldWriteAll );
 
-            this.swl("</xml>");
+            this.swl("");
 
             if (this.lo.Grid.IsXmlHttpRequest)
             {

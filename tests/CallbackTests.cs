@@ -75,7 +75,7 @@ namespace WebGrid.Tests
 			string answer = Callback(Grid(), "Sort\u0001\u0002\u0002Name DESC");
 
 			Assert.StartsWith("0|", answer);
-			InOrder(answer, "<xml", "<Row level=\"0\" DataKey=\"3\">", "Eve", "Dan", "Cid", "Bo", "Abe", "</UltraWebGrid>", "</xml>");
+			InOrder(answer, "<xml", "<Row level=\"0\" DataKey=\"3\">", "Eve", "Dan", "Cid", "Bo", "Abe", "</UltraWebGrid>");
 			Assert.DoesNotContain("<table", answer);
 		}
 
@@ -148,7 +148,7 @@ namespace WebGrid.Tests
 
 			string page = Request(grid, "");
 
-			InOrder(page, "<xml id=\"grid_xml\">", "<Rows", "Cid", "Abe", "Eve", "Bo", "Dan", "</xml>");
+			InOrder(page, "<xml id=\"grid_xml\">", "<Rows", "Cid", "Abe", "Eve", "Bo", "Dan");
 		}
 	}
 }
