@@ -1,4 +1,3 @@
-using System;
 using Infragistics.WebUI.UltraWebGrid.UltraCalc;
 
 namespace Infragistics.WebUI.UltraWebGrid

@@ -1,4 +1,3 @@
-using System;
 using Infragistics.WebUI.WebControls;
 
 namespace Infragistics.WebUI.UltraWebGrid

@@ -1,4 +1,3 @@
-using System;
 using System.Text;
 using System.Web.UI;
 using System.Web.UI.WebControls;

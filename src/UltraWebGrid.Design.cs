@@ -1,4 +1,3 @@
-using System.ComponentModel;
 using System.ComponentModel.Design;
 
 namespace Infragistics.WebUI.UltraWebGrid

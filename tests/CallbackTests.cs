@@ -3,7 +3,6 @@ using System.Data;
 using System.IO;
 using System.Reflection;
 using System.Web;
-using System.Web.UI;
 using System.Web.UI.WebControls;
 using Infragistics.WebUI.UltraWebGrid;
 using Xunit;
