@@ -1,19 +1,5 @@
 using System;
-using System.Collections;
-using System.ComponentModel;
-using System.Data;
-using System.Drawing;
-using System.Globalization;
-using System.Text;
 using System.Web.UI;
-using System.Web.UI.WebControls;
-using Infragistics.WebUI.Shared;
-using Infragistics.WebUI.CalcEngine;
-using Infragistics.WebUI.WebControls;
-using Infragistics.WebUI.UltraWebGrid.UltraCalc;
-using Infragistics.WebUI.Util.Serialization;
-using Infragistics.WebUI.UltraWebGrid;
-using Infragistics.WebUI.Design;
 
 namespace Infragistics.WebUI.UltraWebGrid
 {
@@ -25,6 +11,41 @@ namespace Infragistics.WebUI.UltraWebGrid
 			if (useDataSource)
 				this.dataBinding.DataBind();
 		}
-		protected override void PrepareControlHierarchy() { throw new NotImplementedException(); }
+
+		#region Rendering
+
+		/// <summary>
+		/// Prepares the layout for rendering: the browser the markup targets, read from the
+		/// request's user agent (standards browsers are served as IE6).
+		/// </summary>
+		protected override void PrepareControlHierarchy()
+		{
+			string agent = this.Context == null ? null : this.Context.Request.UserAgent;
+			agent = agent ?? string.Empty;
+			this.DisplayLayout.Browser = agent.Contains("Firefox") ? BrowserTarget.FireFox
+				: agent.Contains("Netscape/7") ? BrowserTarget.Net7
+				: agent.Contains("Netscape6") ? BrowserTarget.Net6
+				: agent.Contains("MSIE 5") ? BrowserTarget.IE5
+				: agent.Contains("MSIE 4") ? BrowserTarget.PreIE5
+				: BrowserTarget.IE6;
+		}
+
+		/// <summary>Groups the rows anew when grouping changed since they were last grouped.</summary>
+		protected override void OnPreRender(EventArgs e)
+		{
+			base.OnPreRender(e);
+			if (this.NeedPerformGroupRows)
+				this.PerformGroupRows();
+		}
+
+		/// <summary>Renders the grid as DHTML, or as the Xml island with its frame when Browser is Xml.</summary>
+		protected override void Render(HtmlTextWriter writer)
+		{
+			this.PrepareControlHierarchy();
+			this.renderer = this.Browser == BrowserLevel.Xml ? new RenderXmlGrid(this.DisplayLayout) : new RenderDHTMLGrid(this.DisplayLayout);
+			this.renderer.VisitObjects(writer);
+		}
+
+		#endregion Rendering
 	}
 }
