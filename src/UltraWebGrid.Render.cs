@@ -30,10 +30,15 @@ namespace Infragistics.WebUI.UltraWebGrid
 				: BrowserTarget.IE6;
 		}
 
-		/// <summary>Groups the rows anew when grouping changed since they were last grouped.</summary>
+		/// <summary>
+		/// Asks for the grid's post data on the next postback and groups the rows anew when
+		/// grouping changed since they were last grouped.
+		/// </summary>
 		protected override void OnPreRender(EventArgs e)
 		{
 			base.OnPreRender(e);
+			if (this.Page != null)
+				this.Page.RegisterRequiresPostBack(this);
 			if (this.NeedPerformGroupRows)
 				this.PerformGroupRows();
 		}

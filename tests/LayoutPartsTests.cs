@@ -17,11 +17,22 @@ namespace WebGrid.Tests
 			return grid.DisplayLayout;
 		}
 
+		private static object GridState(UltraWebGrid grid, string method, params object[] args)
+		{
+			return typeof(UltraWebGrid).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, args);
+		}
+
 		[Fact]
-		public void LayoutViewStateCarriesStylesPagerAndImageUrlsToAnotherLayout()
+		public void GridViewStateCarriesTheLayoutsStylesPagerImagesEventsBandsAndRows()
 		{
 			UltraGridLayout source = InitializedLayout();
-			((IStateManager)source).TrackViewState();
+			GridState(source.Grid, "TrackViewState");
+			var table = new System.Data.DataTable();
+			table.Columns.Add("Name", typeof(string));
+			table.Rows.Add("kept");
+			source.Grid.DataSource = table;
+			source.Grid.DataBind();
+			source.ClientSideEvents.CellClickHandler = "onCell";
 			source.HeaderStyleDefault.BackColor = Color.Navy;
 			source.HeaderStyleDefault.Padding.Left = Unit.Pixel(3);
 			source.HeaderStyleDefault.BorderDetails.ColorTop = Color.Red;
@@ -34,8 +45,10 @@ namespace WebGrid.Tests
 			source.AddNewRowDefault.Visible = AddNewRowVisible.Yes;
 			source.ImageUrls.ImageDirectory = "~/images";
 
+			var formatter = new ObjectStateFormatter();
+			string saved = formatter.Serialize(GridState(source.Grid, "SaveViewState"));
 			UltraGridLayout target = InitializedLayout();
-			((IStateManager)target).LoadViewState(((IStateManager)source).SaveViewState());
+			GridState(target.Grid, "LoadViewState", formatter.Deserialize(saved));
 
 			Assert.Equal(Color.Navy, target.HeaderStyleDefault.BackColor);
 			Assert.Equal(Unit.Pixel(3), target.HeaderStyleDefault.Padding.Left);
@@ -48,6 +61,9 @@ namespace WebGrid.Tests
 			Assert.Equal("label", target.GroupByBox.BandLabelStyle.CssClass);
 			Assert.Equal(AddNewRowVisible.Yes, target.AddNewRowDefault.VisibleResolved);
 			Assert.Equal("~/images/", target.ImageUrls.ImageDirectory);
+			Assert.Equal("onCell", target.ClientSideEvents.CellClickHandler);
+			Assert.Equal("Name", target.Bands[0].Columns[0].Key);
+			Assert.Equal("kept", target.Rows[0].Cells[0].Value);
 		}
 
 		[Fact]
