@@ -19,6 +19,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 	public enum AllowAddNew
 	{
 		No,
+		Yes,
 	}
 
 	public enum AllowColumnMoving
@@ -31,6 +32,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 	public enum AllowDelete
 	{
 		No,
+		Yes,
 	}
 
 	public enum AllowEditing
@@ -123,6 +125,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 	public enum CellClickAction
 	{
 		CellSelect,
+		Edit,
+		RowSelect,
 	}
 
 	public enum CellMultiline
@@ -229,6 +233,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 	public enum RowNumbering
 	{
 		None,
+		Continuous,
 	}
 
 	public enum RowSelectors
@@ -261,6 +266,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 	public enum SelectType
 	{
 		None,
+		Single,
+		Extended,
 	}
 
 	public enum ShowBandLabels
@@ -326,6 +333,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 	public enum ValueListDisplayStyle
 	{
+		DisplayText,
 		DataValue,
 	}
 

@@ -139,5 +139,41 @@ namespace WebGrid.Tests
 			Assert.Contains(">Nothing here</div>", html);
 			Assert.DoesNotContain("G_", html);
 		}
+
+		[Fact]
+		public void ImagesResolveFromTheDirectoryAndCellsRenderAsTheirColumnTypes()
+		{
+			var data = new DataSet();
+			DataTable items = data.Tables.Add("Items");
+			items.Columns.Add("Id", typeof(int));
+			items.Columns.Add("Done", typeof(bool));
+			items.Columns.Add("Link", typeof(string));
+			items.Columns.Add("Price", typeof(decimal));
+			items.Rows.Add(1, true, "http://127.0.0.1/a", 2.5m);
+			items.Rows.Add(2, false, null, null);
+			DataTable parts = data.Tables.Add("Parts");
+			parts.Columns.Add("ItemId", typeof(int));
+			parts.Rows.Add(1);
+			data.Relations.Add("ItemParts", items.Columns["Id"], parts.Columns["ItemId"]);
+			UltraWebGrid grid = Bound(data);
+			grid.DisplayLayout.ViewType = ViewType.Hierarchical;
+			grid.DisplayLayout.ImageUrls.ImageDirectory = "~/pics";
+			ColumnsCollection columns = grid.Bands[0].Columns;
+			columns[1].Type = ColumnType.CheckBox;
+			columns[2].Type = ColumnType.HyperLink;
+			columns[3].Format = "0.00";
+			columns[3].NullText = "none";
+			columns[0].Type = ColumnType.DropDownList;
+			columns[0].ValueList.ValueListItems.Add(new ValueListItem { DataValue = 1, DisplayText = "One" });
+
+			string html = Render(grid);
+
+			Assert.Contains("src='/pics/ig_tblPlus.gif'", html.Replace('"', '\''));
+			Assert.Contains("<input type='checkbox' checked='checked' />", html);
+			Assert.Contains("<a href=\"http://127.0.0.1/a\">http://127.0.0.1/a</a>", html);
+			Assert.Contains(">2.50</td>", html);
+			Assert.Contains(">none</td>", html);
+			Assert.Contains("\"One\"", html);
+		}
 	}
 }

@@ -34,7 +34,7 @@ namespace WebGrid.Tests
 			AppDomain.CurrentDomain.SetData(".appVPath", "/");
 			AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
 			HttpContext.Current = new HttpContext(new HttpRequest("Default.aspx", "http://127.0.0.1/Default.aspx", query), new HttpResponse(new StringWriter()));
-			var page = new Page();
+			var page = new Page { AppRelativeVirtualPath = "~/Default.aspx" };
 			var form = new HtmlForm { ID = "form1" };
 			page.Controls.Add(form);
 			form.Controls.Add(grid);
