@@ -175,5 +175,22 @@ namespace WebGrid.Tests
 			Assert.Contains(">none</td>", html);
 			Assert.Contains("\"One\"", html);
 		}
+
+		[Fact]
+		public void BuiltInImagesComeFromTheAssemblyWhenNoDirectoryIsSet()
+		{
+			var data = new DataSet();
+			DataTable parents = data.Tables.Add("Parents");
+			parents.Columns.Add("Id", typeof(int));
+			parents.Rows.Add(1);
+			DataTable children = data.Tables.Add("Children");
+			children.Columns.Add("ParentId", typeof(int));
+			children.Rows.Add(1);
+			data.Relations.Add("Kids", parents.Columns["Id"], children.Columns["ParentId"]);
+			UltraWebGrid grid = Bound(data);
+			grid.DisplayLayout.ViewType = ViewType.Hierarchical;
+
+			Assert.Matches("src=['\"]WebResource.axd\\?d=", Render(grid));
+		}
 	}
 }
