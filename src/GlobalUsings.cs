@@ -1,5 +1,5 @@
-// The renderer files import both System.Web.UI.WebControls and Infragistics.WebUI.Shared,
-// which each hold a Style; their unqualified Style means the WebControls one.
+// The renderer files import both System.Web.UI.WebControls and the shared library's
+// namespace, which each hold a Style; their unqualified Style means the WebControls one.
 global using Style = System.Web.UI.WebControls.Style;
 // Other names the files use for one type.
 global using GroupByBoxLocation = Infragistics.WebUI.UltraWebGrid.BoxLocation;
