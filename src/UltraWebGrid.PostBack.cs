@@ -1,3 +1,4 @@
+using System.Collections;
 using System;
 using System.Collections.Specialized;
 using System.Web.UI;
@@ -110,21 +111,28 @@ namespace Infragistics.WebUI.UltraWebGrid
 			return row == null ? null : row.Cells[int.Parse(level.Substring(at + 1))];
 		}
 
-		/// <summary>The next posted cell edit of the column after lastCell (the first when null), or null.</summary>
+		/// <summary>
+		/// The next cell of the column that the post edited, after lastCell (the first when null),
+		/// with its last posted value; null past the last. Each cell comes once, in post order.
+		/// </summary>
 		private ChangedCellPair GetChangedPostBackValue(UltraGridColumn column, UltraGridCell lastCell)
 		{
 			StateChanges changes = this.DisplayLayout.StateChanges;
-			bool past = lastCell == null;
+			ArrayList cells = new ArrayList();
+			Hashtable values = new Hashtable();
 			for (int i = 0; i < changes.Count; i++)
 			{
 				UltraGridCell cell = changes[i].Target as UltraGridCell;
-				if (cell == null || changes[i].Operation != StateChangeType.Update)
+				if (cell == null || changes[i].Operation != StateChangeType.Update || cell.Column != column)
 					continue;
-				if (past && cell.Column == column)
-					return new ChangedCellPair { Cell = cell, ChangedValue = changes[i].Text };
-				past |= cell == lastCell;
+				if (!cells.Contains(cell))
+					cells.Add(cell);
+				values[cell] = changes[i].Text;
 			}
-			return null;
+			int next = lastCell == null ? 0 : cells.IndexOf(lastCell) + 1;
+			if (next == 0 && lastCell != null || next >= cells.Count)
+				return null;
+			return new ChangedCellPair { Cell = (UltraGridCell)cells[next], ChangedValue = values[cells[next]] };
 		}
 
 		private object ResolveTarget(StateChange change)

@@ -184,7 +184,9 @@ namespace WebGrid.Tests
 			foreach (string value in new[] { "", "x" })
 			{
 				var validator = new RequiredFieldValidator { ID = "required", ControlToValidate = "grid" };
-				UltraWebGrid grid = Post("<Update Cell='0_1'>" + value + "</Update><Update Cell='1_0'></Update>", g =>
+				// The cell is edited twice; its last posted value is the one validated.
+				string earlier = value.Length > 0 ? "" : "y";
+				UltraWebGrid grid = Post("<Update Cell='0_1'>" + earlier + "</Update><Update Cell='1_0'></Update><Update Cell='0_1'>" + value + "</Update>", g =>
 				{
 					g.Parent.Controls.Add(validator);
 					TestGrid.Invoke(validator, "OnInit", EventArgs.Empty);
