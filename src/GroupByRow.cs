@@ -53,7 +53,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		internal override object SaveViewState()
 		{
 			object[] state = (object[])base.SaveViewState();
-			return new object[] { state[0], state[1], state[2], column.Index };
+			return new object[] { state[0], state[1], state[2], state[3], column.Index };
 		}
 	}
 }

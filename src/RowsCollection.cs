@@ -282,14 +282,14 @@ namespace Infragistics.WebUI.UltraWebGrid
 		}
 
 		/// <summary>
-		/// Rebuilds the rows from their saved states; a state with a fourth item is a group row's, naming its column's index
+		/// Rebuilds the rows from their saved states; a state with a fifth item is a group row's, naming its column's index
 		/// </summary>
 		void IStateManager.LoadViewState(object state)
 		{
 			Clear();
 			foreach (object[] rowState in (object[])state)
 			{
-				UltraGridRow row = rowState.Length > 3 ? new GroupByRow(Band.Columns[(int)rowState[3]]) : new UltraGridRow();
+				UltraGridRow row = rowState.Length > 4 ? new GroupByRow(Band.Columns[(int)rowState[4]]) : new UltraGridRow();
 				Add(row, false, false);
 				row.LoadViewState(rowState);
 			}

@@ -59,7 +59,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		}
 
 		/// <summary>
-		/// Saves the row's bag, cell values and child rows; every item is saved since rows are never declared in markup.
+		/// Saves the row's bag, cell values, child rows and style; every item is saved since rows are never declared in markup.
 		/// </summary>
 		internal virtual object SaveViewState()
 		{
@@ -71,7 +71,14 @@ namespace Infragistics.WebUI.UltraWebGrid
 			}
 			object[] values = new object[Cells.Count];
 			for (int i = 0; i < values.Length; i++) values[i] = Cells[i].Value;
-			return new object[] { bag, values, HasChildRows ? ((IStateManager)rows).SaveViewState() : null };
+			object styleState = null;
+			if (style != null)
+			{
+				((IStateManager)style).TrackViewState();
+				style.SetDirty();
+				styleState = ((IStateManager)style).SaveViewState();
+			}
+			return new object[] { bag, values, HasChildRows ? ((IStateManager)rows).SaveViewState() : null, styleState };
 		}
 
 		internal virtual void LoadViewState(object[] state)
@@ -80,6 +87,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			foreach (object value in (object[])state[1])
 				Cells.Add(new UltraGridCell(value));
 			if (state[2] != null) ((IStateManager)Rows).LoadViewState(state[2]);
+			if (state[3] != null) ((IStateManager)Style).LoadViewState(state[3]);
 		}
 
 		#endregion State

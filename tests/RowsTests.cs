@@ -92,6 +92,7 @@ namespace WebGrid.Tests
 			var child = AddRow(parent.Rows, 21, "y");
 			child.Hidden = true;
 			child.Selected = true;
+			child.Style.Height = System.Web.UI.WebControls.Unit.Pixel(40);
 			grid.DisplayLayout.ActiveRow = child;
 
 			object state = LayoutState(grid);
@@ -112,6 +113,7 @@ namespace WebGrid.Tests
 			Assert.Equal("y", childCopy.Cells[0].Value);
 			Assert.True(childCopy.Hidden);
 			Assert.True(childCopy.Selected);
+			Assert.Equal(System.Web.UI.WebControls.Unit.Pixel(40), childCopy.Style.Height);
 			Assert.Same(childCopy, copy.DisplayLayout.ActiveRow);
 		}
 	}
