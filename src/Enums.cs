@@ -234,6 +234,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 	{
 		None,
 		Continuous,
+		ByDataIsland,
+		ByBandLevel,
 	}
 
 	public enum RowSelectors

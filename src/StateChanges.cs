@@ -10,7 +10,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 	internal enum StateChangeObject : ushort { Grid, Row, Cell, Column }
 
 	/// <summary>
-	/// Object used to track changes in UltraWebGrid view that need to be handled in server events:
+	/// Object used to track changes in the grid's view that need to be handled in server events:
 	/// the changes of the last postback, in the order the client made them.
 	/// </summary>
 	public class StateChanges

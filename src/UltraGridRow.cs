@@ -368,12 +368,19 @@ namespace Infragistics.WebUI.UltraWebGrid
 		}
 
 		/// <summary>
-		/// Number shown in the row selector: given on first request from its collection's counter; -1 outside a collection
+		/// Number shown in the row selector, given on first request from the counter the band's
+		/// row numbering names: the layout's, the band's or the row's collection's; -1 outside a collection
 		/// </summary>
 		public long GetRowNumber()
 		{
 			if (parentCollection == null) return -1;
-			if (rowNumber == 0) rowNumber = ++parentCollection.CurrentRowNumber;
+			if (rowNumber == 0)
+			{
+				RowNumbering numbering = Band.AllowRowNumberingResolved;
+				if (numbering == RowNumbering.Continuous) rowNumber = ++Band.Layout.CurrentRowNumber;
+				else if (numbering == RowNumbering.ByBandLevel) rowNumber = ++Band.CurrentRowNumber;
+				else rowNumber = ++parentCollection.CurrentRowNumber;
+			}
 			return rowNumber;
 		}
 
@@ -397,17 +404,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 			CopyOwn(source);
 			if (source.HasChildRows) Rows.CopyFrom(source.rows);
 			return this;
-		}
-
-		/// <summary>
-		/// A copy of the row's state and cell values, linked to the row's collection but not in it
-		/// </summary>
-		public UltraGridRow Clone()
-		{
-			UltraGridRow copy = new UltraGridRow();
-			copy.setParentCollection(parentCollection);
-			copy.CopyOwn(this);
-			return copy;
 		}
 
 		internal virtual void CopyOwn(UltraGridRow source)

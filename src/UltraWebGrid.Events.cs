@@ -274,7 +274,17 @@ namespace Infragistics.WebUI.UltraWebGrid
 		internal bool Fire(Delegate handler, UltraGridEventArgs e)
 		{
 			if (handler != null)
-				handler.DynamicInvoke(this, e);
+			{
+				try
+				{
+					handler.DynamicInvoke(this, e);
+				}
+				catch (System.Reflection.TargetInvocationException error)
+				{
+					// A handler's own exception reaches the page as it was thrown.
+					System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error.InnerException).Throw();
+				}
+			}
 			return e.Cancel;
 		}
 
@@ -356,40 +366,22 @@ namespace Infragistics.WebUI.UltraWebGrid
 		internal bool ActiveCellChangeHandled() { return this.activeCellChangeHandler != null; }
 		internal bool ActiveRowChangeHandled() { return this.activeRowChangeHandler != null; }
 		internal bool AddRowHandled() { return this.addRowHandler != null; }
-		internal bool AddRowBatchHandled() { return this.addRowBatchHandler != null; }
 		internal bool ClickCellButtonHandled() { return this.clickCellButtonHandler != null; }
 		internal bool ClickHandled() { return this.clickHandler != null; }
 		internal bool DblClickHandled() { return this.dblClickHandler != null; }
 		internal bool CollapseRowHandled() { return this.collapseRowHandler != null; }
-		internal bool ColumnMoveHandled() { return this.columnMoveHandler != null; }
-		internal bool ColumnSizeChangeHandled() { return this.columnSizeChangeHandler != null; }
 		internal bool DeleteRowHandled() { return this.deleteRowHandler != null; }
-		internal bool DeleteRowBatchHandled() { return this.deleteRowBatchHandler != null; }
 		internal bool ExpandRowHandled() { return this.expandRowHandler != null; }
 		internal bool GroupColumnHandled() { return this.groupColumnHandler != null; }
-		internal bool InitializeBandHandled() { return this.initializeBandHandler != null; }
 		internal bool InitializeDataSourceHandled() { return this.initializeDataSourceHandler != null; }
 		internal bool XmlHTTPRequestHandled() { return this.xmlHttpRequestHandler != null; }
-		internal bool InitializeFooterHandled() { return this.initializeFooterHandler != null; }
-		internal bool InitializeLayoutHandled() { return this.initializeLayoutHandler != null; }
-		internal bool InitializeRowHandled() { return this.initializeRowHandler != null; }
-		internal bool InitializeGroupByRowHandled() { return this.initializeGroupByRowHandler != null; }
 		internal bool MoveRowHandled() { return this.moveRowHandler != null; }
-		internal bool PageIndexChangedHandled() { return this.pageIndexChangedHandler != null; }
-		internal bool RowSizeChangeHandled() { return this.rowSizeChangeHandler != null; }
 		internal bool SelectedCellsChangeHandled() { return this.selectedCellsChangeHandler != null; }
 		internal bool SelectedColumnsChangeHandled() { return this.selectedColumnsChangeHandler != null; }
 		internal bool SelectedRowsChangeHandled() { return this.selectedRowsChangeHandler != null; }
 		internal bool SortColumnHandled() { return this.sortColumnHandler != null; }
-		internal bool UnGroupColumnHandled() { return this.unGroupColumnHandler != null; }
-		internal bool UpdateGridHandled() { return this.updateGridHandler != null; }
 		internal bool UpdateCellHandled() { return this.updateCellHandler != null; }
-		internal bool UpdateCellBatchHandled() { return this.updateCellBatchHandler != null; }
 		internal bool UpdateRowHandled() { return this.updateRowHandler != null; }
-		internal bool UpdateRowBatchHandled() { return this.updateRowBatchHandler != null; }
-		internal bool DemandLoadHandled() { return this.demandLoadHandler != null; }
-		internal bool TemplatedColumnRestoredHandled() { return this.templatedColumnRestoredHandler != null; }
-		internal bool ItemCommandHandled() { return this.itemCommandHandler != null; }
 		#endregion
 	}
 }

@@ -192,5 +192,33 @@ namespace WebGrid.Tests
 
 			Assert.Matches("src=['\"]WebResource.axd\\?d=", Render(grid));
 		}
+
+		[Fact]
+		public void RowNumbersRunThroughTheGridOrRestartInEachIsland()
+		{
+			foreach (RowNumbering numbering in new[] { RowNumbering.Continuous, RowNumbering.ByDataIsland })
+			{
+				var data = new DataSet();
+				DataTable parents = data.Tables.Add("Parents");
+				parents.Columns.Add("Id", typeof(int));
+				parents.Rows.Add(1);
+				parents.Rows.Add(2);
+				DataTable children = data.Tables.Add("Children");
+				children.Columns.Add("ParentId", typeof(int));
+				children.Rows.Add(1);
+				data.Relations.Add("Kids", parents.Columns["Id"], children.Columns["ParentId"]);
+				UltraWebGrid grid = Bound(data);
+				grid.DisplayLayout.ViewType = ViewType.Hierarchical;
+				grid.DisplayLayout.RowSelectorsDefault = RowSelectors.Yes;
+				grid.DisplayLayout.AllowRowNumberingDefault = numbering;
+				string name = grid.DisplayLayout.Name;
+
+				string html = Render(grid);
+
+				string child = numbering == RowNumbering.Continuous ? "2" : "1";
+				Assert.Matches("<td id='" + name + "l0_0'[^>]*>" + child + "</td>", html);
+				Assert.Matches("<td id='" + name + "l1'[^>]*>" + (numbering == RowNumbering.Continuous ? "3" : "2") + "</td>", html);
+			}
+		}
 	}
 }
