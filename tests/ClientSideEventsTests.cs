@@ -10,7 +10,7 @@ namespace WebGrid.Tests
 		public void ViewStateRoundTripKeepsHandlersSetAfterTracking()
 		{
 			var source = new ClientSideEvents();
-			source.CellClickHandler = "ignoredBeforeTracking";
+			source.DblClickHandler = "setBeforeTracking";
 			((IStateManager)source).TrackViewState();
 			source.CellClickHandler = "onCellClick";
 			source.BeforeSortColumnHandler = "onBeforeSort";

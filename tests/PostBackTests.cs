@@ -172,6 +172,7 @@ namespace WebGrid.Tests
 			handler.RaisePostBackEvent("GroupByDrop:group:0:1:true:band:0");
 			Assert.True(grid.Columns[1].IsGroupByColumn);
 			handler.RaisePostBackEvent("GroupByDrop:drop:0:1");
+			Assert.True(grid.Columns[1].IsGroupByColumn);
 			handler.RaisePostBackEvent("GroupByDrop:ungroup:0:1");
 
 			Assert.False(grid.Columns[1].IsGroupByColumn);

@@ -141,7 +141,7 @@ namespace WebGrid.Tests
 		}
 
 		[Fact]
-		public void ImagesResolveFromTheDirectoryAndCellsRenderAsTheirColumnTypes()
+		public void ImagesComeFromTheAssemblyOrTheDirectoryAndCellsRenderAsTheirColumnTypes()
 		{
 			var data = new DataSet();
 			DataTable items = data.Tables.Add("Items");
@@ -157,6 +157,7 @@ namespace WebGrid.Tests
 			data.Relations.Add("ItemParts", items.Columns["Id"], parts.Columns["ItemId"]);
 			UltraWebGrid grid = Bound(data);
 			grid.DisplayLayout.ViewType = ViewType.Hierarchical;
+			Assert.Matches("src=['\"]WebResource.axd\\?d=", Render(grid));
 			grid.DisplayLayout.ImageUrls.ImageDirectory = "~/pics";
 			ColumnsCollection columns = grid.Bands[0].Columns;
 			columns[1].Type = ColumnType.CheckBox;
@@ -174,23 +175,6 @@ namespace WebGrid.Tests
 			Assert.Contains(">2.50</td>", html);
 			Assert.Contains(">none</td>", html);
 			Assert.Contains("\"One\"", html);
-		}
-
-		[Fact]
-		public void BuiltInImagesComeFromTheAssemblyWhenNoDirectoryIsSet()
-		{
-			var data = new DataSet();
-			DataTable parents = data.Tables.Add("Parents");
-			parents.Columns.Add("Id", typeof(int));
-			parents.Rows.Add(1);
-			DataTable children = data.Tables.Add("Children");
-			children.Columns.Add("ParentId", typeof(int));
-			children.Rows.Add(1);
-			data.Relations.Add("Kids", parents.Columns["Id"], children.Columns["ParentId"]);
-			UltraWebGrid grid = Bound(data);
-			grid.DisplayLayout.ViewType = ViewType.Hierarchical;
-
-			Assert.Matches("src=['\"]WebResource.axd\\?d=", Render(grid));
 		}
 
 		[Fact]

@@ -1,4 +1,4 @@
-// Stand-in for the maker's calc-engine library (Infragistics.WebUI.CalcEngine): the calc
+// Stand-in for the maker's calc-engine library: the calc
 // manager, a control on the page that keeps the formula network. Only the members the grid
 // calls: it registers itself as a participant and adds or removes its references.
 namespace Infragistics.WebUI.CalcEngine

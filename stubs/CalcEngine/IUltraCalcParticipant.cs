@@ -1,4 +1,4 @@
-// Stand-in for the maker's calc-engine library (Infragistics.WebUI.CalcEngine): marks a
+// Stand-in for the maker's calc-engine library: marks a
 // control that takes part in a calc manager's formula network.
 namespace Infragistics.WebUI.CalcEngine
 {

@@ -1,4 +1,4 @@
-// Stand-in for the maker's design-time library (Infragistics.WebUI.Design): the attributes
+// Stand-in for the maker's design-time library: the attributes
 // that the grid's properties carry for a designer. They only hold their values.
 using System;
 

@@ -1,4 +1,4 @@
-// Stand-in for the maker's design-time library (Infragistics.WebUI.Design): the property-grid
+// Stand-in for the maker's design-time library: the property-grid
 // editor for file paths, which lets the designer pick a file.
 using System;
 using System.ComponentModel;

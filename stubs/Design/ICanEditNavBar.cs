@@ -1,4 +1,4 @@
-// Stand-in for the maker's design-time library (Infragistics.WebUI.Design): a control whose
+// Stand-in for the maker's design-time library: a control whose
 // designer offers a navigation bar. The grid lists it among its interfaces; no member is used.
 namespace Infragistics.WebUI.Design
 {

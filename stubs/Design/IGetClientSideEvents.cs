@@ -1,4 +1,4 @@
-// Stand-in for the maker's design-time library (Infragistics.WebUI.Design): what a designer's
+// Stand-in for the maker's design-time library: what a designer's
 // client-side event editor asks a control for.
 namespace Infragistics.WebUI.Design
 {

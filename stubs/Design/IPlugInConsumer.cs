@@ -1,4 +1,4 @@
-// Stand-in for the maker's design-time library (Infragistics.WebUI.Design): a control that takes
+// Stand-in for the maker's design-time library: a control that takes
 // designer plug-ins. The grid lists it among its interfaces; no member of it is used.
 namespace Infragistics.WebUI.Design
 {

@@ -1,4 +1,4 @@
-// Stand-in for the maker's design-time library (Infragistics.WebUI.Design): a control that gives
+// Stand-in for the maker's design-time library: a control that gives
 // its own design-time markup. The grid lists it among its interfaces; no member of it is used.
 namespace Infragistics.WebUI.Design
 {

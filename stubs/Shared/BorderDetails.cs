@@ -1,4 +1,4 @@
-// Stand-in for the maker's shared library (Infragistics.WebUI.Shared): per-side border colours
+// Stand-in for the maker's shared library: per-side border colours
 // and widths of a style, kept in the owning style's StateBag under their CSS names
 // ("border-left-color", "border-left-width" ...), so they travel with the style's view state.
 using System.Drawing;

@@ -1,4 +1,4 @@
-// Stand-in for the maker's shared library (Infragistics.WebUI.Shared): the mouse cursor a
+// Stand-in for the maker's shared library: the mouse cursor a
 // style asks for.
 namespace Infragistics.WebUI.Shared
 {

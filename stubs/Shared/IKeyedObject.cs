@@ -1,4 +1,4 @@
-// Stand-in for the maker's shared library (Infragistics.WebUI.Shared): an object that a keyed
+// Stand-in for the maker's shared library: an object that a keyed
 // collection can look up. The grid only casts to it; no member of it is used.
 namespace Infragistics.WebUI.Shared
 {

@@ -1,4 +1,4 @@
-// Stand-in for the maker's shared library (Infragistics.WebUI.Shared): an editor control on the
+// Stand-in for the maker's shared library: an editor control on the
 // page that the grid can embed to edit or render cells of certain types.
 using System;
 

@@ -1,4 +1,4 @@
-// Stand-in for the maker's shared library (Infragistics.WebUI.Shared): a control that resolves
+// Stand-in for the maker's shared library: a control that resolves
 // its styles. The grid lists it among its interfaces; no member of it is used.
 namespace Infragistics.WebUI.Shared
 {

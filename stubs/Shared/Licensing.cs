@@ -1,4 +1,4 @@
-// Stand-in for the maker's licensing library (Infragistics.WebUI.Shared): the licence
+// Stand-in for the maker's licensing library: the licence
 // provider that the grid names in its LicenseProvider attribute. It always refuses: no key
 // exists, GetLicense gives no licence, so LicenseManager.Validate throws LicenseException.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the maker's shared library (Infragistics.WebUI.Shared): the base of objects that
+// Stand-in for the maker's shared library: the base of objects that
 // consume a control's renderer. The grid only creates one; no member of it is used.
 namespace Infragistics.WebUI.Shared
 {

@@ -1,4 +1,4 @@
-// Stand-in for the maker's shared library (Infragistics.WebUI.Shared): the four sides of a
+// Stand-in for the maker's shared library: the four sides of a
 // style's padding or margin. The sides live in the owning style's StateBag under their CSS
 // names (prefix "padding" gives "padding-left" ...), so they travel with the style's view state.
 using System.Web.UI;

@@ -1,4 +1,4 @@
-// Stand-in for the maker's shared style library (Infragistics.WebUI.Shared): its design-time
+// Stand-in for the maker's shared style library: its design-time
 // helper that tells a control's designer that a property changed, so that it persists the
 // property and redraws the control.
 using System.ComponentModel;

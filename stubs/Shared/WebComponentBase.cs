@@ -1,4 +1,4 @@
-// Stand-in for the maker's shared web component base (Infragistics.WebUI.Shared): a
+// Stand-in for the maker's shared web component base: a
 // sub-object of a control that keeps its settings in its own case-insensitive StateBag and
 // takes part in the owner's view state through IStateManager.
 using System.Web.UI;

@@ -1,4 +1,4 @@
-// Stand-in for the maker's web-controls library (Infragistics.WebUI.WebControls): what the
+// Stand-in for the maker's web-controls library: what the
 // requesting browser is, read from its user-agent string.
 namespace Infragistics.WebUI.WebControls
 {

@@ -1,4 +1,4 @@
-// Stand-in for the maker's web-control library (Infragistics.WebUI.WebControls): a control that
+// Stand-in for the maker's web-control library: a control that
 // resolves its image directory. The grid lists it among its interfaces; no member is used.
 namespace Infragistics.WebUI.WebControls
 {

@@ -1,4 +1,4 @@
-// Stand-in for the maker's web-control library (Infragistics.WebUI.WebControls): an image with
+// Stand-in for the maker's web-control library: an image with
 // its url, alternate text and size, which renders itself as an img element.
 using System.Web.UI;
 using System.Web.UI.WebControls;

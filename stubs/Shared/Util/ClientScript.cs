@@ -1,4 +1,4 @@
-// Stand-in for the maker's shared library (Infragistics.WebUI.Shared.Util): resolving urls of a
+// Stand-in for the maker's shared library: resolving urls of a
 // control's scripts and images. A site may name one directory for the shared scripts and images
 // in the appSettings key "ScriptDirectory".
 using System.Configuration;

@@ -1,4 +1,4 @@
-// Stand-in for the maker's serialization library (Infragistics.WebUI.Util.Serialization): what a
+// Stand-in for the maker's serialization library: what a
 // control offers the Serializer so that its presets can be saved and loaded.
 using System.Xml;
 

@@ -1,4 +1,4 @@
-// Stand-in for the maker's serialization library (Infragistics.WebUI.Util.Serialization): saves
+// Stand-in for the maker's serialization library: saves
 // the persistable properties of a control as an XML preset and loads them back.
 using System;
 using System.Collections;
