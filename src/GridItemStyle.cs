@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System;
 using System.Web.UI.WebControls;
 using Infragistics.WebUI.Shared;
@@ -41,10 +42,13 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 		#region Own settings
 
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public Spacing Padding { get { return new Spacing(this.ViewState, "padding"); } }
 
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public Spacing Margin { get { return new Spacing(this.ViewState, "margin"); } }
 
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public BorderDetails BorderDetails { get { return new BorderDetails(this.ViewState); } }
 
 		/// <summary>True when a colour or width is set for a single side of the border.</summary>

@@ -47,9 +47,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 				UltraGridRow row = new UltraGridRow();
 				rows.Add(row, false, false);
 				foreach (XmlElement cell in rowElement.SelectNodes("Cell"))
-					row.Cells.Add(new UltraGridCell(cell.HasAttribute("Type")
-						? TypeDescriptor.GetConverter(Type.GetType(cell.GetAttribute("Type"))).ConvertFromInvariantString(cell.InnerText)
-						: null));
+					row.Cells.Add(new UltraGridCell(!cell.HasAttribute("Type") ? null
+						: cell.GetAttribute("Type") == typeof(byte[]).FullName ? Convert.FromBase64String(cell.InnerText)
+						: TypeDescriptor.GetConverter(Type.GetType(cell.GetAttribute("Type"))).ConvertFromInvariantString(cell.InnerText)));
 				if (rowElement["Rows"] != null)
 					this.ReadRows(rowElement["Rows"], row.Rows);
 			}

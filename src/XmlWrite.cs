@@ -52,7 +52,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 					if (value != null && !(value is DBNull))
 					{
 						writer.WriteAttributeString("Type", value.GetType().FullName);
-						writer.WriteString(TypeDescriptor.GetConverter(value).ConvertToInvariantString(value));
+						writer.WriteString(value is byte[] ? Convert.ToBase64String((byte[])value) : TypeDescriptor.GetConverter(value).ConvertToInvariantString(value));
 					}
 					writer.WriteEndElement();
 				}

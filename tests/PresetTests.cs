@@ -21,6 +21,7 @@ namespace WebGrid.Tests
 		{
 			UltraGridLayout lo = InitializedGrid().DisplayLayout;
 			lo.RowStyleDefault.BackColor = Color.Red;
+			lo.RowStyleDefault.Padding.Left = System.Web.UI.WebControls.Unit.Pixel(5);
 			lo.RowsRange = 7;
 			lo.Bands.Add(new UltraGridBand());
 			lo.Bands[0].Columns.Add(new UltraGridColumn { Key = "Id", HeaderText = "Number" });
@@ -28,6 +29,7 @@ namespace WebGrid.Tests
 			UltraGridRow row = new UltraGridRow();
 			lo.Rows.Add(row, false, false);
 			row.Cells.Add(new UltraGridCell(5));
+			row.Cells.Add(new UltraGridCell(new byte[] { 1, 255 }));
 			UltraGridRow child = new UltraGridRow();
 			row.Rows.Add(child, false, false);
 			child.Cells.Add(new UltraGridCell(new DateTime(2024, 2, 29)));
@@ -43,11 +45,13 @@ namespace WebGrid.Tests
 
 			Assert.Equal("other", lo.Name);
 			Assert.Equal(Color.Red, lo.RowStyleDefault.BackColor);
+			Assert.Equal(System.Web.UI.WebControls.Unit.Pixel(5), lo.RowStyleDefault.Padding.Left);
 			Assert.Equal(7, lo.RowsRange);
 			Assert.Equal(2, lo.Bands.Count);
 			Assert.Equal("Number", lo.Bands[0].Columns.FromKey("Id").HeaderText);
 			Assert.Equal("When", lo.Bands[1].Columns[0].Key);
 			Assert.Equal(5, lo.Rows[0].Cells[0].Value);
+			Assert.Equal(new byte[] { 1, 255 }, lo.Rows[0].Cells[1].Value);
 			Assert.Equal(new DateTime(2024, 2, 29), lo.Rows[0].Rows[0].Cells[0].Value);
 			Assert.Null(lo.Rows[0].Rows[0].Cells[1].Value);
 		}
