@@ -21,6 +21,22 @@ namespace WebGrid.Tests
 			return table;
 		}
 
+		/// <summary>Two parents, 1 and 2, and one child with its toy under the parent given.</summary>
+		private static DataSet Family(int parentOfChild, string toy)
+		{
+			var data = new DataSet();
+			DataTable parents = data.Tables.Add("Parents");
+			parents.Columns.Add("Id", typeof(int));
+			parents.Rows.Add(1);
+			parents.Rows.Add(2);
+			DataTable children = data.Tables.Add("Children");
+			children.Columns.Add("ParentId", typeof(int));
+			children.Columns.Add("Toy", typeof(string));
+			children.Rows.Add(parentOfChild, toy);
+			data.Relations.Add("Toys", parents.Columns["Id"], children.Columns["ParentId"]);
+			return data;
+		}
+
 		private static UltraWebGrid Grid(object source)
 		{
 			UltraWebGrid grid = TestGrid.Create();
@@ -73,17 +89,7 @@ namespace WebGrid.Tests
 		[Fact]
 		public void RelatedTablesRenderChildRowsInANestedTable()
 		{
-			var data = new DataSet();
-			DataTable parents = data.Tables.Add("Parents");
-			parents.Columns.Add("Id", typeof(int));
-			parents.Rows.Add(1);
-			parents.Rows.Add(2);
-			DataTable children = data.Tables.Add("Children");
-			children.Columns.Add("ParentId", typeof(int));
-			children.Columns.Add("Toy", typeof(string));
-			children.Rows.Add(2, "Kite");
-			data.Relations.Add("Toys", parents.Columns["Id"], children.Columns["ParentId"]);
-			UltraWebGrid grid = Bound(data);
+			UltraWebGrid grid = Bound(Family(2, "Kite"));
 			grid.DisplayLayout.ViewType = ViewType.Hierarchical;
 			string html = Render(grid);
 			string name = grid.DisplayLayout.Name;
@@ -182,16 +188,7 @@ namespace WebGrid.Tests
 		{
 			foreach (RowNumbering numbering in new[] { RowNumbering.Continuous, RowNumbering.ByDataIsland })
 			{
-				var data = new DataSet();
-				DataTable parents = data.Tables.Add("Parents");
-				parents.Columns.Add("Id", typeof(int));
-				parents.Rows.Add(1);
-				parents.Rows.Add(2);
-				DataTable children = data.Tables.Add("Children");
-				children.Columns.Add("ParentId", typeof(int));
-				children.Rows.Add(1);
-				data.Relations.Add("Kids", parents.Columns["Id"], children.Columns["ParentId"]);
-				UltraWebGrid grid = Bound(data);
+				UltraWebGrid grid = Bound(Family(1, "Kite"));
 				grid.DisplayLayout.ViewType = ViewType.Hierarchical;
 				grid.DisplayLayout.RowSelectorsDefault = RowSelectors.Yes;
 				grid.DisplayLayout.AllowRowNumberingDefault = numbering;
