@@ -290,13 +290,16 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 		/// <summary>
 		/// Raises InitializeDataSource and binds the DataSource its handler set; true when a
-		/// handler is attached to supply the data.
+		/// handler is attached to supply the data. A callback binds it itself, once its
+		/// command's parameters are read.
 		/// </summary>
 		internal bool OnInitializeDataSource()
 		{
 			if (this.initializeDataSourceHandler == null)
 				return false;
 			this.Fire(this.initializeDataSourceHandler, new UltraGridEventArgs());
+			if (this.Page != null && this.Page.IsCallback)
+				return false;
 			this.DataBind();
 			return true;
 		}

@@ -33,6 +33,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 			this._value = postCollection[postDataKey];
 			if (IsNullOrEmpty(this._value))
 				return false;
+			// rows a handled InitializeDataSource supplies are bound before the changes resolve
+			if (this.Rows.Count == 0)
+				this.OnInitializeDataSource();
 			this._valueXml = new XmlDocument();
 			this._valueXml.LoadXml(RenderDHTMLGrid.UrlDecode(this._value));
 			foreach (XmlElement element in this._valueXml.DocumentElement.SelectNodes("*"))

@@ -39,21 +39,10 @@ namespace WebGrid.Tests
 			return grid;
 		}
 
-		/// <summary>Runs the grid's page for one request as a host does (there Response.End ends the thread) and gives what it wrote.</summary>
-		private static string Request(UltraWebGrid grid, string query)
-		{
-			StringWriter answer = new StringWriter();
-			HttpContext.Current = new HttpContext(new HttpRequest("Default.aspx", "http://127.0.0.1/Default.aspx", query), new HttpResponse(answer));
-			typeof(HttpContext).GetMethod("BeginTimeoutPossible", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(HttpContext.Current, null);
-			grid.Page.ProcessRequest(HttpContext.Current);
-			HttpContext.Current.Response.Flush();
-			return answer.ToString();
-		}
-
 		/// <summary>The page's callback path: RaiseCallbackEvent with the argument, then GetCallbackResult.</summary>
 		private static string Callback(UltraWebGrid grid, string argument)
 		{
-			return Request(grid, "__EVENTTARGET=&__CALLBACKID=" + grid.UniqueID + "&__CALLBACKPARAM=" + HttpUtility.UrlEncode(argument));
+			return TestGrid.Request(grid.Page, "__EVENTTARGET=&__CALLBACKID=" + grid.UniqueID + "&__CALLBACKPARAM=" + HttpUtility.UrlEncode(argument));
 		}
 
 		/// <summary>Asserts that the parts come in this order; a bare name stands for that cell's content.</summary>
@@ -76,6 +65,18 @@ namespace WebGrid.Tests
 			Assert.StartsWith("0|", answer);
 			InOrder(answer, "<xml", "<Row level=\"0\" DataKey=\"3\">", "Eve", "Dan", "Cid", "Bo", "Abe", "</UltraWebGrid>");
 			Assert.DoesNotContain("<table", answer);
+		}
+
+		[Fact]
+		public void WithInitializeDataSourceSortAnswersFromABindingMadeAfterItsParameters()
+		{
+			UltraWebGrid grid = Grid();
+			grid.DataSourceID = "";
+			grid.InitializeDataSource += (s, e) => grid.DataSource = Store.Table;
+
+			string answer = Callback(grid, "Sort\u0001\u0002\u0002Name DESC");
+
+			InOrder(answer, "<Row level=\"0\" DataKey=\"3\">", "Eve", "Dan", "Cid", "Bo", "Abe");
 		}
 
 		[Fact]
@@ -145,7 +146,7 @@ namespace WebGrid.Tests
 			UltraWebGrid grid = Grid();
 			grid.Browser = BrowserLevel.Xml;
 
-			string page = Request(grid, "");
+			string page = TestGrid.Request(grid.Page, "");
 
 			InOrder(page, "<xml id=\"grid_xml\">", "<Rows", "Cid", "Abe", "Eve", "Bo", "Dan");
 		}

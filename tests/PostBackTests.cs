@@ -161,6 +161,25 @@ namespace WebGrid.Tests
 		}
 
 		[Fact]
+		public void PostedSelectionWithInitializeDataSourceResolvesAgainstTheHandlersRows()
+		{
+			UltraWebGrid grid = TestGrid.Create();
+			Page page = TestGrid.PageWith(grid);
+			var table = new DataTable();
+			table.Columns.Add("Name", typeof(string));
+			foreach (string name in new[] { "a", "b", "c" })
+				table.Rows.Add(name);
+			grid.InitializeDataSource += (s, e) => grid.DataSource = table;
+			var selected = new List<object>();
+			grid.SelectedRowsChange += (s, e) => selected.Add(grid.DisplayLayout.SelectedRows[0].Cells[0].Value);
+
+			TestGrid.Request(page, "__EVENTTARGET=&grid=" + HttpUtility.UrlEncode(HttpUtility.UrlEncode("<Changes><Select Row='1'/></Changes>")));
+
+			Assert.Equal(3, grid.Rows.Count);
+			Assert.Equal(new object[] { "b" }, selected);
+		}
+
+		[Fact]
 		public void GroupByDropGroupsTheColumnAndRaisesGroupColumn()
 		{
 			UltraWebGrid grid = Post(null);

@@ -41,6 +41,17 @@ namespace WebGrid.Tests
 			return page;
 		}
 
+		/// <summary>Runs the page for one request as a host does (there Response.End ends the thread) and gives what it wrote.</summary>
+		internal static string Request(Page page, string query)
+		{
+			StringWriter answer = new StringWriter();
+			HttpContext.Current = new HttpContext(new HttpRequest("Default.aspx", "http://127.0.0.1/Default.aspx", query), new HttpResponse(answer));
+			typeof(HttpContext).GetMethod("BeginTimeoutPossible", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(HttpContext.Current, null);
+			page.ProcessRequest(HttpContext.Current);
+			HttpContext.Current.Response.Flush();
+			return answer.ToString();
+		}
+
 		internal static void Invoke(object target, string method, params object[] args)
 		{
 			target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
