@@ -94,23 +94,35 @@ namespace Infragistics.WebUI.UltraWebGrid
 			get { return isTrackingViewState; }
 		}
 
-		/// <summary>Restores each column's state, adding the columns that the saved state has beyond these.</summary>
+		/// <summary>
+		/// Restores each column's state, adding the columns that the saved state has beyond these;
+		/// an added templated column raises TemplatedColumnRestored, so its templates can be set again.
+		/// </summary>
 		void IStateManager.LoadViewState(object savedState)
 		{
 			object[] states = (object[])savedState;
 			for (int i = 0; i < states.Length; i++)
 			{
-				if (i == columns.Count)
-					Add(new UltraGridColumn());
-				((IStateManager)this[i]).LoadViewState(states[i]);
+				Pair templated = states[i] as Pair;
+				bool restored = i == columns.Count;
+				if (restored)
+					Add(templated != null ? new TemplatedColumn() : new UltraGridColumn());
+				((IStateManager)this[i]).LoadViewState(templated != null ? templated.Second : states[i]);
+				if (restored && templated != null)
+					band.Grid.OnTemplatedColumnRestored((TemplatedColumn)this[i]);
 			}
 		}
 
+		/// <summary>Saves each column's state; a templated column's is held in a Pair, marking its kind.</summary>
 		object IStateManager.SaveViewState()
 		{
 			object[] states = new object[columns.Count];
 			for (int i = 0; i < states.Length; i++)
+			{
 				states[i] = ((IStateManager)this[i]).SaveViewState();
+				if (this[i] is TemplatedColumn)
+					states[i] = new Pair(null, states[i]);
+			}
 			return states;
 		}
 

@@ -373,8 +373,12 @@ namespace Infragistics.WebUI.UltraWebGrid
 			TemplatedColumn templated = column as TemplatedColumn;
 			if (templated != null && templated.CellTemplate != null)
 			{
-				PlaceHolder item = new PlaceHolder();
-				templated.CellTemplate.InstantiateIn(item);
+				Control item = cell.templateItem;
+				if (item == null)
+				{
+					item = new PlaceHolder();
+					templated.CellTemplate.InstantiateIn(item);
+				}
 				item.RenderControl(this.o);
 			}
 			else if (column.Type == ColumnType.CheckBox)

@@ -14,7 +14,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		[Browsable(false), PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(HeaderItem))]
 		public ITemplate HeaderTemplate { get; set; }
 
-		[Browsable(false), PersistenceMode(PersistenceMode.InnerProperty)]
+		[Browsable(false), PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(CellItem))]
 		public ITemplate CellTemplate { get; set; }
 
 		[Browsable(false), PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(FooterItem))]

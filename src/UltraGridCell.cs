@@ -8,6 +8,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 		internal UltraGridRow row;
 		internal int index = -1;
 		private GridItemStyle style;
+		/// <summary>The container of the column's cell template, once instantiated.</summary>
+		internal CellItem templateItem;
 
 		/// <summary>
 		/// Constructor

@@ -315,6 +315,13 @@ namespace Infragistics.WebUI.UltraWebGrid
 			return this.Fire(this.xmlHttpRequestHandler, new XmlHTTPRequestEventArgs { Type = type, Band = band, Column = column, RowIndex = rowIndex, DataKey = dataKey, Param = param });
 		}
 
+		/// <summary>Raises TemplatedColumnRestored, then instantiates the header and footer templates its handler set.</summary>
+		internal void OnTemplatedColumnRestored(TemplatedColumn column)
+		{
+			this.Fire(this.templatedColumnRestoredHandler, new ColumnEventArgs(column));
+			column.InstantiateTemplates();
+		}
+
 		/// <summary>Raises UpdateCell; a cancelled update puts the old value back.</summary>
 		internal void OnUpdateCell(UltraGridCell cell, object oldValue)
 		{

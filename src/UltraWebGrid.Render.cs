@@ -1,5 +1,6 @@
 using System;
 using System.Web.UI;
+using System.Web.UI.WebControls;
 
 namespace Infragistics.WebUI.UltraWebGrid
 {
@@ -10,6 +11,38 @@ namespace Infragistics.WebUI.UltraWebGrid
 		{
 			if (useDataSource)
 				this.dataBinding.DataBind();
+			this.InstantiateCellTemplates(this.Rows);
+		}
+
+		/// <summary>Instantiates each templated cell's template into its container, a child control of the grid.</summary>
+		private void InstantiateCellTemplates(RowsCollection rows)
+		{
+			foreach (UltraGridRow row in rows)
+			{
+				foreach (UltraGridColumn column in row.Band.Columns)
+				{
+					TemplatedColumn templated = column as TemplatedColumn;
+					if (templated == null || templated.CellTemplate == null)
+						continue;
+					UltraGridCell cell = row.Cells[column.Index];
+					cell.templateItem = new CellItem(cell) { ID = "rc" + row.GetRowLevel() + "_" + column.Index };
+					templated.CellTemplate.InstantiateIn(cell.templateItem);
+					this.Controls.Add(cell.templateItem);
+				}
+				if (row.HasChildRows)
+					this.InstantiateCellTemplates(row.Rows);
+			}
+		}
+
+		/// <summary>Raises ItemCommand for a command bubbled up from a control in a templated cell.</summary>
+		protected override bool OnBubbleEvent(object source, EventArgs args)
+		{
+			CommandEventArgs command = args as CommandEventArgs;
+			if (command == null)
+				return false;
+			if (this.itemCommandHandler != null)
+				this.itemCommandHandler(this, new UltraWebGridCommandEventArgs(source, command));
+			return true;
 		}
 
 		#region Rendering
