@@ -57,6 +57,17 @@ namespace Infragistics.WebUI.UltraWebGrid
 		}
 
 		/// <summary>
+		/// Puts the cells in a new order: the cell at from[i] comes to i
+		/// </summary>
+		internal void Reorder(int[] from)
+		{
+			ArrayList cells = new ArrayList(list);
+			list.Clear();
+			foreach (int index in from)
+				Add(index < cells.Count ? (UltraGridCell)cells[index] : new UltraGridCell());
+		}
+
+		/// <summary>
 		/// Adds a cell at the end
 		/// </summary>
 		public void Add(UltraGridCell cell)

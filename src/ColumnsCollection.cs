@@ -71,6 +71,43 @@ namespace Infragistics.WebUI.UltraWebGrid
 			}
 		}
 
+		/// <summary>
+		/// Puts the columns in the order of the keys (';' separated; columns not named follow) and
+		/// the cells of the band's rows with them; gives the keys in the order before.
+		/// </summary>
+		internal string Reorder(string keys)
+		{
+			ArrayList order = new ArrayList();
+			foreach (string key in keys.Split(';'))
+				if (FromKey(key) != null && !order.Contains(FromKey(key)))
+					order.Add(FromKey(key));
+			string[] old = new string[columns.Count];
+			for (int i = 0; i < columns.Count; i++)
+			{
+				old[i] = this[i].Key;
+				if (!order.Contains(columns[i]))
+					order.Add(columns[i]);
+			}
+			int[] from = new int[columns.Count];
+			for (int i = 0; i < from.Length; i++)
+				from[i] = columns.IndexOf(order[i]);
+			columns.Clear();
+			columns.AddRange(order);
+			ReorderCells(band.Layout.Rows, from);
+			return string.Join(";", old);
+		}
+
+		private void ReorderCells(RowsCollection rows, int[] from)
+		{
+			foreach (UltraGridRow row in rows)
+			{
+				if (row.Band == band)
+					row.Cells.Reorder(from);
+				if (row.HasChildRows)
+					ReorderCells(row.Rows, from);
+			}
+		}
+
 		public IEnumerator GetEnumerator()
 		{
 			return columns.GetEnumerator();

@@ -63,6 +63,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 				this.BindRows(lo, items);
 				// Columns still grouped from view state group the new rows too.
 				this.grid.NeedPerformGroupRows = true;
+				foreach (UltraGridBand band in lo.Bands)
+					if (band.ColFootersVisible == ShowMarginInfo.Yes)
+						this.grid.OnInitializeFooter(band);
 			}
 		}
 
@@ -105,6 +108,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 				{
 					if (String.IsNullOrEmpty(band.BaseTableName))
 						band.BaseTableName = table.TableName;
+					if (String.IsNullOrEmpty(band.Key))
+						band.Key = table.TableName;
 					if (table.ChildRelations.Count > 0)
 						bandData.Relation = table.ChildRelations[0];
 				}

@@ -25,6 +25,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 		public UltraGridRow Row { get; }
 		/// <summary>The row as it was before an update, where the event has one.</summary>
 		public object OldRow { get; internal set; }
+		/// <summary>The index of the row the client deletes, for DeleteRow.</summary>
+		public int RowIndex { get; internal set; }
 	}
 
 	/// <summary>Arguments of the events about one column.</summary>

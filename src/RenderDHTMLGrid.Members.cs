@@ -200,6 +200,11 @@ namespace Infragistics.WebUI.UltraWebGrid
 					sb.Append(RenderToString(templated.HeaderItem));
 				else
 					sb.Append(string.IsNullOrEmpty(column.HeaderText) ? "&nbsp;" : column.HeaderText);
+				// a sorted column carries the sort image, as in the group-by box
+				if (column.SortIndicator == SortIndicator.Ascending || column.SortIndicator == SortIndicator.Descending)
+					sb.AppendFormat("&nbsp;<img src='{0}' border='0' width='12' height='12' imgType='sort'{1} />",
+						column.SortIndicator == SortIndicator.Ascending ? this.lo.ImageUrls.SortAscendingResolved : this.lo.ImageUrls.SortDescendingResolved,
+						this.lo.Section508Compliant ? " alt=''" : "");
 				sb.Append("</th>");
 			}
 			sb.Append("</tr>");

@@ -350,7 +350,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// <summary>Raises DeleteRow; true when the deletion goes on (no handler cancelled it).</summary>
 		internal bool OnDeleteRow(UltraGridRow row, int rowIndex)
 		{
-			return !this.Fire(this.deleteRowHandler, new RowEventArgs(row));
+			return !this.Fire(this.deleteRowHandler, new RowEventArgs(row) { RowIndex = rowIndex });
 		}
 
 		/// <summary>Raises PageIndexChanged; true when a handler cancelled the page change.</summary>
@@ -367,6 +367,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 		internal void OnInitializeLayout() { this.Fire(this.initializeLayoutHandler, new LayoutEventArgs(this.DisplayLayout)); }
 		internal void OnInitializeBand(UltraGridBand band) { this.Fire(this.initializeBandHandler, new BandEventArgs(band)); }
+		internal void OnInitializeFooter(UltraGridBand band) { this.Fire(this.initializeFooterHandler, new BandEventArgs(band)); }
 		internal void OnInitializeRow(UltraGridRow row) { this.Fire(this.initializeRowHandler, new RowEventArgs(row)); }
 		internal void OnInitializeGroupByRow(UltraGridRow row) { this.Fire(this.initializeGroupByRowHandler, new RowEventArgs(row)); }
 		#endregion

@@ -226,10 +226,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 						rows.Insert(revert ? (int)change.Old : change.Index, row, false);
 					}
 					else
-					{
-						old = column.Band.columnsOrder;
-						column.Band.columnsOrder = revert ? (string)change.Old : change.Text;
-					}
+						old = column.Band.Columns.Reorder(revert ? (string)change.Old : change.Text);
 					break;
 				case StateChangeType.Size:
 					Unit size = revert ? (Unit)change.Old : Unit.Parse(change.Text, USCulture);

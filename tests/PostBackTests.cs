@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -177,6 +179,41 @@ namespace WebGrid.Tests
 
 			Assert.Equal(3, grid.Rows.Count);
 			Assert.Equal(new object[] { "b" }, selected);
+		}
+
+		/// <summary>A post of the example page's grid carrying the changes, after its first request.</summary>
+		private static string PostPage(string changes, Action<UltraWebGrid> setup, Action<UltraWebGrid> wire = null)
+		{
+			string first = TestGrid.Request(TestGrid.OnPage(setup).Page, "");
+			UltraWebGrid grid = TestGrid.OnPage(setup);
+			wire?.Invoke(grid);
+			return TestGrid.Request(grid.Page, TestGrid.StateOf(first) + "&grid=" + HttpUtility.UrlEncode(HttpUtility.UrlEncode("<Changes>" + changes + "</Changes>")));
+		}
+
+		private static string[] Headers(string html)
+		{
+			return Regex.Matches(html, "c_0_(\\d+)' columnNo='\\1'[^>]*>(\\w+)").Cast<Match>().Select(m => m.Groups[2].Value).ToArray();
+		}
+
+		[Fact]
+		public void ColumnMovedOnTheServerKeepsItsNewOrderUnlessCancelled()
+		{
+			Action<UltraWebGrid> onServer = g => g.DisplayLayout.AllowColumnMovingDefault = AllowColumnMoving.OnServer;
+			string moved = PostPage("<Move Column='0:2'>Price;Id;Name</Move>", onServer);
+
+			Assert.Equal(new[] { "Price", "Id", "Name" }, Headers(moved));
+			Assert.Matches("rc0_0'[^>]*>0.5</td>", moved);
+			Assert.Equal(new[] { "Price", "Id", "Name" }, Headers(TestGrid.Request(TestGrid.OnPage(onServer).Page, TestGrid.StateOf(moved))));
+			Assert.Equal(new[] { "Id", "Name", "Price" }, Headers(PostPage("<Move Column='0:2'>Price;Id;Name</Move>", onServer, g => g.ColumnMove += (s, e) => e.Cancel = true)));
+		}
+
+		[Fact]
+		public void SortedColumnsHeaderCarriesTheSortImage()
+		{
+			string sorted = PostPage("<Sort Column='0:1'>2</Sort>", g => g.DisplayLayout.HeaderClickActionDefault = HeaderClickAction.SortSingle);
+
+			Assert.Matches("columnNo='1'[^>]*>Name&nbsp;<img src='[^']+' border='0' width='12' height='12' imgType='sort' />", sorted);
+			Assert.DoesNotMatch("columnNo='0'[^>]*>Id&nbsp;<img", sorted);
 		}
 
 		[Fact]

@@ -201,5 +201,31 @@ namespace WebGrid.Tests
 				Assert.Matches("<td id='" + name + "l1'[^>]*>" + (numbering == RowNumbering.Continuous ? "3" : "2") + "</td>", html);
 			}
 		}
+
+		[Fact]
+		public void BoundBandsAreKeyedByTheirTablesSoTheAddNewBoxNamesThem()
+		{
+			string html = TestGrid.Request(TestGrid.OnPage(g => { g.DisplayLayout.AllowAddNewDefault = AllowAddNew.Yes; g.DisplayLayout.AddNewBox.Hidden = false; }).Page, "");
+
+			Assert.Matches("_addBox_0'[^>]* value=\"Fruit\"", html);
+			Assert.Matches("_addBox_1'[^>]* value=\"Orders\"", html);
+		}
+
+		[Fact]
+		public void InitializeFooterLetsTheHandlerCaptionTheFootersOfEachBandThatShowsThem()
+		{
+			var bands = new System.Collections.Generic.List<int>();
+			UltraWebGrid grid = TestGrid.OnPage(g => g.DisplayLayout.ColFootersVisibleDefault = ShowMarginInfo.Yes);
+			grid.InitializeFooter += (s, e) =>
+			{
+				bands.Add(e.Band.Index);
+				e.Band.Columns[1].FooterText = "Caption " + e.Band.Index;
+			};
+
+			string html = TestGrid.Request(grid.Page, "");
+
+			Assert.Equal(new[] { 0, 1 }, bands);
+			Assert.Matches("f_0_1'[^>]*>Caption 0</td>", html);
+		}
 	}
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Infragistics.WebUI.UltraWebGrid;
@@ -42,13 +41,6 @@ namespace WebGrid.Tests
 			return grid;
 		}
 
-		/// <summary>The page's state fields as a query: its view state and event validation.</summary>
-		private static string StateOf(string html)
-		{
-			return string.Join("&", Regex.Matches(html, "name=\"(__[A-Z]+)\" id=\"__[A-Z]+\" value=\"([^\"]*)\"").Cast<Match>()
-				.Select(m => m.Groups[1].Value + "=" + HttpUtility.UrlEncode(m.Groups[2].Value)));
-		}
-
 		[Fact]
 		public void PostedTemplateButtonRaisesItemCommandNamingItsRow()
 		{
@@ -59,7 +51,7 @@ namespace WebGrid.Tests
 			UltraWebGrid grid = Grid(true);
 			var commands = new List<string>();
 			grid.ItemCommand += (s, e) => commands.Add(e.CommandName + " " + ((CellItem)((Control)e.CommandSource).NamingContainer).Cell.Row.Cells[1].Value);
-			TestGrid.Request(grid.Page, StateOf(first) + "&" + names[1] + "=Buy");
+			TestGrid.Request(grid.Page, TestGrid.StateOf(first) + "&" + names[1] + "=Buy");
 
 			Assert.Equal(new[] { "Buy Fig" }, commands);
 		}
@@ -76,7 +68,7 @@ namespace WebGrid.Tests
 				restored.Add(e.Column);
 				((TemplatedColumn)e.Column).CellTemplate = BuyButton;
 			};
-			string again = TestGrid.Request(grid.Page, StateOf(first));
+			string again = TestGrid.Request(grid.Page, TestGrid.StateOf(first));
 
 			Assert.IsType<TemplatedColumn>(Assert.Single(restored));
 			Assert.Same(grid.Columns.FromKey("Buy"), restored[0]);

@@ -1,6 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Web;
@@ -50,6 +52,31 @@ namespace WebGrid.Tests
 			page.ProcessRequest(HttpContext.Current);
 			HttpContext.Current.Response.Flush();
 			return answer.ToString();
+		}
+
+		/// <summary>
+		/// A page whose grid, after the setup, binds the example page's data on the first request
+		/// (in the page's Load, as a page does); later requests post back to it.
+		/// </summary>
+		internal static UltraWebGrid OnPage(Action<UltraWebGrid> setup)
+		{
+			UltraWebGrid grid = Create();
+			Page page = PageWith(grid);
+			page.Load += (s, e) =>
+			{
+				setup(grid);
+				ExampleData.Bind(grid);
+				if (!page.IsPostBack)
+					grid.DataBind();
+			};
+			return grid;
+		}
+
+		/// <summary>A page's state fields, its view state and event validation, as a query.</summary>
+		internal static string StateOf(string html)
+		{
+			return string.Join("&", Regex.Matches(html, "name=\"(__[A-Z]+)\" id=\"__[A-Z]+\" value=\"([^\"]*)\"").Cast<Match>()
+				.Select(m => m.Groups[1].Value + "=" + HttpUtility.UrlEncode(m.Groups[2].Value)));
 		}
 
 		internal static void Invoke(object target, string method, params object[] args)
