@@ -14,7 +14,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			this.InstantiateCellTemplates(this.Rows);
 		}
 
-		/// <summary>Instantiates each templated cell's template into its container, a child control of the grid.</summary>
+		/// <summary>Instantiates each templated cell's template into its container, a child control of the grid; group rows have no cells.</summary>
 		private void InstantiateCellTemplates(RowsCollection rows)
 		{
 			foreach (UltraGridRow row in rows)
@@ -22,7 +22,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				foreach (UltraGridColumn column in row.Band.Columns)
 				{
 					TemplatedColumn templated = column as TemplatedColumn;
-					if (templated == null || templated.CellTemplate == null)
+					if (templated == null || templated.CellTemplate == null || row is GroupByRow)
 						continue;
 					UltraGridCell cell = row.Cells[column.Index];
 					cell.templateItem = new CellItem(cell) { ID = "rc" + row.GetRowLevel() + "_" + column.Index };
