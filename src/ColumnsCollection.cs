@@ -79,8 +79,11 @@ namespace Infragistics.WebUI.UltraWebGrid
 		{
 			ArrayList order = new ArrayList();
 			foreach (string key in keys.Split(';'))
-				if (FromKey(key) != null && !order.Contains(FromKey(key)))
-					order.Add(FromKey(key));
+			{
+				UltraGridColumn column = FromKey(key);
+				if (column != null && !order.Contains(column))
+					order.Add(column);
+			}
 			string[] old = new string[columns.Count];
 			for (int i = 0; i < columns.Count; i++)
 			{
