@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Web.UI;
@@ -14,30 +13,20 @@ namespace WebGrid.Tests
 	{
 		private static readonly ITemplate BuyButton = new CompiledTemplateBuilder(c => c.Controls.Add(new Button { ID = "buy", Text = "Buy", CommandName = "Buy" }));
 
+		private static void AddColumn(UltraWebGrid grid)
+		{
+			grid.Columns.Add(new TemplatedColumn { Key = "Buy", CellTemplate = BuyButton });
+		}
+
 		/// <summary>
-		/// A page whose grid has a templated column, declared (added at Init on every request) or
-		/// added on the first request only, and binds three fruit on the first request.
+		/// The example page's grid with a templated column first, declared (added at Init on every
+		/// request) or added on the first request only.
 		/// </summary>
 		private static UltraWebGrid Grid(bool declared)
 		{
-			UltraWebGrid grid = TestGrid.Create();
-			Page page = TestGrid.PageWith(grid);
-			Action addColumn = () => grid.Columns.Add(new TemplatedColumn { Key = "Buy", CellTemplate = BuyButton });
+			UltraWebGrid grid = TestGrid.OnPage(g => { if (!declared && !g.Page.IsPostBack) AddColumn(g); });
 			if (declared)
-				page.Init += (s, e) => addColumn();
-			page.Load += (s, e) =>
-			{
-				if (page.IsPostBack)
-					return;
-				if (!declared)
-					addColumn();
-				var table = new DataTable();
-				table.Columns.Add("Name", typeof(string));
-				foreach (string name in new[] { "Kiwi", "Fig", "Date" })
-					table.Rows.Add(name);
-				grid.DataSource = table;
-				grid.DataBind();
-			};
+				grid.Page.Init += (s, e) => AddColumn(grid);
 			return grid;
 		}
 
@@ -46,14 +35,14 @@ namespace WebGrid.Tests
 		{
 			string first = TestGrid.Request(Grid(true).Page, "");
 			string[] names = Regex.Matches(first, "name=\"([^\"]*buy)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
-			Assert.Equal(3, names.Distinct().Count());
+			Assert.Equal(2, names.Distinct().Count());
 
 			UltraWebGrid grid = Grid(true);
 			var commands = new List<string>();
-			grid.ItemCommand += (s, e) => commands.Add(e.CommandName + " " + ((CellItem)((Control)e.CommandSource).NamingContainer).Cell.Row.Cells[1].Value);
+			grid.ItemCommand += (s, e) => commands.Add(e.CommandName + " " + ((CellItem)((Control)e.CommandSource).NamingContainer).Cell.Row.Cells[2].Value);
 			TestGrid.Request(grid.Page, TestGrid.StateOf(first) + "&" + names[1] + "=Buy");
 
-			Assert.Equal(new[] { "Buy Fig" }, commands);
+			Assert.Equal(new[] { "Buy Pear" }, commands);
 		}
 
 		[Fact]
@@ -72,7 +61,7 @@ namespace WebGrid.Tests
 
 			Assert.IsType<TemplatedColumn>(Assert.Single(restored));
 			Assert.Same(grid.Columns.FromKey("Buy"), restored[0]);
-			Assert.Equal(3, Regex.Matches(again, "<input type=\"submit\" name=\"[^\"]*buy\"").Count);
+			Assert.Equal(2, Regex.Matches(again, "<input type=\"submit\" name=\"[^\"]*buy\"").Count);
 		}
 	}
 }
