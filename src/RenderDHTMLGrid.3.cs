@@ -104,7 +104,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 								(j == column.ValueList.ValueListItems.Count - 1 ? string.Empty : GridRendererBase.COMMA));
 						else
 							this.w(GridRendererBase.QUOTE + GridRendererBase.QUOTE + "]" +
-								(j == column.ValueList.ValueListItems.Count - 1 ? column.NullText == null ? string.Empty : column.NullText : GridRendererBase.COMMA));
+								(j == column.ValueList.ValueListItems.Count - 1 ? string.Empty : GridRendererBase.COMMA));
 					}
 				}
 				string webComboId = "";

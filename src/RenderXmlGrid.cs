@@ -277,7 +277,7 @@ namespace Infragistics.WebUI.UltraWebGrid
             writer.Write( "<GroupByBox height='" );
             if ( layout.FrameStyle.Height.IsEmpty )
             {
-                if ( layout.GroupByBox.Style.Height.IsEmpty )
+                if ( !layout.GroupByBox.Style.Height.IsEmpty )
                     writer.Write( layout.GroupByBox.Style.Height.ToString() );
             }
             else
@@ -1849,7 +1849,7 @@ namespace Infragistics.WebUI.UltraWebGrid
                     writer.Write( style.Height.ToString() );
                     writer.WriteLine( "</Height>" );
                 }
-                else
+                if ( sA )
                 {
                     writer.Write( "<Width>" );
                     writer.Write( style.Width.ToString() );
@@ -2586,17 +2586,19 @@ namespace Infragistics.WebUI.UltraWebGrid
 
                 }
             }
-
-			int x = 0;
-			int f = cells.Count;
-
-			for ( ; x < f; x++ )
+			else
 			{
-				UltraGridColumn column = cells[x].Column;
+				int x = 0;
+				int f = cells.Count;
 
-				if ( !column.ServerOnly )
+				for ( ; x < f; x++ )
 				{
-					WriteIndividualCell (writer, cells[x], rowsToGo, writeKeys);
+					UltraGridColumn column = cells[x].Column;
+
+					if ( !column.ServerOnly )
+					{
+						WriteIndividualCell (writer, cells[x], rowsToGo, writeKeys);
+					}
 				}
 			}
 

@@ -1183,8 +1183,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 					{
 						groupByRowStyleMerged.MergeWith(this.HeaderStyleMerged);
 						// set default alignment
-						if(	groupByRowStyleMerged.HorizontalAlign == HorizontalAlign.NotSet &&
-							groupByRowStyleMerged.HorizontalAlign != HorizontalAlign.NotSet)
+						if(	groupByRowStyleMerged.HorizontalAlign == HorizontalAlign.NotSet)
 							groupByRowStyleMerged.HorizontalAlign = HorizontalAlign.Left;
 					}
 				}
@@ -3978,7 +3977,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			bool preSuspendedState = this.CalcManagerNotificationsSuspended;
 
 			if(!preSuspendedState)
-				this.Grid.UnRegisterFromCalcManager();
+				this.SuspendCalcManagerNotifications();
 
 			this.calcReference = null; //Forces new reference to be created next time calcref is called
 			
@@ -4010,15 +4009,15 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// </summary>
 		internal void ResumeCalcManagerNotifications()
 		{
-			if(this.CalcManagerNotificationsSuspended)
+			if(0 < this.calcManagerNotificationsSuspended_Counter)
 			{
 				#region Resume notifications
 				this.calcManagerNotificationsSuspended_Counter = this.calcManagerNotificationsSuspended_Counter - 1;
 
 				//Correct keys so that the calc manager knows they are renamed
-				for(int i = 0, bandsCount = this.Grid.Bands.Count; i < bandsCount; i++)
+				for(int i = 0, bandsCount = this.Bands.Count; i < bandsCount; i++)
 				{
-					UltraGridBand band = this.grid.Bands[i];
+					UltraGridBand band = this.Bands[i];
 					if(band.lastKey != null && band.lastKey.Length > 0)
 					{
 						string key = band.Key;
@@ -4043,7 +4042,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// </summary>
 		internal bool CalcManagerNotificationsSuspended
 		{
-			get { return 0 < this.calcManagerNotificationsSuspended_Counter && this.Grid.Visible;}
+			get { return 0 < this.calcManagerNotificationsSuspended_Counter && (null == this.Grid || this.Grid.Visible);}
 		}
 
 		internal void RehookWithCalcManager(Infragistics.WebUI.CalcEngine.IUltraCalcManager oldCalcManager)

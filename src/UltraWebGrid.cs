@@ -447,7 +447,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 				// When no changed cell produced a value and the current validator is a
 				// RequiredFieldValidator, true is returned as a non-empty value.
-				if (this.Page.Validators != null && this.Page.Validators.Count > 0 && this.Page.Validators[this.validatorNumber] != null && this.Page.Validators[this.validatorNumber] is System.Web.UI.WebControls.RequiredFieldValidator)
+				if (this.Page.Validators != null && this.validatorNumber < this.Page.Validators.Count && this.Page.Validators[this.validatorNumber] != null && this.Page.Validators[this.validatorNumber] is System.Web.UI.WebControls.RequiredFieldValidator)
 				{
 					return true;
 				}
@@ -936,7 +936,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 					if ( docType.IndexOf( "TRANSITIONAL", x + 9 ) != -1 )
 						this.documentType = RenderDtdType.Xhtml10Transitional;
 					else if ( docType.IndexOf( "STRICT", x + 9 ) != -1 )
-						this.documentType = RenderDtdType.Xhtml10Transitional;
+						this.documentType = RenderDtdType.Xhtml11Strict;
 					else
 						this.documentType = RenderDtdType.Other;
 

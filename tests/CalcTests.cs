@@ -54,6 +54,19 @@ namespace WebGrid.Tests
 			TestGrid.Invoke(grid.DisplayLayout, "ResumeCalcManagerNotifications");
 			Assert.Equal(new IUltraCalcParticipant[] { grid }, manager.Participants);
 			Assert.Single(manager.References);
+
+			// A new reference takes the old one's place with the manager.
+			object reference = manager.References[0];
+			TestGrid.Invoke(grid.DisplayLayout, "RecreateCalcReference");
+			Assert.Equal(new IUltraCalcParticipant[] { grid }, manager.Participants);
+			Assert.NotSame(reference, Assert.Single(manager.References));
+
+			// A hidden grid is registered again when its notifications resume.
+			grid.Visible = false;
+			TestGrid.Invoke(grid.DisplayLayout, "SuspendCalcManagerNotifications");
+			TestGrid.Invoke(grid.DisplayLayout, "ResumeCalcManagerNotifications");
+			grid.Visible = true;
+			Assert.Equal(new IUltraCalcParticipant[] { grid }, manager.Participants);
 		}
 
 		[Fact]

@@ -68,6 +68,15 @@ namespace WebGrid.Tests
 		}
 
 		[Fact]
+		public void NeedMoreRowsAnswersEachCellOnceInTheClientsColumnOrder()
+		{
+			string answer = Callback(Grid(), "NeedMoreRows\u00013\u00023\u0002Name;Id");
+
+			InOrder(answer, "<Row level=\"3\" DataKey=\"4\">", "Bo", "4", "</Cells>", "Dan", "5", "</Cells>");
+			Assert.Equal(4, System.Text.RegularExpressions.Regex.Matches(answer, "<Cell[ >]").Count);
+		}
+
+		[Fact]
 		public void WithInitializeDataSourceSortAnswersFromABindingMadeAfterItsParameters()
 		{
 			UltraWebGrid grid = Grid();

@@ -10,6 +10,7 @@ namespace WebGrid.Tests
 		[Theory]
 		[InlineData("<!DOCTYPE html PUBLIC \"-//W3C//DTD XHTML 1.0 Transitional//EN\" \"x\">\n<html>", RenderDtdType.Xhtml10Transitional)]
 		[InlineData("<!doctype HTML PUBLIC \"-//W3C//DTD XHTML 1.1//EN\">", RenderDtdType.Xhtml11Strict)]
+		[InlineData("<!DOCTYPE html PUBLIC \"-//W3C//DTD XHTML 1.0 Strict//EN\">", RenderDtdType.Xhtml11Strict)]
 		[InlineData("<!DOCTYPE HTML PUBLIC \"-//W3C//DTD HTML 4.01 Frameset//EN\">", RenderDtdType.Html40Frameset)]
 		[InlineData("<!DOCTYPE HTML PUBLIC \"-//W3C//DTD HTML 4.0//EN\">", RenderDtdType.Html40Strict)]
 		[InlineData("<!DOCTYPE html>", RenderDtdType.Other)]

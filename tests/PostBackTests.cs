@@ -248,6 +248,11 @@ namespace WebGrid.Tests
 					g.Parent.Controls.Add(validator);
 					TestGrid.Invoke(validator, "OnInit", EventArgs.Empty);
 					g.Columns[1].Validators.Add(validator.ID);
+					// A validator of another control that compares it with the grid reads the grid too.
+					var compare = new CompareValidator { ID = "same", ControlToValidate = "box", ControlToCompare = "grid" };
+					g.Parent.Controls.Add(new TextBox { ID = "box", Text = value });
+					g.Parent.Controls.Add(compare);
+					TestGrid.Invoke(compare, "OnInit", EventArgs.Empty);
 				});
 
 				grid.Page.Validate();

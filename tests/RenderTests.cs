@@ -172,6 +172,8 @@ namespace WebGrid.Tests
 			columns[3].NullText = "none";
 			columns[0].Type = ColumnType.DropDownList;
 			columns[0].ValueList.ValueListItems.Add(new ValueListItem { DataValue = 1, DisplayText = "One" });
+			columns[0].ValueList.ValueListItems.Add(new ValueListItem());
+			columns[0].NullText = "nil";
 
 			string html = Render(grid);
 
@@ -180,7 +182,7 @@ namespace WebGrid.Tests
 			Assert.Contains("<a href=\"http://127.0.0.1/a\">http://127.0.0.1/a</a>", html);
 			Assert.Contains(">2.50</td>", html);
 			Assert.Contains(">none</td>", html);
-			Assert.Contains("\"One\"", html);
+			Assert.Contains("[\"1\",\"One\"],[\"\",\"\"]]", html);
 		}
 
 		[Fact]
