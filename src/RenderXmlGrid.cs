@@ -2243,8 +2243,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 			int ri = row.Index;
 
             
-			if ( this.lo.Pager.AllowPaging && this.lo.Pager.CurrentPageIndex > 1 &&
-				this.lo.EnableInternalRowsManagement
+			if ( row.ParentRow == null && this.lo.Pager.AllowPaging && this.lo.Pager.CurrentPageIndex > 1 &&
+				this.lo.EnableInternalRowsManagement && !this.lo.Pager.AllowCustomPaging
 				)
 				ri = row.Index - (this.lo.Pager.CurrentPageIndex - 1) * this.lo.Pager.PageSize;
 
@@ -2401,7 +2401,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 			this.w( this.litPrefix );
 			this.w( "level=\"" );
-            this.w (levelStr);
+            this.w( row.ParentRow == null ? "" : row.ParentRow.GetPageRowLevel( this.lo ).Substring (1) + "_" );
 			this.w( "");
 			this.w( (row.Index + (row.Band.Index == 0 ? this.lo.Grid.indexToStart : 0)).ToString() );
 

@@ -346,16 +346,20 @@ namespace Infragistics.WebUI.UltraWebGrid
 		}
 
 		/// <summary>
-		/// The row's path with a leading '_', its top index counted from the first row of the current page
+		/// The row's path with a leading '_', its top index counted from the first row of the current page,
+		/// or from the client's index of the first row a NeedMoreRows request asked for
 		/// </summary>
 		internal string GetPageRowLevel(UltraGridLayout layout)
 		{
 			string level = GetRowLevel(true);
 			Pager pager = layout.Pager;
-			if (!pager.AllowPaging || !layout.EnableInternalRowsManagement || pager.AllowCustomPaging || pager.CurrentPageIndex <= 1)
+			int offset = layout.Grid.indexToStart;
+			if (pager.AllowPaging && layout.EnableInternalRowsManagement && !pager.AllowCustomPaging && pager.CurrentPageIndex > 1)
+				offset -= (pager.CurrentPageIndex - 1) * pager.PageSize;
+			if (offset == 0)
 				return level;
 			int end = level.IndexOf('_', 1);
-			int top = int.Parse(end < 0 ? level.Substring(1) : level.Substring(1, end - 1)) - (pager.CurrentPageIndex - 1) * pager.PageSize;
+			int top = int.Parse(end < 0 ? level.Substring(1) : level.Substring(1, end - 1)) + offset;
 			return "_" + top + (end < 0 ? "" : level.Substring(end));
 		}
 

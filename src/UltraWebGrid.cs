@@ -375,7 +375,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 					if (this.validatorNumber < this.Page.Validators.Count)
 					{
-						// We will return the last non-valid value or the last valid value out so
+						// We will return the last non-valid value or else the first valid value out so
 						// the ValidationSummary control will either display the first error, or an error
 						ChangedCellPair lastChangedCell = null;
 						// Loop through all the columns and find all the cells 
@@ -420,9 +420,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 													this.invalidChangedCellPairs.Add(changedCell);
 													lastChangedCell = changedCell;
 												}
-												// A required field validator always keeps the
-												// value it examined
-												else if (this.Page.Validators[this.validatorNumber] is System.Web.UI.WebControls.RequiredFieldValidator)
+												// A required field validator keeps the value it
+												// examined when no non-valid value was kept
+												else if (lastChangedCell == null && this.Page.Validators[this.validatorNumber] is System.Web.UI.WebControls.RequiredFieldValidator)
 													lastChangedCell = changedCell;
 												
 												// Start the array where we left off last time
@@ -447,7 +447,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 				// When no changed cell produced a value and the current validator is a
 				// RequiredFieldValidator, true is returned as a non-empty value.
-				if (this.Page.Validators != null && this.validatorNumber < this.Page.Validators.Count && this.Page.Validators[this.validatorNumber] != null && this.Page.Validators[this.validatorNumber] is System.Web.UI.WebControls.RequiredFieldValidator)
+				if (this.Page.Validators != null && this.Page.Validators.Count > 0 && this.validatorNumber < this.Page.Validators.Count && this.Page.Validators[this.validatorNumber] != null && this.Page.Validators[this.validatorNumber] is System.Web.UI.WebControls.RequiredFieldValidator)
 				{
 					return true;
 				}

@@ -4,6 +4,7 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
+using System.Web;
 using System.Web.UI.WebControls;
 using Infragistics.WebUI.UltraWebGrid;
 using Xunit;
@@ -285,6 +286,27 @@ namespace WebGrid.Tests
 			Assert.Equal(new object[] { "Apple", "Pear" }, Values(grid.Rows, 1));
 			Assert.Equal(2, grid.Rows[0].Rows.Count);
 			Assert.Equal(2, grid.DisplayLayout.Pager.PageCount);
+		}
+
+		[Fact]
+		public void NeedMoreRowsAnswersChildRowsUnderTheLevelsOfTheirParents()
+		{
+			var set = new DataSet();
+			DataTable people = People(new object[] { 1, "Ann" }, new object[] { 2, "Bob" }, new object[] { 3, "Cy" });
+			set.Tables.Add(people);
+			DataTable orders = set.Tables.Add("Orders");
+			orders.Columns.Add("PersonId", typeof(int));
+			orders.Columns.Add("Item", typeof(string));
+			set.Relations.Add(people.Columns["Id"], orders.Columns["PersonId"]);
+			orders.Rows.Add(3, "ink");
+			UltraWebGrid grid = TestGrid.Create();
+			TestGrid.PageWith(grid);
+			grid.DataSource = set;
+			grid.DisplayLayout.RowsRange = 2;
+
+			string answer = TestGrid.Request(grid.Page, "__EVENTTARGET=&__CALLBACKID=grid&__CALLBACKPARAM=" + HttpUtility.UrlEncode("NeedMoreRows\u00011\u00021"));
+
+			Assert.Matches("<Row level=\"2\">.*?Cy.*?<Row level=\"2_0\">.*?ink", answer.Replace("\n", ""));
 		}
 	}
 }

@@ -88,6 +88,12 @@ namespace WebGrid.Tests
 			Assert.Equal("1_2", groups[1].Rows[2].GetRowLevel());
 			Assert.Same(grid.Columns.FromKey("Region"), groups[0].Column);
 			Assert.Equal(groups, raised);
+
+			grid.Browser = BrowserLevel.Xml;
+			html = new StringWriter();
+			grid.RenderControl(new HtmlTextWriter(html));
+			Assert.Contains("<Group level=\"1\"", html.ToString());
+			Assert.Contains("<Row level=\"1_2\"", html.ToString());
 		}
 
 		[Fact]

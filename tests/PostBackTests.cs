@@ -243,7 +243,7 @@ namespace WebGrid.Tests
 				var validator = new RequiredFieldValidator { ID = "required", ControlToValidate = "grid" };
 				// The cell is edited twice; its last posted value is the one validated.
 				string earlier = value.Length > 0 ? "" : "y";
-				UltraWebGrid grid = Post("<Update Cell='0_1'>" + earlier + "</Update><Update Cell='1_0'></Update><Update Cell='0_1'>" + value + "</Update>", g =>
+				UltraWebGrid grid = Post("<Update Cell='0_1'>" + earlier + "</Update><Update Cell='1_0'></Update><Update Cell='0_1'>" + value + "</Update><Update Cell='2_1'>z</Update>", g =>
 				{
 					g.Parent.Controls.Add(validator);
 					TestGrid.Invoke(validator, "OnInit", EventArgs.Empty);

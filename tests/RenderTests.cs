@@ -118,6 +118,16 @@ namespace WebGrid.Tests
 			Assert.Contains("<td id='" + name + "_pager'", html);
 			Assert.Contains("igtbl_pageGrid('" + name + "',1);\">Prev</a>", html);
 			Assert.Contains("igtbl_pageGrid('" + name + "',3);\">Next</a>", html);
+
+			// In Xml a child row on the second page is counted within its parent alone.
+			grid = Grid(Family(2, "Kite"));
+			grid.DisplayLayout.Pager.AllowPaging = true;
+			grid.DisplayLayout.Pager.PageSize = 1;
+			grid.DisplayLayout.Pager.CurrentPageIndex = 2;
+			grid.DisplayLayout.EnableInternalRowsManagement = true;
+			grid.Browser = BrowserLevel.Xml;
+			grid.DataBind();
+			Assert.Contains("<Row level=\"0_0\"", Render(grid));
 		}
 
 		[Fact]
