@@ -58,7 +58,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		private const int defaultCentury = 1900;
 		internal const string noDataMessage = "No Data To Display";
 
-		private const int expectedViewStateLength = 27;							      // number of statebags 
+		private const int expectedViewStateLength = 30;							      // number of statebags 
 
 		#region Private Members
 		
@@ -3484,6 +3484,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 				RowExpAreaStyleDefault.Reset();
 			if(passin.HasRowStyleDefault)
 				RowStyleDefault.CopyFrom(passin.RowStyleDefault);
+			if(passin.HasRowExpAreaStyleDefault)
+				RowExpAreaStyleDefault.CopyFrom(passin.RowExpAreaStyleDefault);
 
 			if(this.HasSelectedGroupByRowStyleDefault)
 				SelectedGroupByRowStyleDefault.Reset();
@@ -3842,6 +3844,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 			if (stateAll[24] != null) ((IStateManager)this.Strings).LoadViewState(stateAll[24]);
 			if (stateAll[25] != null) ((IStateManager)this.FormulaErrorStyleDefault).LoadViewState(stateAll[25]);
 			if (stateAll[26] != null) ((IStateManager)this.AddNewRowDefault).LoadViewState(stateAll[26]);
+			if (stateAll[27] != null) ((IStateManager)FixedCellStyleDefault).LoadViewState(stateAll[27]);
+			if (stateAll[28] != null) ((IStateManager)FixedHeaderStyleDefault).LoadViewState(stateAll[28]);
+			if (stateAll[29] != null) ((IStateManager)FixedFooterStyleDefault).LoadViewState(stateAll[29]);
 
 			if(_viewState["serActiveCellString"] != null)
 				serActiveCellString = (string)_viewState["serActiveCellString"];
@@ -3898,6 +3903,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 			if (HasStrings) stateAll[24] = ((IStateManager)this.Strings).SaveViewState();
 			if (this.HasFormulaErrorStyleDefault ) stateAll[25] = ((IStateManager)FormulaErrorStyleDefault).SaveViewState();
 			if (HasAddNewRow) stateAll[26] = ((IStateManager)this.AddNewRowDefault).SaveViewState();
+			if (HasFixedCellStyleDefault) stateAll[27] = ((IStateManager)FixedCellStyleDefault).SaveViewState();
+			if (HasFixedHeaderStyleDefault) stateAll[28] = ((IStateManager)FixedHeaderStyleDefault).SaveViewState();
+			if (HasFixedFooterStyleDefault) stateAll[29] = ((IStateManager)FixedFooterStyleDefault).SaveViewState();
 
 			for ( int iCount = 0; iCount < stateAll.Length; iCount++ )
 			{
@@ -3941,6 +3949,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 			if (this.HasStrings) ((IStateManager)this.Strings).TrackViewState();
 			if (this.HasFormulaErrorStyleDefault) ((IStateManager)FormulaErrorStyleDefault).TrackViewState();
 			if (this.HasAddNewRow) ((IStateManager)this.AddNewRowDefault).TrackViewState();
+			if (this.HasFixedCellStyleDefault) ((IStateManager)FixedCellStyleDefault).TrackViewState();
+			if (this.HasFixedHeaderStyleDefault) ((IStateManager)FixedHeaderStyleDefault).TrackViewState();
+			if (this.HasFixedFooterStyleDefault) ((IStateManager)FixedFooterStyleDefault).TrackViewState();
 		}
 		#endregion IStateManager implementation
 

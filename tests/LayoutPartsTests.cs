@@ -37,6 +37,7 @@ namespace WebGrid.Tests
 			source.HeaderStyleDefault.Padding.Left = Unit.Pixel(3);
 			source.HeaderStyleDefault.BorderDetails.ColorTop = Color.Red;
 			source.FrameStyle.Font.Bold = true;
+			source.FixedHeaderStyleDefault.BackColor = Color.Teal;
 			source.Pager.AllowPaging = true;
 			source.Pager.PageSize = 25;
 			source.Pager.CurrentPageIndex = 3;
@@ -54,6 +55,7 @@ namespace WebGrid.Tests
 			Assert.Equal(Unit.Pixel(3), target.HeaderStyleDefault.Padding.Left);
 			Assert.Equal(Color.Red, target.HeaderStyleDefault.BorderDetails.ColorTop);
 			Assert.True(target.FrameStyle.Font.Bold);
+			Assert.Equal(Color.Teal, target.FixedHeaderStyleDefault.BackColor);
 			Assert.True(target.Pager.AllowPaging);
 			Assert.Equal(25, target.Pager.PageSize);
 			Assert.Equal(3, target.Pager.CurrentPageIndex);

@@ -89,6 +89,7 @@ namespace WebGrid.Tests
 			layout.SelectedCells.Add(grid.Rows[1].Cells[1]);
 			layout.SelectedRows.Add(grid.Rows[0]);
 			layout.RowStyleDefault.BackColor = System.Drawing.Color.Red;
+			layout.RowExpAreaStyleDefault.BackColor = System.Drawing.Color.Gray;
 
 			UltraGridLayout copy = layout.Clone();
 
@@ -98,6 +99,7 @@ namespace WebGrid.Tests
 			Assert.Same(copy.Rows[1].Cells[1], copy.SelectedCells[0]);
 			Assert.Same(copy.Rows[0], copy.SelectedRows[0]);
 			Assert.Equal(System.Drawing.Color.Red, copy.RowStyleDefault.BackColor);
+			Assert.Equal(System.Drawing.Color.Gray, copy.RowExpAreaStyleDefault.BackColor);
 
 			copy.Reset();
 			Assert.True(copy.RowStyleDefault.BackColor.IsEmpty);
