@@ -4,7 +4,6 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
-using System.Web;
 using System.Web.UI.WebControls;
 using Infragistics.WebUI.UltraWebGrid;
 using Xunit;
@@ -304,7 +303,7 @@ namespace WebGrid.Tests
 			grid.DataSource = set;
 			grid.DisplayLayout.RowsRange = 2;
 
-			string answer = TestGrid.Request(grid.Page, "__EVENTTARGET=&__CALLBACKID=grid&__CALLBACKPARAM=" + HttpUtility.UrlEncode("NeedMoreRows\u00011\u00021"));
+			string answer = CallbackTests.Callback(grid, "NeedMoreRows\u00011\u00021");
 
 			Assert.Matches("<Row level=\"2\">.*?Cy.*?<Row level=\"2_0\">.*?ink", answer.Replace("\n", ""));
 		}

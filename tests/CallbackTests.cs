@@ -40,7 +40,7 @@ namespace WebGrid.Tests
 		}
 
 		/// <summary>The page's callback path: RaiseCallbackEvent with the argument, then GetCallbackResult.</summary>
-		private static string Callback(UltraWebGrid grid, string argument)
+		internal static string Callback(UltraWebGrid grid, string argument)
 		{
 			return TestGrid.Request(grid.Page, "__EVENTTARGET=&__CALLBACKID=" + grid.UniqueID + "&__CALLBACKPARAM=" + HttpUtility.UrlEncode(argument));
 		}
