@@ -4292,7 +4292,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				{
 					// same band...
 					SortedColsCollection colCol = yBand.SortedColumns;
-					return colCol.IndexOf((IKeyedObject)xColumn).CompareTo(colCol.IndexOf((IKeyedObject)yColumn));
+					return colCol.IndexOf(xColumn).CompareTo(colCol.IndexOf(yColumn));
 				}
 				if( yBand.Index >= xBand.Index )
 					return -1;
