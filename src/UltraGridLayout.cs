@@ -4237,31 +4237,31 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 		internal void RegisterGroupByColumn(UltraGridColumn groupedColumn)
 		{
-			System.Collections.IDictionary _idx = GroupByColumnRegistry;
-			object _count = _idx[groupedColumn];
+			System.Collections.IDictionary registry = GroupByColumnRegistry;
+			object count = registry[groupedColumn];
 
-			if (_count == null)
+			if (count == null)
 			{
-				_idx[groupedColumn] = 1;
+				registry[groupedColumn] = 1;
 			}
 			else
 			{
-				_idx[groupedColumn] = 1 + (int)_count;
+				registry[groupedColumn] = 1 + (int)count;
 			}
 		}
 
 		internal void UnRegisterGroupByColumn(UltraGridColumn ungroupedColumn)
 		{
-			System.Collections.IDictionary _idx = GroupByColumnRegistry;
-			object _count = _idx[ungroupedColumn];
+			System.Collections.IDictionary registry = GroupByColumnRegistry;
+			object count = registry[ungroupedColumn];
 
-			if (_count != null)
+			if (count != null)
 			{
-				int _value = (int)_count - 1;
-				if (_value <= 0)
-					_idx.Remove(ungroupedColumn);
+				int newCount = (int)count - 1;
+				if (newCount <= 0)
+					registry.Remove(ungroupedColumn);
 				else
-					_idx[ungroupedColumn] = _value;
+					registry[ungroupedColumn] = newCount;
 			}
 		}
 
