@@ -3273,24 +3273,20 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// <param name="bWriteData">Parameter determines whenether data are to be written</param>
 		public string SaveLayout(bool bWriteStyles, bool bWriteBehaviors, bool bWriteColumns, bool bWriteData)
 		{
-			Stream ms = null;
-			StreamWriter sw = null;
-			StreamReader sr = null;
-			XmlTextWriter xmlWriter = null;
-			ms = new MemoryStream();
-			sw = new StreamWriter(ms);
-			xmlWriter = new XmlTextWriter(sw);
+			Stream ms = new MemoryStream();
+			StreamWriter sw = new StreamWriter(ms);
+			XmlTextWriter xmlWriter = new XmlTextWriter(sw);
 
 			SaveLayout(xmlWriter, bWriteStyles, bWriteBehaviors, bWriteColumns, bWriteData);
 
 			xmlWriter.Flush();
 
 			ms.Seek(0, SeekOrigin.Begin);
-			sr = new StreamReader(ms);
-			string ss = sr.ReadToEnd();
+			StreamReader sr = new StreamReader(ms);
+			string xml = sr.ReadToEnd();
 			xmlWriter.Close();
 			ms.Close();
-			return ss;
+			return xml;
 		}
 
 		/// <summary>
@@ -3810,11 +3806,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 		void System.Web.UI.IStateManager.LoadViewState(object savedState) 
 		{
-			object[] stateAll = null;
 			if(savedState == null) 
 				return;
 
-			stateAll = (object[])savedState;
+			object[] stateAll = (object[])savedState;
 			if(stateAll.Length != expectedViewStateLength)
 				throw new ArgumentException(SR.GetString("LE_InvalidViewstate"));
 			if (stateAll[0] != null) ((IStateManager)ViewState).LoadViewState(stateAll[0]);
