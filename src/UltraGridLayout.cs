@@ -2847,9 +2847,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 						this.BorderCollapseDefault = global::Infragistics.WebUI.UltraWebGrid.BorderCollapse.Separate;
 					}
 					
-					for(int iBandCount = 0;iBandCount < this.Bands.Count;iBandCount++ )
+					for(int i = 0;i < this.Bands.Count;i++ )
 					{
-						UltraGridBand b = this.Bands[iBandCount];
+						UltraGridBand b = this.Bands[i];
 						if(b.BorderCollapse == global::Infragistics.WebUI.UltraWebGrid.BorderCollapse.Collapse)
 							b.BorderCollapse = BorderCollapse.NotSet;
 					}
@@ -3902,9 +3902,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 			if (HasFixedHeaderStyleDefault) stateAll[28] = ((IStateManager)FixedHeaderStyleDefault).SaveViewState();
 			if (HasFixedFooterStyleDefault) stateAll[29] = ((IStateManager)FixedFooterStyleDefault).SaveViewState();
 
-			for ( int iCount = 0; iCount < stateAll.Length; iCount++ )
+			for ( int i = 0; i < stateAll.Length; i++ )
 			{
-				if ( stateAll[iCount] != null )
+				if ( stateAll[i] != null )
 				{
 					return stateAll;
 				}
