@@ -2304,7 +2304,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// </summary>
 		[LocalizedDescription("LD_UltraGridLayout_P_DefaultCentury")]
 		[Category("Behavior")]
-		[NotifyParentProperty(true),DefaultValue(1900)]
+		[NotifyParentProperty(true),DefaultValue(defaultCentury)]
 		public int DefaultCentury
 		{
 			get
