@@ -361,39 +361,39 @@ namespace Infragistics.WebUI.UltraWebGrid
             
             writer.Write( '>' );
 
-            ArrayList prompts = new ArrayList();
+            ArrayList groupByItems = new ArrayList();
             
             int j = 0;
             int jCount = layout.Bands.Count;
-            int columnCount2;
+            int groupByColumnCount;
             for ( ; j < jCount; j++ )
             {
-                columnCount2 = 0;
-                UltraGridColumn column2 = null;
+                groupByColumnCount = 0;
+                UltraGridColumn sortedColumn = null;
                 for ( int k = 0, kCount = layout.Bands[j].SortedColumns.Count; k < kCount; k++ )
                 {
-                    column2 = layout.Bands[j].SortedColumns[k];
-                    if ( column2.IsGroupByColumn )
+                    sortedColumn = layout.Bands[j].SortedColumns[k];
+                    if ( sortedColumn.IsGroupByColumn )
                     {
-                        prompts.Add( column2 );
-                        columnCount2++;
+                        groupByItems.Add( sortedColumn );
+                        groupByColumnCount++;
                     }
                 }
 
                 if ( layout.GroupByBox.ShowBandLabels == ShowBandLabels.All )
                 {
-                    prompts.Add( layout.Bands[j] );
+                    groupByItems.Add( layout.Bands[j] );
                 }
-                else if ( layout.GroupByBox.ShowBandLabels == ShowBandLabels.AllWithGroupByColumnsOnly && columnCount2 > 0 )
+                else if ( layout.GroupByBox.ShowBandLabels == ShowBandLabels.AllWithGroupByColumnsOnly && groupByColumnCount > 0 )
                 {
-                    prompts.Add( layout.Bands[j] );
+                    groupByItems.Add( layout.Bands[j] );
                 }
                 else if ( layout.GroupByBox.ShowBandLabels == ShowBandLabels.IntermediateBandsOnly ||
                     layout.GroupByBox.ShowBandLabels == ShowBandLabels.Default )
                 {
-                    if ( columnCount2 > 0 && j < jCount - 1 )
+                    if ( groupByColumnCount > 0 && j < jCount - 1 )
                     {
-                        prompts.Add( layout.Bands[j] );
+                        groupByItems.Add( layout.Bands[j] );
                     }
                 }
 
@@ -402,26 +402,26 @@ namespace Infragistics.WebUI.UltraWebGrid
             if ( layout.GroupByBox.ShowBandLabels == ShowBandLabels.IntermediateBandsOnly ||
                 layout.GroupByBox.ShowBandLabels == ShowBandLabels.Default )
             {
-                if ( prompts.Count > 0 )
+                if ( groupByItems.Count > 0 )
                 {
-                    if ( prompts[prompts.Count - 1] is UltraGridBand )
+                    if ( groupByItems[groupByItems.Count - 1] is UltraGridBand )
                     {
-                        prompts.RemoveAt( prompts.Count - 1 );
+                        groupByItems.RemoveAt( groupByItems.Count - 1 );
                     }
                 }
             }
 
-            for ( int i = 0, iCount = prompts.Count; i < iCount; i++ )
+            for ( int i = 0, iCount = groupByItems.Count; i < iCount; i++ )
             {
-                if ( prompts[i] is UltraGridColumn )
+                if ( groupByItems[i] is UltraGridColumn )
                 {
-                    UltraGridColumn column = (UltraGridColumn)prompts[i];
+                    UltraGridColumn column = (UltraGridColumn)groupByItems[i];
 
                     this.WriteGroupByItem( writer, layout, column.Band, column );
                 }
-                else if ( prompts[i] is UltraGridBand )
+                else if ( groupByItems[i] is UltraGridBand )
                 {
-                    UltraGridBand band = (UltraGridBand)prompts[i];
+                    UltraGridBand band = (UltraGridBand)groupByItems[i];
 
                     this.WriteGroupByItem( writer, layout, band );
 
