@@ -654,11 +654,11 @@ namespace Infragistics.WebUI.UltraWebGrid
                     BandsCollection list = this.lo.Bands;
 
                     int i = 0, iCount = list.Count;
-                    bool isResizable;
+                    bool allowsColumnMoving;
 
-                    for ( ; ( !useGroups ) && i < iCount; useGroups = isResizable, i++ )
+                    for ( ; ( !useGroups ) && i < iCount; useGroups = allowsColumnMoving, i++ )
                     {
-                        isResizable =
+                        allowsColumnMoving =
                             list[i].AllowColumnMovingResolved == AllowColumnMoving.OnServer ||
                             list[i].AllowColumnMovingResolved == AllowColumnMoving.OnClient;
                     }
