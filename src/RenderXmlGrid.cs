@@ -997,7 +997,7 @@ namespace Infragistics.WebUI.UltraWebGrid
             bool isRo = this.lo.ReadOnly == ReadOnly.LevelOne ||
                 this.lo.ReadOnly == ReadOnly.LevelTwo;
 
-            int index = columns.Band.Index;
+            int bandIndex = columns.Band.Index;
 
             this.siw( "<Columns" );
             this.w(" num='");
@@ -1007,7 +1007,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
             for ( int i = 0; i < count; i++ )
             {
-                this.WriteColumn( writer, columns[i] , isRo, index);
+                this.WriteColumn( writer, columns[i] , isRo, bandIndex);
             }
 
             this.siwl( "</Columns>" );
@@ -1018,17 +1018,17 @@ namespace Infragistics.WebUI.UltraWebGrid
         }
 
         protected virtual void WriteColumn( HtmlTextWriter writer, UltraGridColumn column ,
-            bool isRo, int cbIndex )
+            bool isRo, int bandIndex )
         {
             this.indent();
 
             this.siw( "<Column" );
 
-            int cIndex = column.Index;
+            int columnIndex = column.Index;
             bool isResizable = false;
 
             string columnId =
-                string.Format( "{0}c_{1}_{2}" , this.lo.Name, cbIndex, cIndex );
+                string.Format( "{0}c_{1}_{2}" , this.lo.Name, bandIndex, columnIndex );
 
             this.w( " " );
             this.w( this.litPrefix );
@@ -1171,14 +1171,14 @@ namespace Infragistics.WebUI.UltraWebGrid
                         {
                             if (column.Band.HasFixedCellStyle || column.Band.Layout.HasFixedCellStyleDefault)
                             {
-                                string[] stA = new string[3];
-                                stA[0] = this.GetStyleName(column.Band.FixedCellStyleMerged,
+                                string[] classParts = new string[3];
+                                classParts[0] = this.GetStyleName(column.Band.FixedCellStyleMerged,
                                     this.lo.Name + GridRendererBase.DASH + column.Band.Index.ToString() + GridRendererBase.DASH + fixedCellClassStr);
 
-                                stA[1] = theCssClass.Length > 0 ? " " : "";
-                                stA[2] = theCssClass;
+                                classParts[1] = theCssClass.Length > 0 ? " " : "";
+                                classParts[2] = theCssClass;
 
-                                theCssClass = this.concat(stA);
+                                theCssClass = this.concat(classParts);
                             }
                         }
 
@@ -1186,14 +1186,14 @@ namespace Infragistics.WebUI.UltraWebGrid
                             theCssClass.Length == 0 &&
                             this.lo.HasFixedCellStyleDefault)
                         {
-                            string[] stA = new string[3];
-                            stA[0] = this.GetStyleName(this.lo.FixedCellStyleMerged,
+                            string[] classParts = new string[3];
+                            classParts[0] = this.GetStyleName(this.lo.FixedCellStyleMerged,
                                 this.lo.Name + GridRendererBase.DASH + fixedCellClassStr);
 
-                            stA[1] = theCssClass.Length > 0 ? " " : "";
-                            stA[2] = theCssClass;
+                            classParts[1] = theCssClass.Length > 0 ? " " : "";
+                            classParts[2] = theCssClass;
 
-                            theCssClass = this.concat(stA);
+                            theCssClass = this.concat(classParts);
                         }
                     }
                 }
@@ -1230,12 +1230,12 @@ namespace Infragistics.WebUI.UltraWebGrid
             this.indent();
 
 	        this.siw( "<Header " );
-            int cIndex = column.Index;
-            int cbIndex = column.Band.Index;
+            int columnIndex = column.Index;
+            int bandIndex = column.Band.Index;
 
 			this.w( this.litPrefix );
 			this.w( "columnNo='" );
-			this.w( cIndex.ToString() );
+			this.w( columnIndex.ToString() );
 			this.w( "' " );
             this.w( this.litPrefix );
             this.w( "id='" );
@@ -1243,7 +1243,7 @@ namespace Infragistics.WebUI.UltraWebGrid
             this.w( "c_" );
             this.w( column.Band.Index.ToString() );
             this.w( "_" );
-            this.w( cIndex.ToString() );
+            this.w( columnIndex.ToString() );
             this.w( "' " );
 
             if (column.Header.Title != null && column.Header.Title.Length > 0)
@@ -1267,9 +1267,9 @@ namespace Infragistics.WebUI.UltraWebGrid
                 {
 					this.w( this.litPrefix );
                     this.w( "sortable='" );
-                    this.w( cbIndex.ToString() );
+                    this.w( bandIndex.ToString() );
                     this.w( "_" );
-                    this.w( cIndex.ToString() );
+                    this.w( columnIndex.ToString() );
                     this.w( "' " );
                 }
             }
