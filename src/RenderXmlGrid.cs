@@ -1567,8 +1567,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 
             this.indent();
 
-            string cText = column.FooterText;
-            if ( cText == null || cText.Trim().Length == 0 )
+            string footerText = column.FooterText;
+            if ( footerText == null || footerText.Trim().Length == 0 )
             {
                 this.siwl( "<Content xsi:nil='true' />" );
             }
@@ -1576,7 +1576,7 @@ namespace Infragistics.WebUI.UltraWebGrid
             {
                 this.siw( "<Content xsi:type='string'>" );
                 this.w ( "<![CDATA[");
-                this.w (cText);
+                this.w (footerText);
                 this.w( "]]>" );
                 this.swl( closeContent );
             }
@@ -1697,9 +1697,9 @@ namespace Infragistics.WebUI.UltraWebGrid
                 writer.WriteLine( "</BackColor>" );
             }
 
-            bool allS = false;
-            bool allD = false;
-            bool has_border = false;
+            bool hasSideColors = false;
+            bool hasSideWidths = false;
+            bool hasBorder = false;
             
             StringBuilder border = new StringBuilder( 256 );
 
@@ -1745,8 +1745,8 @@ namespace Infragistics.WebUI.UltraWebGrid
                         border.Append( '/' );
                         border.Append( names[i] );
                         border.Append( '>' );
-                        allS = true;
-                        has_border = true;
+                        hasSideColors = true;
+                        hasBorder = true;
                     }
 
                 }
@@ -1765,13 +1765,13 @@ namespace Infragistics.WebUI.UltraWebGrid
                         border.Append( '/' );
                         border.Append( names[i] );
                         border.Append( '>' );
-                        allD = true;
-                        has_border = true;
+                        hasSideWidths = true;
+                        hasBorder = true;
                     }
                 }
             }
 
-            if ( !allS )
+            if ( !hasSideColors )
             {
                 Color c = style.BorderColor;
 
@@ -1784,18 +1784,18 @@ namespace Infragistics.WebUI.UltraWebGrid
                     else
                         border.Insert( 12, "#" + this.tohex( style.BorderColor.ToArgb() ) + "</All></Color>" );
 
-                    has_border = true;
+                    hasBorder = true;
                 }
             }
 
-            if ( !allD )
+            if ( !hasSideWidths )
             {
                 if ( !style.BorderWidth.IsEmpty )
                 {
                     border.Append( "<Width><All>" );
                     border.Append( style.BorderWidth.ToString() );
                     border.Append( "</All></Width>" );
-                    has_border = true;
+                    hasBorder = true;
                 }
             }
 
@@ -1804,10 +1804,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 				border.Append( "<Style><All>" );
 				border.Append( this.borderStyleToString( style.BorderStyle ) );
 				border.Append( "</All></Style>" );
-				has_border = true;
+				hasBorder = true;
 			}
 			
-			if ( has_border )
+			if ( hasBorder )
             {
                 border.Insert( 0, "<Border>" );
                 border.Append( "</Border>" );
@@ -1837,19 +1837,19 @@ namespace Infragistics.WebUI.UltraWebGrid
                 writer.Write( "</CustomRules>" );
             }
 
-            bool sA = !style.Width.IsEmpty;
-            bool sB = !style.Height.IsEmpty;
+            bool hasWidth = !style.Width.IsEmpty;
+            bool hasHeight = !style.Height.IsEmpty;
 
-            if ( sA || sB )
+            if ( hasWidth || hasHeight )
             {
                 writer.Write( "<Dimensions>" );
-                if ( sB )
+                if ( hasHeight )
                 {
                     writer.Write( "<Height>" );
                     writer.Write( style.Height.ToString() );
                     writer.WriteLine( "</Height>" );
                 }
-                if ( sA )
+                if ( hasWidth )
                 {
                     writer.Write( "<Width>" );
                     writer.Write( style.Width.ToString() );
