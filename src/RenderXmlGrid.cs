@@ -2036,7 +2036,7 @@ namespace Infragistics.WebUI.UltraWebGrid
                     writer.Write( "' " );
                     this.w( this.litPrefix );
                     this.w( "style='" );
-                    writer.Write("color:#" + this.tohex(((System.Web.UI.WebControls.Style)pagerApp.PagerStyleMerged).ForeColor.ToArgb()));
+                    writer.Write("color:#" + this.tohex(pagerApp.PagerStyleMerged.ForeColor.ToArgb()));
 				}
         	string style = writeStyles(pagerApp.Style,"" );
             writer.Write( "' " );
@@ -2047,11 +2047,11 @@ namespace Infragistics.WebUI.UltraWebGrid
             if ( pagerApp.AllowCustomPaging && pagerApp.CustomLabels != null )
             {
                 writer.WriteLine( "<CustomLabels>" );
-                int theCount = 0;
-                foreach ( string theText in pagerApp.CustomLabels )
+                int labelIndex = 0;
+                foreach ( string label in pagerApp.CustomLabels )
                 {
-                    writer.Write( "<Label id='pgL" + (theCount++) + "'>" );
-                    writer.Write( theText );
+                    writer.Write( "<Label id='pgL" + (labelIndex++) + "'>" );
+                    writer.Write( label );
                     writer.WriteLine( "</Label>" );
                 }
                 writer.WriteLine( "</CustomLabels>" );
