@@ -2131,35 +2131,35 @@ namespace Infragistics.WebUI.UltraWebGrid
             bool toplevel = rows.Owner == null;
 
             int i = 0;
-            int st = 0;
+            int start = 0;
             int end = -1;
-            int ps = 10;
+            int pageSize = 10;
             
             if ( toplevel == true && this.lo.Pager.AllowPaging &&
                 this.lo.Pager.AllowCustomPaging == false )
             {
                 int pageIndex = this.lo.Pager.CurrentPageIndex;
-                ps = this.lo.Pager.PageSize;
+                pageSize = this.lo.Pager.PageSize;
 
-                st = ( pageIndex - 1 ) * ps;
+                start = ( pageIndex - 1 ) * pageSize;
 
                 if ( this.lo.Pager.AllowCustomPaging )
                 {
-                    st = 0;
+                    start = 0;
                 }
 
-                end = st + ps;
+                end = start + pageSize;
             }
 
-            int rLength = rows.Count;
-            for ( ; i < rLength; i++ )
+            int rowCount = rows.Count;
+            for ( ; i < rowCount; i++ )
             {
                 UltraGridRow row = rows[i];
-                if ((i >= st && i < end) || end == -1
+                if ((i >= start && i < end) || end == -1
                     || ((this.lo.EnableInternalRowsManagement == false || this.lo.Grid.IsXmlHttpRequest)
-                    && i < ps))
+                    && i < pageSize))
                 {
-                    this.WriteIndividualRow( writer, row, rLength - i);
+                    this.WriteIndividualRow( writer, row, rowCount - i);
                 }
             }
 
@@ -2240,16 +2240,16 @@ namespace Infragistics.WebUI.UltraWebGrid
 			this.w( this.litPrefix );
 			this.w( "level=\"" );
 			this.w( row.ParentRow == null ? "" : row.ParentRow.GetPageRowLevel( this.lo ).Substring (1) + "_" );
-			int ri = row.Index;
+			int rowIndex = row.Index;
 
             
 			if ( row.ParentRow == null && this.lo.Pager.AllowPaging && this.lo.Pager.CurrentPageIndex > 1 &&
 				this.lo.EnableInternalRowsManagement && !this.lo.Pager.AllowCustomPaging
 				)
-				ri = row.Index - (this.lo.Pager.CurrentPageIndex - 1) * this.lo.Pager.PageSize;
+				rowIndex = row.Index - (this.lo.Pager.CurrentPageIndex - 1) * this.lo.Pager.PageSize;
 
 			this.w( "" );
-			this.w( (ri + (row.Band.Index == 0 ? this.lo.Grid.indexToStart : 0)).ToString() );
+			this.w( (rowIndex + (row.Band.Index == 0 ? this.lo.Grid.indexToStart : 0)).ToString() );
             this.w( "\"" );
             
             if ( row.HasStyle )
@@ -2273,16 +2273,16 @@ namespace Infragistics.WebUI.UltraWebGrid
                 this.w( "DataKey=\"" );
                 if (row.DataKey is object[])
                 {
-                    string seperator = "\u0007";
+                    string separator = "\u0007";
 
-                    object[] array = (object[]) row.DataKey;
+                    object[] keyValues = (object[]) row.DataKey;
 
                     string str = "";
-                    for (int i = 0; i < array.Length; i++)
+                    for (int i = 0; i < keyValues.Length; i++)
                     {
-                        str += array[i] == null ? "" :  array[i].ToString();
-                        if (i < array.Length - 1)
-                            str += seperator;
+                        str += keyValues[i] == null ? "" :  keyValues[i].ToString();
+                        if (i < keyValues.Length - 1)
+                            str += separator;
                         
                     }
 
