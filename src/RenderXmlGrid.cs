@@ -2405,15 +2405,15 @@ namespace Infragistics.WebUI.UltraWebGrid
 			this.w( "");
 			this.w( (row.Index + (row.Band.Index == 0 ? this.lo.Grid.indexToStart : 0)).ToString() );
 
-            UltraGridColumn colgrp = row.Column;
+            UltraGridColumn groupColumn = row.Column;
             string groupId = 
-                string.Format( "{0}c_{1}_{2}" , this.lo.Name, colgrp.Band.Index, colgrp.Index );
+                string.Format( "{0}c_{1}_{2}" , this.lo.Name, groupColumn.Band.Index, groupColumn.Index );
 	
 			this.w( "\" ref=\"");
 			this.w( groupId );
 
             string groupByDropId =
-                string.Format("{0}cg_{1}_{2}", this.lo.Name, colgrp.Band.Index, colgrp.Index);
+                string.Format("{0}cg_{1}_{2}", this.lo.Name, groupColumn.Band.Index, groupColumn.Index);
             this.w("\" ");
             this.w(this.litPrefix);
             this.w("groupRow=\"");
@@ -2482,35 +2482,35 @@ namespace Infragistics.WebUI.UltraWebGrid
                 this.w( ((int)row.Sizing).ToString());
             }
 		
-            string bcValue = "";
+            string backColor = "";
 
             if (row.Band.HasGroupByRowStyle && 
-                ((System.Web.UI.WebControls.Style)row.Band.GroupByRowStyle).BackColor != System.Drawing.Color.Empty &&
-                ((System.Web.UI.WebControls.Style)row.Band.GroupByRowStyle).BackColor != System.Drawing.Color.Transparent )
+                row.Band.GroupByRowStyle.BackColor != System.Drawing.Color.Empty &&
+                row.Band.GroupByRowStyle.BackColor != System.Drawing.Color.Transparent )
             {
-                string[] stA = new string[2];
-                stA[0] = "#";
-                stA[1] = this.tohex( ((System.Web.UI.WebControls.Style)row.Band.GroupByRowStyle).BackColor.ToArgb() );
+                string[] colorParts = new string[2];
+                colorParts[0] = "#";
+                colorParts[1] = this.tohex( row.Band.GroupByRowStyle.BackColor.ToArgb() );
 
-                bcValue = this.concat(stA);
+                backColor = this.concat(colorParts);
             }
             else if ( row.Band.Layout.HasGroupByRowStyleDefault &&
-                ((System.Web.UI.WebControls.Style)row.Band.Layout.GroupByRowStyleDefault).BackColor != System.Drawing.Color.Empty &&
-                ((System.Web.UI.WebControls.Style)row.Band.Layout.GroupByRowStyleDefault).BackColor != System.Drawing.Color.Transparent )
+                row.Band.Layout.GroupByRowStyleDefault.BackColor != System.Drawing.Color.Empty &&
+                row.Band.Layout.GroupByRowStyleDefault.BackColor != System.Drawing.Color.Transparent )
             {
-                string[] stA = new string[2];
-                stA[0] = "#";
-                stA[1] = this.tohex( ((System.Web.UI.WebControls.Style)row.Band.Layout.GroupByRowStyleDefault).BackColor.ToArgb() );
+                string[] colorParts = new string[2];
+                colorParts[0] = "#";
+                colorParts[1] = this.tohex( row.Band.Layout.GroupByRowStyleDefault.BackColor.ToArgb() );
 
-                bcValue = this.concat(stA);
+                backColor = this.concat(colorParts);
             }
 
-            if ( bcValue.Length > 0 )
+            if ( backColor.Length > 0 )
             {
                 this.w( "\" " );
                 this.w( this.litPrefix );
                 this.w( "bgcolor=\"" );
-                this.w( bcValue );
+                this.w( backColor );
             }
 
             this.w( "\" " );
@@ -2545,8 +2545,8 @@ namespace Infragistics.WebUI.UltraWebGrid
                 this.siw( openValueTag );
 
                 this.w( "<![CDATA[" );
-                string vf = val.ToString().Replace("]]>", "&#x5D;]>");
-                this.w( vf );
+                string valueText = val.ToString().Replace("]]>", "&#x5D;]>");
+                this.w( valueText );
                 this.w( "]]>" );
                 this.swl( closeValueTag );
 
