@@ -2589,9 +2589,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 			else
 			{
 				int x = 0;
-				int f = cells.Count;
+				int cellCount = cells.Count;
 
-				for ( ; x < f; x++ )
+				for ( ; x < cellCount; x++ )
 				{
 					UltraGridColumn column = cells[x].Column;
 
@@ -2765,10 +2765,10 @@ namespace Infragistics.WebUI.UltraWebGrid
             string theText = string.Empty;
             if ( cell.Column.Type == ColumnType.CheckBox )
             {
-                bool boolCheck = false;
+                bool isChecked = false;
                 if ( cell.Value is bool )
                 {
-                    boolCheck = (bool)cell.Value;
+                    isChecked = (bool)cell.Value;
                 }
                 else
                 {
@@ -2781,14 +2781,14 @@ namespace Infragistics.WebUI.UltraWebGrid
                         || cell.Text.ToLower(CultureInfo.CurrentCulture).Equals("false")
                         || cell.Text.Equals("0"))
                     {
-                        boolCheck = false;
+                        isChecked = false;
                     }
                     else
                     {
-                        boolCheck = true;
+                        isChecked = true;
                     }
                 }
-                theText = this.RenderCellCheckbox (cell, boolCheck);
+                theText = this.RenderCellCheckbox (cell, isChecked);
             }
             else if ( cell.Column.Type == ColumnType.Button &&
                 cell.Column.CellButtonDisplay == CellButtonDisplay.Always)
@@ -2817,7 +2817,7 @@ namespace Infragistics.WebUI.UltraWebGrid
             UltraGridColumn column = cell.Column;
 
             string encText = null;
-            string cText = null;
+            string cellText = null;
 
             if ( cell.Value == null )
             {
@@ -2846,38 +2846,38 @@ namespace Infragistics.WebUI.UltraWebGrid
                         }
 						else
 						{
-                            cText = cell.Value != null && cell.Value is DateTime ?
+                            cellText = cell.Value != null && cell.Value is DateTime ?
                                 ((DateTime)cell.Value).ToString(UltraWebGrid.USCulture)
                                 : column.GetCulturedText(cell.Value, UltraWebGrid.USCulture);
 
-                            cText = System.Web.HttpUtility.HtmlEncode(cText);
+                            cellText = System.Web.HttpUtility.HtmlEncode(cellText);
 
-                            this.w(cText);
+                            this.w(cellText);
 
 						}
 					}
                     else
                     {
-                        cText = cell.Value != null && cell.Value is DateTime ?
+                        cellText = cell.Value != null && cell.Value is DateTime ?
                             ((DateTime)cell.Value).ToString(UltraWebGrid.USCulture)
                             : column.GetCulturedText(cell.Value, UltraWebGrid.USCulture);
 
-                        cText = System.Web.HttpUtility.HtmlEncode(cText);
+                        cellText = System.Web.HttpUtility.HtmlEncode(cellText);
 
-                        this.w(cText);
+                        this.w(cellText);
                     }
                 }
                 else
                 {									
-                    cText = cell.Value != null && cell.Value is DateTime ?
+                    cellText = cell.Value != null && cell.Value is DateTime ?
                         ((DateTime)cell.Value).ToString(UltraWebGrid.USCulture) :
 						column.GetCulturedText(cell.Value, UltraWebGrid.USCulture);
 
                     {
-                        cText = System.Web.HttpUtility.HtmlEncode(cText);
+                        cellText = System.Web.HttpUtility.HtmlEncode(cellText);
                     }
 
-                    this.w( cText );
+                    this.w( cellText );
 
                 }
                 this.swl( closeValueTag );
