@@ -246,7 +246,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			currencyBuilder.Append(culture.NumberFormat.CurrencySymbol);
 			currencyBuilder.Append(' ');
 
-			int index = 0, lastComma = 0;
+			int groupIndex = 0, lastComma = 0;
 			int[] groups = culture.NumberFormat.CurrencyGroupSizes;
 
 			System.Text.StringBuilder tempBuilder = new System.Text.StringBuilder(15);
@@ -259,8 +259,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 				// Get the number of digits we're looking for, in the appropriate group (if different)
 				// The size of the group should be 1-9
 				int group = 0;
-				if(index < groups.Length)
-					group = groups[index];
+				if(groupIndex < groups.Length)
+					group = groups[groupIndex];
 				else
 					group = groups[groups.Length - 1];
 			
@@ -269,7 +269,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				{
 					lastComma = i;
 					tempBuilder.Append(',');
-					index++;
+					groupIndex++;
 				}
 			
 				// The units digit is '0' so that it always shows, and the rest are optional '#'.
@@ -313,7 +313,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 			System.Text.StringBuilder numberBuilder = new System.Text.StringBuilder(15);
 
-			int index = 0, lastComma = 0;
+			int groupIndex = 0, lastComma = 0;
 			int[] groups = culture.NumberFormat.NumberGroupSizes;
 
 			System.Text.StringBuilder tempBuilder = new System.Text.StringBuilder(15);
@@ -323,8 +323,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 				// Get the number of digits we're looking for, in the appropriate group (if different)
 				// The size of the group should be 1-9
 				int group = 0;
-				if(index < groups.Length)
-					group = groups[index];
+				if(groupIndex < groups.Length)
+					group = groups[groupIndex];
 				else
 					group = groups[groups.Length - 1];
 			
@@ -333,7 +333,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				{
 					lastComma = i;
 					tempBuilder.Append(',');
-					index++;
+					groupIndex++;
 				}
 			
 				// Unlike the currency mask, every digit is optional, including the units digit.
