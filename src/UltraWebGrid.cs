@@ -396,7 +396,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 									{
 										// A column takes part only if one of its validator entries
 										// names the validator currently selected.
-										if ((string)this.Bands[i].Columns[j].Validators[iv].Value == ((System.Web.UI.WebControls.BaseValidator)this.Page.Validators[this.validatorNumber]).ID)
+										if (this.Bands[i].Columns[j].Validators[iv].Value == ((System.Web.UI.WebControls.BaseValidator)this.Page.Validators[this.validatorNumber]).ID)
 										{
 											ChangedCellPair changedCell = null;
 
@@ -853,7 +853,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 				// Stored in view state, so the level survives postbacks. Auto is returned when it
 				// was never set.
-				this.ViewState["Browser"] = (BrowserLevel)value;
+				this.ViewState["Browser"] = value;
 			}
 		}
 		#endregion // Browser
