@@ -880,8 +880,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 			if ( p == null || p.Controls == null || p.Controls.Count <= 0)
 				return;
 			
-			LiteralControl lit = null;
-
 			Control ctlAtStart = p.Controls [0];
 
 			// If we encounter a master page as the first control, then we'll
@@ -896,7 +894,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 					ctlAtStart = ctlAtStart.Controls[0];
 			}
 
-			lit = ctlAtStart as LiteralControl;
+			LiteralControl lit = ctlAtStart as LiteralControl;
 			
 			// just make sure to have a valid literal
 			if (lit == null )
@@ -928,14 +926,14 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 				// The search starts after the 12-character "-//W3C//DTD " marker, so only the DTD
 				// name part is examined.
-				int x = docType.IndexOf( "XHTML 1.0", w3CDtd + 12 );
-				if ( x > -1 )
+				int versionIndex = docType.IndexOf( "XHTML 1.0", w3CDtd + 12 );
+				if ( versionIndex > -1 )
 				{
-					// x + 9 skips past "XHTML 1.0", which is 9 characters, so the keyword is
+					// versionIndex + 9 skips past "XHTML 1.0", which is 9 characters, so the keyword is
 					// looked for only after the version.
-					if ( docType.IndexOf( "TRANSITIONAL", x + 9 ) != -1 )
+					if ( docType.IndexOf( "TRANSITIONAL", versionIndex + 9 ) != -1 )
 						this.documentType = RenderDtdType.Xhtml10Transitional;
-					else if ( docType.IndexOf( "STRICT", x + 9 ) != -1 )
+					else if ( docType.IndexOf( "STRICT", versionIndex + 9 ) != -1 )
 						this.documentType = RenderDtdType.Xhtml11Strict;
 					else
 						this.documentType = RenderDtdType.Other;
@@ -945,8 +943,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 					return;
 				}
 
-				x = docType.IndexOf( "XHTML 1.1//EN" );
-				if ( x > -1 )
+				versionIndex = docType.IndexOf( "XHTML 1.1//EN" );
+				if ( versionIndex > -1 )
 				{
 					this.documentType = RenderDtdType.Xhtml11Strict;
 					return;
@@ -955,14 +953,14 @@ namespace Infragistics.WebUI.UltraWebGrid
 				// This is checked after the XHTML forms, because "XHTML 1.0" also contains "HTML
 				// 1.0". Testing XHTML first stops an XHTML doctype from falling into the HTML 4.0
 				// branches.
-				x = docType.IndexOf( "HTML 4.0", w3CDtd + 12 );
-				if ( x > -1 )
+				versionIndex = docType.IndexOf( "HTML 4.0", w3CDtd + 12 );
+				if ( versionIndex > -1 )
 				{
-					if ( docType.IndexOf( "TRANSITIONAL", x + 9 ) != -1 )
+					if ( docType.IndexOf( "TRANSITIONAL", versionIndex + 9 ) != -1 )
 						this.documentType = RenderDtdType.Html40Transitional;
-					else if ( docType.IndexOf( "FRAMESET", x + 9 ) != -1 )
+					else if ( docType.IndexOf( "FRAMESET", versionIndex + 9 ) != -1 )
 						this.documentType = RenderDtdType.Html40Frameset;
-					else if ( docType.IndexOf( "//", x + 8 ) != -1 )
+					else if ( docType.IndexOf( "//", versionIndex + 8 ) != -1 )
 						this.documentType = RenderDtdType.Html40Strict;
 					else
 						this.documentType = RenderDtdType.Other;
@@ -1229,10 +1227,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		{
 			// Rows are serialized only when a layout exists and it holds at least one row.
 			// Checking lo first avoids creating a layout just to test this.
-			bool
-				shouldSerialize = this.lo != null && this.DisplayLayout.Rows.Count > 0;
-
-			return shouldSerialize;
+			return this.lo != null && this.DisplayLayout.Rows.Count > 0;
 		}
 		
 		[EditorBrowsable( EditorBrowsableState.Advanced )]
