@@ -20,7 +20,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 	{
 		private void RaiseCallbackEventHandler(string eventArgument)
 		{
-			string eventArg = eventArgument;
 			this.Browser = BrowserLevel.Xml;
 			this.DisplayLayout.LoadOnDemand = LoadOnDemand.Xml;
 			this.IsXmlHttpRequest = true;
@@ -28,8 +27,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		
 			#region (CommandName)Param1|Param2|Param3|Param4
 
-			string arg = eventArg;
-			string[] arguments = arg.Split('\u0001');
+			string[] arguments = eventArgument.Split('\u0001');
 
             UltraGridBand band = null;
             UltraGridColumn column = null;
@@ -37,7 +35,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			object[] dataKey = null;
 			object param = null;
 
-			bool fireRowsCollection_Change = this.OnInitializeDataSource() == false;
+			bool dataBindNeeded = this.OnInitializeDataSource() == false;
 			
 			bool bOnUpdateCalled = false;
 
@@ -55,11 +53,11 @@ namespace Infragistics.WebUI.UltraWebGrid
 						string[] args = arguments[1].Split('\u0002');
 						if (args[0].Length > 0)
 						{
-							string[] temp = args[0].Split('_');
-							rowToExpand = new int[temp.Length];
+							string[] rowLevels = args[0].Split('_');
+							rowToExpand = new int[rowLevels.Length];
 							for (int i = 0; i < rowToExpand.Length; i++)
 							{
-								rowToExpand[i] = int.Parse(temp[i]);
+								rowToExpand[i] = int.Parse(rowLevels[i]);
 								if (i == rowToExpand.Length - 1)
 									rowIndex = rowToExpand[i];
 							}
@@ -128,7 +126,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 						if (this.Bands.Count == 0 || Columns.Count == 0)
 						{
 							this.BindingOption = BindingOption.ColumnsOnly;
-							if (fireRowsCollection_Change == true)
+							if (dataBindNeeded == true)
 								this.DataBind();
 							this.BindingOption = BindingOption.RowsOnly;
 						}
@@ -150,7 +148,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 					}
 					else
 					{
-						if (fireRowsCollection_Change == true)
+						if (dataBindNeeded == true)
 							this.DataBind();
 					}
 					this.BindingOption = BindingOption.Default;
@@ -158,7 +156,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 				case "UpdateCell":
 					xmlRequestType = XmlHTTPRequestType.UpdateCell;
-					if (fireRowsCollection_Change == true)
+					if (dataBindNeeded == true)
 						this.DataBind();
 					
 					string[] recordData = arguments[1].Split('\u0002');
@@ -251,29 +249,29 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 				case "UpdateRow":
 					xmlRequestType = XmlHTTPRequestType.UpdateRow;
-					string[] str2 = arguments[1].Split('\u0004');
+					string[] updateRowData = arguments[1].Split('\u0004');
 					UltraGridRow currentRow = null;
-					UltraGridRow oldRow2 = null;
+					UltraGridRow oldRow = null;
 					UltraGridRow parentRow = null;
 					UltraGridRow newRow = null;
-					string[] fields1 = str2[0].Split('\u0002');
-					if (fireRowsCollection_Change == true)
+					string[] updateRowFields = updateRowData[0].Split('\u0002');
+					if (dataBindNeeded == true)
 					{
-						int rtstsave = this.rowToStart;
+						int savedRowToStart = this.rowToStart;
 						this.rowToStart = 0;
-						this.DisplayLayout.Pager.CurrentPageIndex = int.Parse(fields1[5]);
-						int tpsave = this.DisplayLayout.RowsRange;
-						this.DisplayLayout.RowsRange = int.Parse(fields1[4]);
+						this.DisplayLayout.Pager.CurrentPageIndex = int.Parse(updateRowFields[5]);
+						int savedRowsRange = this.DisplayLayout.RowsRange;
+						this.DisplayLayout.RowsRange = int.Parse(updateRowFields[4]);
 						this.DataBind();
-						this.rowToStart = rtstsave;
-						this.DisplayLayout.RowsRange = tpsave;
+						this.rowToStart = savedRowToStart;
+						this.DisplayLayout.RowsRange = savedRowsRange;
 					}
-					int val2 = int.Parse(fields1[0]);
-					band = this.Bands[int.Parse(fields1[1])];
-					dataKey = CreateDataKeyArray(band, fields1[3].Split('\u0007'));
-					if ((val2 & 1) == 0)
+					int rowFlags = int.Parse(updateRowFields[0]);
+					band = this.Bands[int.Parse(updateRowFields[1])];
+					dataKey = CreateDataKeyArray(band, updateRowFields[3].Split('\u0007'));
+					if ((rowFlags & 1) == 0)
 					{
-						parentRow = this.ResolveRowLevel(fields1[2]);
+						parentRow = this.ResolveRowLevel(updateRowFields[2]);
 						if (parentRow == null)
 						{ 
 							RowsCollection rows = new RowsCollection();
@@ -281,27 +279,27 @@ namespace Infragistics.WebUI.UltraWebGrid
 							parentRow = new UltraGridRow();
 							rows.Add(parentRow, false, false);
 							parentRow.setParentCollection(rows);
-							parentRow.DataKey = fields1[3];
-							dataKey = CreateDataKeyArray(band, fields1[3].Split('\u0007'));
+							parentRow.DataKey = updateRowFields[3];
+							dataKey = CreateDataKeyArray(band, updateRowFields[3].Split('\u0007'));
 						}
 						parentRow.DataChanged = DataChanged.Modified;
 					}
 					
-					for (int j = 1; j < str2.Length; j++)
+					for (int j = 1; j < updateRowData.Length; j++)
 					{
-						string[] param1 = str2[j].Split('\u0006');
-						string[] values = param1[1].Split('\u0002');
-						switch (param1[0])
+						string[] segment = updateRowData[j].Split('\u0006');
+						string[] values = segment[1].Split('\u0002');
+						switch (segment[0])
 						{
 							case "CellValues":
-								foreach (string item in param1[1].Split( '\u0003' ))
+								foreach (string item in segment[1].Split( '\u0003' ))
 								{
-									string[] values2 = item.Split('\u0005');
+									string[] cellFields = item.Split('\u0005');
 										
-									UltraGridCell setCell = parentRow.Cells.FromKey(values2[0]);
+									UltraGridCell setCell = parentRow.Cells.FromKey(cellFields[0]);
                                     if (setCell == null)
                                     {
-                                        int ix = int.Parse(values2[1]);
+                                        int ix = int.Parse(cellFields[1]);
                                         if (ix >= parentRow.Cells.Count && ix >= band.Columns.Count)
                                             continue;
                                         while (ix >= parentRow.Cells.Count)
@@ -316,8 +314,8 @@ namespace Infragistics.WebUI.UltraWebGrid
                                     {
                                         val = setCell.Value.ToString();
                                     }
-									if (setCell != null && val != values2[2])
-										SetCellValue(setCell, values2[2], USCulture);
+									if (setCell != null && val != cellFields[2])
+										SetCellValue(setCell, cellFields[2], USCulture);
 								}
 								break;
 
@@ -357,16 +355,16 @@ namespace Infragistics.WebUI.UltraWebGrid
 									column = band.Columns.FromKey(values[0]);
 								if (currentRow != null)
 									parentRow = currentRow;
-								else if (oldRow2 == null)
+								else if (oldRow == null)
 								{
-									oldRow2 = new UltraGridRow();
-									oldRow2.setParentCollection(parentRow.ParentCollection);
+									oldRow = new UltraGridRow();
+									oldRow.setParentCollection(parentRow.ParentCollection);
 									for (int k = 0; k < parentRow.Cells.Count; k++)
 									{
-										oldRow2.Cells.Add();
-										oldRow2.Cells[k].Value = parentRow.Cells[k].Value;
+										oldRow.Cells.Add();
+										oldRow.Cells[k].Value = parentRow.Cells[k].Value;
 									}
-									param = oldRow2;
+									param = oldRow;
 								}
 								SetCellValue(parentRow.Cells[column.Index], values[1], USCulture);
 								parentRow.Cells[column.Index].DataChanged = true;
@@ -381,7 +379,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 					}
 					else
 					{
-						if ((val2 & 1) != 0)
+						if ((rowFlags & 1) != 0)
 						{ 
 							if (this.OnAddRow(parentRow))
 								break;
@@ -389,27 +387,27 @@ namespace Infragistics.WebUI.UltraWebGrid
 						for (int k = 0; k < parentRow.Cells.Count; k++)
 						{
 							if (parentRow.Cells[k].DataChanged)
-								OnUpdateCell(parentRow.Cells[k], (oldRow2 == null ? null : oldRow2.Cells[k].Value));
+								OnUpdateCell(parentRow.Cells[k], (oldRow == null ? null : oldRow.Cells[k].Value));
 						}
 						if (OnUpdateRow(parentRow, param))
 							for (int k = 0; k < parentRow.Cells.Count; k++)
 							{
-								if (parentRow.Cells[k].DataChanged && oldRow2 != null)
+								if (parentRow.Cells[k].DataChanged && oldRow != null)
 								{
-                                    if ((parentRow.Cells[k].Value == null && oldRow2.Cells[k].Value != null)
-                                     || (parentRow.Cells[k].Value != null && oldRow2.Cells[k].Value == null)
-                                     || ((parentRow.Cells[k].Value != null && oldRow2.Cells[k].Value != null) && (!parentRow.Cells[k].Value.Equals(oldRow2.Cells[k].Value))) )
+                                    if ((parentRow.Cells[k].Value == null && oldRow.Cells[k].Value != null)
+                                     || (parentRow.Cells[k].Value != null && oldRow.Cells[k].Value == null)
+                                     || ((parentRow.Cells[k].Value != null && oldRow.Cells[k].Value != null) && (!parentRow.Cells[k].Value.Equals(oldRow.Cells[k].Value))) )
                                     {
-									    parentRow.Cells[k].Value = oldRow2.Cells[k].Value;
+									    parentRow.Cells[k].Value = oldRow.Cells[k].Value;
 								    }
                                 }
 							}
 						else
 						{
-							if ((val2 & 1) != 0)
+							if ((rowFlags & 1) != 0)
 								this.InsertDBRow(parentRow);
 							else
-								UpdateDBRow(parentRow, oldRow2);
+								UpdateDBRow(parentRow, oldRow);
 						}
 						bOnUpdateCalled = true;
 					}
@@ -419,10 +417,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 				case "AddNewRow":
 					xmlRequestType = XmlHTTPRequestType.AddNewRow;
-					string[] recordData2 = arguments[1].Split('\u0002');
-					band = this.Bands[int.Parse(recordData2[0])];
-					if (recordData2[1].Length > 0)
-						rowIndex = int.Parse(recordData2[1]);
+					string[] addRowData = arguments[1].Split('\u0002');
+					band = this.Bands[int.Parse(addRowData[0])];
+					if (addRowData[1].Length > 0)
+						rowIndex = int.Parse(addRowData[1]);
 					if (this.OnXmlHTTPRequest(xmlRequestType, band, column, rowIndex, dataKey, param))
 					{
 						this.Page.Controls.Clear();
@@ -432,13 +430,13 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 				case "DeleteRow":
 					xmlRequestType = XmlHTTPRequestType.DeleteRow;
-					string[] recordData3 = arguments[1].Split('\u0004');
-					string[] fields2 = recordData3[0].Split('\u0002');
-					if (fields2[1].Length > 0)
-						rowIndex = int.Parse(fields2[1]);
+					string[] deleteRowData = arguments[1].Split('\u0004');
+					string[] deleteRowFields = deleteRowData[0].Split('\u0002');
+					if (deleteRowFields[1].Length > 0)
+						rowIndex = int.Parse(deleteRowFields[1]);
 					string[] pagerFields;
-					if (recordData3.Length >= 3)
-						pagerFields = recordData3[2].Split('\u0003');
+					if (deleteRowData.Length >= 3)
+						pagerFields = deleteRowData[2].Split('\u0003');
 					else
 						pagerFields = null;
 					int pageIndex = -1;
@@ -457,21 +455,21 @@ namespace Infragistics.WebUI.UltraWebGrid
 						this.DisplayLayout.Pager.CurrentPageIndex = pageIndex;
 						this.rowToStart = (pageIndex - 1) * this.DisplayLayout.Pager.PageSize;
 					}
-					if (recordData3.Length >= 4)
-						this.SortOrder = recordData3[3];
-					if (fireRowsCollection_Change == true)
+					if (deleteRowData.Length >= 4)
+						this.SortOrder = deleteRowData[3];
+					if (dataBindNeeded == true)
 						this.DataBind();
-					band = this.Bands[int.Parse(fields2[0])];
-					if (fields2[2].Length > 0)
-						dataKey = CreateDataKeyArray(band, fields2[2].Split('\u0007'));
-					currentRow = ResolveRowLevel(fields2[3]);
+					band = this.Bands[int.Parse(deleteRowFields[0])];
+					if (deleteRowFields[2].Length > 0)
+						dataKey = CreateDataKeyArray(band, deleteRowFields[2].Split('\u0007'));
+					currentRow = ResolveRowLevel(deleteRowFields[3]);
 					if (currentRow == null)
 					{
-						for (int i = 1; i < recordData3.Length; i++)
+						for (int i = 1; i < deleteRowData.Length; i++)
 						{
-							if (recordData3[i] == null || recordData3[i] == "")
+							if (deleteRowData[i] == null || deleteRowData[i] == "")
 								break;
-							string[] values = recordData3[i].Split('\u0006');
+							string[] values = deleteRowData[i].Split('\u0006');
 							if (values.Length <= 1)
 								break;
 
@@ -565,7 +563,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 						this.Page.Controls.Clear();
 						return; 
 					}
-					if (fireRowsCollection_Change == true)
+					if (dataBindNeeded == true)
 						this.DataBind();
 					break;
 			}
