@@ -646,14 +646,14 @@ namespace Infragistics.WebUI.UltraWebGrid
 			{
 				
 				int keysCount = 1;
-				object[] keysAttr = null;
+				object[] keyValues = null;
 				if ( row.DataKey is object[] )
 				{
-					keysAttr = (object[])row.DataKey;
-					keysCount = keysAttr.Length;
+					keyValues = (object[])row.DataKey;
+					keysCount = keyValues.Length;
 				}
 				else
-					keysAttr = new object[] { row.DataKey };
+					keyValues = new object[] { row.DataKey };
 
 				string[] keys = row.Band.DataKeyField.Split( ',' );
 				if ( keys.Length == keysCount )
@@ -668,7 +668,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 					Hashtable keysTable = new Hashtable( keysCount );
 					for ( int i = 0; i < keysCount; ++ i )
-						keysTable[ keys[ i ] ] = keysAttr[ i ];
+						keysTable[ keys[ i ] ] = keyValues[ i ];
 
 					Hashtable values = new Hashtable( row.Cells.Count );
 					for ( int i = 0; i < row.Cells.Count; i++ )
@@ -745,21 +745,21 @@ namespace Infragistics.WebUI.UltraWebGrid
 			if ( source != null && source.CanDelete && row != null && row.DataKey != null )
 			{
 				int keysCount = 1;
-				object[] keysAttr = null;
+				object[] keyValues = null;
 				if ( row.DataKey is object[] )
 				{
-					keysAttr = ( object[] )row.DataKey;
-					keysCount = keysAttr.Length;
+					keyValues = ( object[] )row.DataKey;
+					keysCount = keyValues.Length;
 				}
 				else
-					keysAttr = new object[] { row.DataKey };
+					keyValues = new object[] { row.DataKey };
 
 				string[] keys = row.Band.DataKeyField.Split( ',' );
 				if ( keys.Length == keysCount )
 				{
 					Hashtable keysTable = new Hashtable( keysCount );
 					for ( int i = 0; i < keysCount; ++ i )
-						keysTable[ keys[ i ] ] = keysAttr[ i ];
+						keysTable[ keys[ i ] ] = keyValues[ i ];
 
 					source.Delete( keysTable, new Hashtable( row.Cells.Count ), new DataSourceViewOperationCallback( this.DataSourceViewOperationCallback ) );
 
