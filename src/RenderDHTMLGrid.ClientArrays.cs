@@ -295,21 +295,20 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 		internal static Control FindControlNearGrid (UltraWebGrid grid, string controlID)
 		{
-			Control phase = null;
-			phase = grid.Parent;
+			Control container = grid.Parent;
 
 			// Walk up from the grid's parent to the nearest UserControl, HtmlForm or Page, so the
 			// editor search stays within the grid's own container. If none is found, the result is
 			// null.
-			while (phase != null && (!(phase is System.Web.UI.UserControl) && !(phase is System.Web.UI.HtmlControls.HtmlForm) && !(phase is System.Web.UI.Page)))
+			while (container != null && (!(container is System.Web.UI.UserControl) && !(container is System.Web.UI.HtmlControls.HtmlForm) && !(container is System.Web.UI.Page)))
 			{
-				phase = phase.Parent;
+				container = container.Parent;
 			}
-			if (phase != null)
+			if (container != null)
 			{
 				// Passing false means user controls directly inside the container are not entered
 				// at this level.
-				return RenderDHTMLGrid.FindControlOnPage (phase.Controls, controlID, false);
+				return RenderDHTMLGrid.FindControlOnPage (container.Controls, controlID, false);
 			}
 			return null;
 		}
