@@ -55,7 +55,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				// already encoded as %2B, so it is not affected.
 				this.iw("[" + GridRendererBase.QUOTE + this.UrlEncode(column.Key == null ? string.Empty : column.Key).Replace("+", " ") + GridRendererBase.QUOTE + GridRendererBase.COMMA +
 						GridRendererBase.QUOTE + this.UrlEncode(column.HeaderText == null ? string.Empty : column.HeaderText).Replace("+", " ") + GridRendererBase.QUOTE + GridRendererBase.COMMA +
-						((int)column.DataTypeInt()).ToString() + GridRendererBase.COMMA +
+						column.DataTypeInt().ToString() + GridRendererBase.COMMA +
 						((int)column.CellMultiline).ToString() + GridRendererBase.COMMA + 
 						column.Hidden.ToString().ToLower(CultureInfo.CurrentCulture) + GridRendererBase.COMMA + 
 						((int)column.AllowGroupBy).ToString() + GridRendererBase.COMMA +
@@ -70,9 +70,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 						column.Selected.ToString().ToLower(CultureInfo.CurrentCulture) + GridRendererBase.COMMA +
 						((int)column.SortIndicator).ToString() + GridRendererBase.COMMA +
 						GridRendererBase.QUOTE + RenderDHTMLGrid.EscapeJsString(column.NullText) + GridRendererBase.QUOTE + GridRendererBase.COMMA +
-						GridRendererBase.QUOTE + (column.HasCellButtonStyle ? (((Style)column.CellButtonStyle).CssClass != null && ((Style)column.CellButtonStyle).CssClass.Length != 0 ? ((Style)column.CellButtonStyle).CssClass + " " : "") + this.g.Name + GridRendererBase.DASH + column.Band.Index.ToString() + GridRendererBase.DASH + column.Index.ToString() + GridRendererBase.DASH + this.cellButtonClassStr : "") + GridRendererBase.QUOTE + GridRendererBase.COMMA +
-						GridRendererBase.QUOTE + (column.HasSelectedCellStyle ? (((Style)column.SelectedCellStyleMerged).CssClass != null && ((Style)column.SelectedCellStyleMerged).CssClass.Length != 0 ? ((Style)column.SelectedCellStyleMerged).CssClass + " " : "") + this.g.Name + GridRendererBase.DASH + column.Band.Index.ToString() + GridRendererBase.DASH + column.Index.ToString() + GridRendererBase.DASH + this.selectedColumnItemClassStr : "") + GridRendererBase.QUOTE + GridRendererBase.COMMA +
-						GridRendererBase.QUOTE + (column.HasSelectedHeaderStyle ? (((Style)column.SelectedHeaderStyleMerged).CssClass != null && ((Style)column.SelectedHeaderStyleMerged).CssClass.Length != 0 ? ((Style)column.SelectedHeaderStyleMerged).CssClass + " " : "") + this.g.Name + GridRendererBase.DASH + column.Band.Index.ToString() + GridRendererBase.DASH + column.Index.ToString() + GridRendererBase.DASH + this.selectedColumnHeaderClassStr : "") + GridRendererBase.QUOTE + GridRendererBase.COMMA +
+						GridRendererBase.QUOTE + (column.HasCellButtonStyle ? (column.CellButtonStyle.CssClass != null && column.CellButtonStyle.CssClass.Length != 0 ? column.CellButtonStyle.CssClass + " " : "") + this.g.Name + GridRendererBase.DASH + column.Band.Index.ToString() + GridRendererBase.DASH + column.Index.ToString() + GridRendererBase.DASH + this.cellButtonClassStr : "") + GridRendererBase.QUOTE + GridRendererBase.COMMA +
+						GridRendererBase.QUOTE + (column.HasSelectedCellStyle ? (column.SelectedCellStyleMerged.CssClass != null && column.SelectedCellStyleMerged.CssClass.Length != 0 ? column.SelectedCellStyleMerged.CssClass + " " : "") + this.g.Name + GridRendererBase.DASH + column.Band.Index.ToString() + GridRendererBase.DASH + column.Index.ToString() + GridRendererBase.DASH + this.selectedColumnItemClassStr : "") + GridRendererBase.QUOTE + GridRendererBase.COMMA +
+						GridRendererBase.QUOTE + (column.HasSelectedHeaderStyle ? (column.SelectedHeaderStyleMerged.CssClass != null && column.SelectedHeaderStyleMerged.CssClass.Length != 0 ? column.SelectedHeaderStyleMerged.CssClass + " " : "") + this.g.Name + GridRendererBase.DASH + column.Band.Index.ToString() + GridRendererBase.DASH + column.Index.ToString() + GridRendererBase.DASH + this.selectedColumnHeaderClassStr : "") + GridRendererBase.QUOTE + GridRendererBase.COMMA +
 						((int)column.Type).ToString() + GridRendererBase.COMMA +
 						GridRendererBase.QUOTE + RenderDHTMLGrid.EscapeJsString(column.ValueList.Prompt) + GridRendererBase.QUOTE + GridRendererBase.COMMA +
 						"[");
@@ -183,7 +183,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 						GridRendererBase.QUOTE + this.GetStyleName(column.ValueList.Style, this.g.Name + GridRendererBase.DASH + this.valueListClassStr + GridRendererBase.DASH + band.Index.ToString() + GridRendererBase.DASH + i.ToString()) + GridRendererBase.QUOTE + GridRendererBase.COMMA +
 						GridRendererBase.QUOTE + (column.Type == ColumnType.Custom && column.EditorClientID != null && column.EditorClientID.Length>0  ? column.EditorClientID : webComboId) + GridRendererBase.QUOTE + GridRendererBase.COMMA +
 						GridRendererBase.QUOTE + columnDefaultValue + GridRendererBase.QUOTE + GridRendererBase.COMMA +
-						((int)templates).ToString().ToLower(CultureInfo.CurrentCulture) + GridRendererBase.COMMA +
+						templates.ToString().ToLower(CultureInfo.CurrentCulture) + GridRendererBase.COMMA +
 						"["
 						);
 
@@ -234,14 +234,14 @@ namespace Infragistics.WebUI.UltraWebGrid
 					styles.Append(this.writeStyles(column.CellStyle, ""));
 
 				this.w("]" + GridRendererBase.COMMA +
-						GridRendererBase.QUOTE + (column.HasCellStyle ? ((Style)column.CellStyle).CssClass : "") + GridRendererBase.QUOTE + GridRendererBase.COMMA +
+						GridRendererBase.QUOTE + (column.HasCellStyle ? column.CellStyle.CssClass : "") + GridRendererBase.QUOTE + GridRendererBase.COMMA +
 						GridRendererBase.QUOTE + styles.ToString() + GridRendererBase.QUOTE + GridRendererBase.COMMA +
 						GridRendererBase.QUOTE + column.WidthResolved.ToString() + GridRendererBase.QUOTE + GridRendererBase.COMMA +
 						column.AllowNull.ToString().ToLower() + GridRendererBase.COMMA +
 						(column.HasCellStyle && column.CellStyle.Wrap || column.Band.RowStyleMerged.Wrap).ToString().ToLower() + GridRendererBase.COMMA +
 						column.ServerOnly.ToString().ToLower() + GridRendererBase.COMMA +  
 						GridRendererBase.QUOTE + columnStyle + GridRendererBase.QUOTE + GridRendererBase.COMMA +
-						GridRendererBase.QUOTE + ((this.g.Browser != BrowserTarget.IE5 || !column.HasCellButtonStyle || ((Style)column.CellButtonStyle).Width.IsEmpty && ((Style)column.CellButtonStyle).Height.IsEmpty) ? (((Style)column.CellButtonStyle).Width.IsEmpty ? "width:100%;" : "") + (((Style)column.CellButtonStyle).Height.IsEmpty ? "height:100%;" : "") : "") + GridRendererBase.QUOTE + GridRendererBase.COMMA +
+						GridRendererBase.QUOTE + ((this.g.Browser != BrowserTarget.IE5 || !column.HasCellButtonStyle || column.CellButtonStyle.Width.IsEmpty && column.CellButtonStyle.Height.IsEmpty) ? (column.CellButtonStyle.Width.IsEmpty ? "width:100%;" : "") + (column.CellButtonStyle.Height.IsEmpty ? "height:100%;" : "") : "") + GridRendererBase.QUOTE + GridRendererBase.COMMA +
                         column.Header.Fixed.ToString().ToLower() + GridRendererBase.COMMA +
 						GridRendererBase.QUOTE + columnFooterStyle + GridRendererBase.QUOTE + GridRendererBase.COMMA +
 						((int)column.Header.FixedHeaderIndicator).ToString() + GridRendererBase.COMMA +
@@ -249,8 +249,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 						GridRendererBase.QUOTE + this.ResolveStyleString(column, 1) + GridRendererBase.QUOTE + GridRendererBase.COMMA +
 						GridRendererBase.QUOTE + this.ResolveColumnFooterStyleString(column, 1) + GridRendererBase.QUOTE + GridRendererBase.COMMA +
 						column.Header.StyleMerged.Wrap.ToString().ToLower() + GridRendererBase.COMMA +
-						GridRendererBase.QUOTE + this.UrlEncode(((Infragistics.WebUI.WebControls.SimpleImage)column.Header.Image).Url == null ? string.Empty : ((Infragistics.WebUI.WebControls.SimpleImage)column.Header.Image).Url).Replace("+", " ")  + GridRendererBase.QUOTE + GridRendererBase.COMMA +
-						GridRendererBase.QUOTE + this.UrlEncode(((Infragistics.WebUI.WebControls.SimpleImage)column.Header.Image).AlternateText == null ? string.Empty : ((Infragistics.WebUI.WebControls.SimpleImage)column.Header.Image).AlternateText).Replace("+", " ")  + GridRendererBase.QUOTE + GridRendererBase.COMMA +
+						GridRendererBase.QUOTE + this.UrlEncode(column.Header.Image.Url == null ? string.Empty : column.Header.Image.Url).Replace("+", " ")  + GridRendererBase.QUOTE + GridRendererBase.COMMA +
+						GridRendererBase.QUOTE + this.UrlEncode(column.Header.Image.AlternateText == null ? string.Empty : column.Header.Image.AlternateText).Replace("+", " ")  + GridRendererBase.QUOTE + GridRendererBase.COMMA +
 						GridRendererBase.QUOTE + column.Header.Image.Height.ToString()  + GridRendererBase.QUOTE + GridRendererBase.COMMA +
 						GridRendererBase.QUOTE + column.Header.Image.Width.ToString()  + GridRendererBase.QUOTE + GridRendererBase.COMMA +
 						column.MergeCells.ToString().ToLower() +
