@@ -123,15 +123,15 @@ namespace Infragistics.WebUI.UltraWebGrid
 					Control ctrl = RenderDHTMLGrid.FindControlNearGrid(g.Grid, column.EditorControlID);
 					if (ctrl!=null)
 					{
-						IProvidesEmbeddableEditor provides = ctrl as Infragistics.WebUI.Shared.IProvidesEmbeddableEditor;
+						IProvidesEmbeddableEditor editorProvider = ctrl as Infragistics.WebUI.Shared.IProvidesEmbeddableEditor;
 
-						if (provides != null)
+						if (editorProvider != null)
 						{
 							// The editor is attached only if it can edit the column's data type.
 							// Otherwise EditorClientID keeps its earlier value.
-							if (provides.CanEditType(Type.GetType(column.DataType)))
+							if (editorProvider.CanEditType(Type.GetType(column.DataType)))
 							{
-								column.EditorClientID = provides.EditorClientID;
+								column.EditorClientID = editorProvider.EditorClientID;
 								// An empty editor client ID falls back to the control's own
 								// ClientID.
 								if (column.EditorClientID == null || column.EditorClientID.Length == 0)
@@ -197,17 +197,17 @@ namespace Infragistics.WebUI.UltraWebGrid
 					{
 						if (this.g.Grid.Page.Validators[k] is System.Web.UI.WebControls.BaseValidator)
 						{
-							System.Web.UI.WebControls.BaseValidator val = (System.Web.UI.WebControls.BaseValidator)this.g.Grid.Page.Validators[k];
+							System.Web.UI.WebControls.BaseValidator validator = (System.Web.UI.WebControls.BaseValidator)this.g.Grid.Page.Validators[k];
 
-							if (column.Validators[j].Value == val.ID && this.g.Grid.NamingContainer.ID == val.NamingContainer.ID &&
-								val.Enabled && val.EnableClientScript)
+							if (column.Validators[j].Value == validator.ID && this.g.Grid.NamingContainer.ID == validator.NamingContainer.ID &&
+								validator.Enabled && validator.EnableClientScript)
 							{
 								if (hasValidators)
 									this.w(GridRendererBase.COMMA);
 
 								hasValidators = true;
 
-								this.w(GridRendererBase.QUOTE + val.ClientID + GridRendererBase.QUOTE);
+								this.w(GridRendererBase.QUOTE + validator.ClientID + GridRendererBase.QUOTE);
 							}
 						}
 					}
@@ -347,9 +347,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// <summary>
 		/// Writes one entry as ["name", param] followed by the given separator.
 		/// </summary>
-		private void wfCSE ( StringBuilder str, string name, int param, string comma  )
+		private void wfCSE ( StringBuilder str, string name, int flag, string separator  )
 		{
-			wf("[\"{0}\", {1}]{2}", name, param, comma );
+			wf("[\"{0}\", {1}]{2}", name, flag, separator );
 		}
 		
 		internal override void RenderClientSideEventsArray()
