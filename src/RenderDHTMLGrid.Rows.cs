@@ -18,7 +18,7 @@ namespace Infragistics.WebUI.UltraWebGrid
     {
         internal override void RenderRowData(UltraGridRow row)
         {
-			bool HeadersRendered = false;
+			bool headersRendered = false;
             bool renderFixedHeaders = lo.UseFixedHeaders;
 
             foreach (UltraGridColumn column in row.Band.Columns)
@@ -29,10 +29,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 
                     if (renderFixedHeaders)
                     {
-                        Unit ContentHeight = row.GetHeightResolvedDTD(true);
-                        siwl("<td" + " colspan='" + (column.Band.Columns.Count - column.Index).ToString() + "' style='vertical-align:top;" + "height:" + ContentHeight.ToString() + GridRendererBase.SEMICOLON + (lo.Grid.DocumentType == RenderDtdType.Xhtml10Transitional ? string.Empty : "width:100%;") + "'>");
+                        Unit contentHeight = row.GetHeightResolvedDTD(true);
+                        siwl("<td" + " colspan='" + (column.Band.Columns.Count - column.Index).ToString() + "' style='vertical-align:top;" + "height:" + contentHeight.ToString() + GridRendererBase.SEMICOLON + (lo.Grid.DocumentType == RenderDtdType.Xhtml10Transitional ? string.Empty : "width:100%;") + "'>");
 						indent();
-						siw("<div id='" + lo.Name + "_drs' style='overflow:hidden;" + (lo.Grid.IsDesign ? "height:" + ContentHeight.ToString() + GridRendererBase.SEMICOLON : "height:100%;") + (lo.Grid.DocumentType == RenderDtdType.Xhtml10Transitional ? string.Empty : "width:100%;") + "position:relative;" + "'>" );
+						siw("<div id='" + lo.Name + "_drs' style='overflow:hidden;" + (lo.Grid.IsDesign ? "height:" + contentHeight.ToString() + GridRendererBase.SEMICOLON : "height:100%;") + (lo.Grid.DocumentType == RenderDtdType.Xhtml10Transitional ? string.Empty : "width:100%;") + "position:relative;" + "'>" );
 						indent();
 						siwl("<table border='0' cellspacing='0' cellpadding='0' style='position:relative;table-layout:fixed;' height='100%'" + (lo.IsNetscapeUpLevelBrowser() ? " width='1'" : string.Empty) + ">");
 						indent();
@@ -77,14 +77,14 @@ namespace Infragistics.WebUI.UltraWebGrid
                             siwl("<tr id='" + lo.Name + "nfr" + row.GetRowLevel() + "'" + heightStyle + ">");
 						indent();
 
-                        HeadersRendered = true;
+                        headersRendered = true;
                         renderFixedHeaders = false;
                     }
                 }
                 #endregion
                 RenderCell(row, column);
             }
-            if (lo.UseFixedHeaders && HeadersRendered)
+            if (lo.UseFixedHeaders && headersRendered)
             {
                 outdent();
                 siwl("</tr>");
@@ -111,8 +111,8 @@ namespace Infragistics.WebUI.UltraWebGrid
         {
             RegisterRowClientObject(row);
             siw("<tr");
-            string RowLevel = row.GetRowLevel(true);
-            w(" id='" + lo.Name + "gr" + RowLevel + "'");           
+            string rowLevel = row.GetRowLevel(true);
+            w(" id='" + lo.Name + "gr" + rowLevel + "'");           
 			if  ( row.HeightResolved != Unit.Empty || row.Hidden || (lo.Grid.DocumentType == RenderDtdType.Xhtml10Transitional))
 			{
 				w( " style='" );
@@ -144,11 +144,11 @@ namespace Infragistics.WebUI.UltraWebGrid
                 w(" style=\"table-layout:fixed;position:relative;\"");
             else
                 w(" style=\"position:relative;\"");
-            w(" bandNo='" + currentBand.Index + "'><tr id='" + lo.Name + "sgr" + RowLevel + "'");
+            w(" bandNo='" + currentBand.Index + "'><tr id='" + lo.Name + "sgr" + rowLevel + "'");
             if (lo.SelectedRows.Contains(row))
                 w(" selected='true'");
             w(" groupRow='" + row.Column.Id + "'>");
-            w("<td id='" + lo.Name + groupByRowClassStr + RowLevel + "_0'" + " groupRow='" + row.Column.Id + "'");
+            w("<td id='" + lo.Name + groupByRowClassStr + rowLevel + "_0'" + " groupRow='" + row.Column.Id + "'");
             RenderGroupByRowStyleClass(row);
             string valstr = "";
             if (row.Value == null)
@@ -182,7 +182,7 @@ namespace Infragistics.WebUI.UltraWebGrid
                 }
                 if (imgname == null)
                     imgname = "";
-                siw( "<img src=\"" + imgname + "\" border='0' onclick=\"igtbl_toggleRow('" + lo.Name + "','" + lo.Name + "sgr" + RowLevel + "');\" onmousedown=\"return igtbl_cancelEvent(event);\" onmouseup=\"return igtbl_cancelEvent(event);\"" + (lo.Section508Compliant ? " alt='" + alttext + "'" : "") + " />&nbsp;");
+                siw( "<img src=\"" + imgname + "\" border='0' onclick=\"igtbl_toggleRow('" + lo.Name + "','" + lo.Name + "sgr" + rowLevel + "');\" onmousedown=\"return igtbl_cancelEvent(event);\" onmouseup=\"return igtbl_cancelEvent(event);\"" + (lo.Section508Compliant ? " alt='" + alttext + "'" : "") + " />&nbsp;");
             }
             RenderGroupByRowImage(row);
             swl(row.Column.ConvertToBrowserFriendly(row.Text));
@@ -214,8 +214,8 @@ namespace Infragistics.WebUI.UltraWebGrid
             w(" hiddenRow='true'" + ((row.HasChildRows && (row.Rows[0] is GroupByRow)) ? " groupRow='" + ((GroupByRow)row.Rows[0]).Column.Id + "'" : "") + ">");
             swl("");
             indent();
-            GroupByRow grow = row as GroupByRow;
-            if (grow == null)
+            GroupByRow groupByRow = row as GroupByRow;
+            if (groupByRow == null)
             {
                 int colspan = 0;
                 if (currentBand.IndentationTypeResolved != IndentationType.Flat)
@@ -268,26 +268,26 @@ namespace Infragistics.WebUI.UltraWebGrid
             siwl("</td>");
             outdent();
             siwl("</tr>");
-            if (grow == null)
+            if (groupByRow == null)
                 currentBand = lo.Bands[currentBand.Index - 1];
         }
 
         internal override void RenderColumnsHeaders(RowsCollection rows)
         {
-            StringBuilder normal = new StringBuilder(1048);
-            StringBuilder tmp = new StringBuilder(128);
+            StringBuilder headers = new StringBuilder(1048);
+            StringBuilder indentation = new StringBuilder(128);
 
             if (!lo.IsNetscape() && !lo.CompactRendering)
             {
                 for (int i = 0; i < level; i++)
-                    tmp.Append(GridRendererBase.inchar);
+                    indentation.Append(GridRendererBase.inchar);
             }
 
             this.currentRows = rows;
-            RenderColumnsHeaders(normal, rows.Band, tmp.ToString());
+            RenderColumnsHeaders(headers, rows.Band, indentation.ToString());
 
             this.currentRows = null;
-            w(normal.ToString());
+            w(headers.ToString());
         }
 
         private void ws(StringBuilder where, string what, string indent)
