@@ -101,10 +101,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 
         internal void RenderGroupByRowImage(GroupByRow row)
         {
-            if (row == null || row.Image == null || ((SimpleImage)row.Image).Url == null || ((SimpleImage)row.Image).Url.Length <= 0)
+            if (row == null || row.Image == null || row.Image.Url == null || row.Image.Url.Length <= 0)
                 return;
 
-            ((SimpleImage)row.Image).Render(o);
+            row.Image.Render(o);
         }
 
         internal override void RenderRowGroupBy(GroupByRow row, int width)

@@ -414,10 +414,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 				w(concat(" id='",lo.Name,"r",levStr,"'"));
 			}
 
-			if (row.Band.AllowSortingResolved == AllowSorting.OnClient && row.HasStyle && ((Style)row.Style).CssClass.Length > 0) 
+			if (row.Band.AllowSortingResolved == AllowSorting.OnClient && row.HasStyle && row.Style.CssClass.Length > 0) 
 			{
 				w(" rowClass='");
-				w(((Style)row.Style).CssClass);
+				w(row.Style.CssClass);
 				w("'");
 			}
 		
@@ -620,7 +620,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 						?concat(" id='",lo.Name,"anl",(row.ParentRow != null ? row.ParentRow.GetRowLevel(true) : string.Empty),"'")
 						:concat(" id='",lo.Name,"l",rowLevel,"'")));
 				RenderRowLabelStyleClass(row);
-				wf(" width='{0}'",((Style)row.Band.RowSelectorStyleMerged).Width.IsEmpty ? "22px" : ((Style)row.Band.RowSelectorStyleMerged).Width.ToString());
+				wf(" width='{0}'",row.Band.RowSelectorStyleMerged.Width.IsEmpty ? "22px" : row.Band.RowSelectorStyleMerged.Width.ToString());
 				if (row.HeightResolved != Unit.Empty) wf(" height='{0}'",row.HeightResolved.ToString());
 				w(">");
 
