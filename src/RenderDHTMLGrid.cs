@@ -29,8 +29,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 			GridItemStyle style = this.lo.HeaderStyleMerged;
 
-			string s;
-			s =  GetStyleName (style, concat(this.lo.Name, DASH, this.headerClassStr));
+			string s =  GetStyleName (style, concat(this.lo.Name, DASH, this.headerClassStr));
 
 			if (s.Length > 0)
 			{
@@ -249,8 +248,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			int tableWidth = 0;
 			if (rows.Count > 0 && rows[0] is GroupByRow)
 			{
-				Unit unit = this.lo.FrameStyle.Width;
-				if (unit.Type != UnitType.Percentage)
+				if (this.lo.FrameStyle.Width.Type != UnitType.Percentage)
 				{
 					if (this.lo.Bands.Count > 0 
 						&& rows.Band.IndentationTypeResolved != IndentationType.Flat) tableWidth += 22;
@@ -435,13 +433,12 @@ namespace Infragistics.WebUI.UltraWebGrid
 				if (row.DataKey is object[]) 
 				{
 					object[] dataKeys = (object[])row.DataKey;
-					string spliter = COMMA;
 					
 					StringBuilder dataKeyStr = new StringBuilder();
 
 					for (int ik = 0; ik < dataKeys.Length; ik += 1) 
 					{
-						if (ik > 0) dataKeyStr.Append(spliter);
+						if (ik > 0) dataKeyStr.Append(COMMA);
 						if (dataKeys[ik] != null) dataKeyStr.Append(dataKeys[ik].ToString());
 					}
 
@@ -675,8 +672,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 			GridItemStyle style = this.lo.RowExpAreaStyleMerged;
 
-			string s;
-			s =  GetStyleName (style, concat(this.lo.Name, DASH, this.expAreaClassStr));
+			string s =  GetStyleName (style, concat(this.lo.Name, DASH, this.expAreaClassStr));
 			if (s.Length > 0) 
 				res.Append(String.Format(" class=\"{0}\"", s));
 		}
@@ -697,8 +693,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 			GridItemStyle style = band.RowExpAreaStyleMerged;
 
-			string s;
-			s = GetStyleName (style, concat(this.lo.Name, DASH, band.Index.ToString(),DASH,this.expAreaClassStr));
+			string s = GetStyleName (style, concat(this.lo.Name, DASH, band.Index.ToString(),DASH,this.expAreaClassStr));
 			
 			if (s.Length > 0) 
 				res.Append(String.Format(" class=\"{0}\"", s));
