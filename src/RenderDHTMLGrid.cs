@@ -556,27 +556,27 @@ namespace Infragistics.WebUI.UltraWebGrid
 				if (row.HeightResolved != Unit.Empty) wf(" height='{0}'",row.HeightResolved.ToString());
 				w(">");
 
-				int curBand = currentBand.Index + 1;
-				int paBand = band.Index + 1;
+				int childBandIndex = currentBand.Index + 1;
+				int rowChildBandIndex = band.Index + 1;
 
 				bool hasChild = lo.LoadOnDemand != LoadOnDemand.None && row.ShowExpand;
-				bool rowsExists = (lo.Bands[curBand] != null);
-				bool rightRows = (rowsExists && row.Rows.Count > 0);
+				bool childBandExists = (lo.Bands[childBandIndex] != null);
+				bool childRowsExist = (childBandExists && row.Rows.Count > 0);
 				bool expandable = ((currentBand.Expandable == Expandable.Yes
 					|| currentBand.Expandable == Expandable.Default 
 					&& lo.ExpandableDefault == Expandable.Yes) 
-					&& rightRows && !lo.Bands[curBand].Hidden);
+					&& childRowsExist && !lo.Bands[childBandIndex].Hidden);
                 
-				bool hasAdd = ((lo.Bands[paBand] != null) 
-					&& lo.Bands[paBand].AllowAddResolved != AllowAddNew.No
-					&& lo.Bands[paBand].AddNewRow.VisibleResolved != AddNewRowVisible.No && !row.IsAddNewRow);
+				bool hasAdd = ((lo.Bands[rowChildBandIndex] != null) 
+					&& lo.Bands[rowChildBandIndex].AllowAddResolved != AllowAddNew.No
+					&& lo.Bands[rowChildBandIndex].AddNewRow.VisibleResolved != AddNewRowVisible.No && !row.IsAddNewRow);
 
-				if (hasChild || (rightRows && expandable != false || hasAdd)) 
+				if (hasChild || (childRowsExist && expandable != false || hasAdd)) 
 				{
-					string button = "";
+					string buttonImage = "";
 					string expandImage = "";
 					string collapseImage = "";
-					string toTipExp = SR.GetString("S508ExpandButton");
+					string expandAlt = SR.GetString("S508ExpandButton");
 					  
 					
 					if (currentBand.ExpandImage == null || currentBand.ExpandImage.Length == 0) expandImage = lo.ImageUrls.ExpandImageResolved;
@@ -585,12 +585,12 @@ namespace Infragistics.WebUI.UltraWebGrid
 					if (currentBand.CollapseImage == null || currentBand.CollapseImage.Length == 0) collapseImage = lo.ImageUrls.CollapseImageResolved;
 					else collapseImage = currentBand.CollapseImageResolved;
 
-					if (row.Expanded || lo.Grid.IsDesign) button = collapseImage;
-					else button = expandImage;
+					if (row.Expanded || lo.Grid.IsDesign) buttonImage = collapseImage;
+					else buttonImage = expandImage;
 
-					if (button == null) button = "";
+					if (buttonImage == null) buttonImage = "";
 
-					w(concat("<img src=\"",button, "\" border='0'", 
+					w(concat("<img src=\"",buttonImage, "\" border='0'", 
 						(this.lo.ReadOnly != ReadOnly.LevelZero 
 						&&  this.lo.ReadOnly != ReadOnly.PrintingFriendly) 
 						? concat(" onclick=\"", this.lo.ReadOnly == ReadOnly.None 
@@ -598,7 +598,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 						lo.Name,"','",
 						lo.Name,"r",rowLevel,"'",this.lo.ReadOnly == ReadOnly.None 
 						? "" : concat(",'",expandImage,"','",collapseImage,"'"),");\"") : "",
-						lo.Section508Compliant ? concat(" alt='",toTipExp,"'") : "", " />"));
+						lo.Section508Compliant ? concat(" alt='",expandAlt,"'") : "", " />"));
 				} 
 				else 
 				{
