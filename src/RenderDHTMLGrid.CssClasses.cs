@@ -368,11 +368,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 			}
 
 			this.wl();
-			bool isIE = this.lo.Grid.Client.IsIE; 
 			// For print media, overflow is forced visible so grid content is not clipped. IE
 			// versions other than IE7 also get the "-crc" container and a 1px top padding on its
 			// THEAD.
-			if( isIE )
+			if( this.lo.Grid.Client.IsIE )
 			{
 				// this is done in order to prevent spilling out of elements in the grid when printing it
 				siwl("@media print");
@@ -507,9 +506,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 			}
 
 			// Render regular (itemly) row style
-			string stylesHtml = ".{0}-{1}";
+			string selectorFormat = ".{0}-{1}";
 
-			this.swl( string.Format( stylesHtml, this.lo.Name, this.itemClassStr) );
+			this.swl( string.Format( selectorFormat, this.lo.Name, this.itemClassStr) );
 			this.swl( "{" );
 			this.w( this.writeStyles( this.lo.RowStyleMerged, this.UseCompactRendering() ? "" : this.newLine ) );
 			this.w( borderStyle );
@@ -559,9 +558,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 			}
 
 			// Render regular (itemly) row style
-			string stylesHtml = ".{0}-{1}";
+			string selectorFormat = ".{0}-{1}";
 
-			this.swl( string.Format( stylesHtml, this.lo.Name, this.altItemClassStr) );
+			this.swl( string.Format( selectorFormat, this.lo.Name, this.altItemClassStr) );
 			this.swl( "{" );
 			this.w( this.writeStyles( this.lo.RowAlternateStyleMerged, compact ? "" : this.newLine ) );
 			this.w( borderStyle.ToString() );
@@ -616,9 +615,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 				}
 			}
 
-			string stylesHtml = ".{0}-{1}";
+			string selectorFormat = ".{0}-{1}";
 
-			this.swl( String.Format(stylesHtml, this.lo.Name, this.selectedItemClassStr) );
+			this.swl( String.Format(selectorFormat, this.lo.Name, this.selectedItemClassStr) );
 			this.swl( "{" );
 			this.w( this.writeStyles( this.lo.SelectedRowStyleDefault, compact ? "" : this.newLine ) );
 			this.w( borderStyle );
@@ -635,9 +634,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 			if( this.lo.RowExpAreaStyleMerged.IsEmpty(true) || this.lo.Bands.Count < 2 || this.lo.ViewType == ViewType.Flat )
 				return;
 
-			string name = ".{0}-{1}";
+			string selectorFormat = ".{0}-{1}";
 
-			this.swl( string.Format( name, this.lo.Name, this.expAreaClassStr ) );
+			this.swl( string.Format( selectorFormat, this.lo.Name, this.expAreaClassStr ) );
 			this.swl( "{" );
 
 			this.w( this.writeStyles( this.lo.RowExpAreaStyleMerged, this.UseCompactRendering() ? "" : "\n" ) );
@@ -653,7 +652,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			if( band.RowExpAreaStyleMerged.IsEmpty(true) || this.lo.Bands.Count < 2 || this.lo.ViewType == ViewType.Flat )
 				return;
 
-			string name = ".{0}-{1}-{2}";
+			string selectorFormat = ".{0}-{1}-{2}";
 			
 			// A band class is written only when the band has its own expandable-area or header
 			// style. Otherwise the merged style would repeat the shared class.
@@ -662,7 +661,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 			// The name has the form "gridName-bandIndex-suffix", using the band's own Index rather
 			// than the loop counter.
-			this.swl( string.Format( name, this.lo.Name, band.Index.ToString(), this.expAreaClassStr ) );
+			this.swl( string.Format( selectorFormat, this.lo.Name, band.Index.ToString(), this.expAreaClassStr ) );
 			this.swl( "{" );
 
 			this.w( this.writeStyles( band.RowExpAreaStyleMerged, this.UseCompactRendering() ? "" : "\n" ) );
