@@ -207,7 +207,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// </summary>
 		internal string GetStyleName(GridItemStyle style, string name)
 		{
-			string cssClass = ((System.Web.UI.WebControls.Style)style).CssClass;
+			string cssClass = style.CssClass;
 			if (style.IsEmpty(true))
 				return cssClass;
 			return cssClass.Length > 0 ? this.concat(cssClass, " ", name) : name;

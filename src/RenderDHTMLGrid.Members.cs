@@ -38,7 +38,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// <summary>Writes the message in the grid's frame.</summary>
 		internal override void EmitNoDataMessage(string message)
 		{
-			this.wf("<div id='{0}_main'{1}{2}>{3}</div>", this.lo.Name, this.ClassAttribute(((Style)this.lo.FrameStyle).CssClass),
+			this.wf("<div id='{0}_main'{1}{2}>{3}</div>", this.lo.Name, this.ClassAttribute(this.lo.FrameStyle.CssClass),
 				this.StyleAttribute(this.writeStyles(this.lo.FrameStyle, "")), HttpUtility.HtmlEncode(message));
 			this.wl();
 		}
@@ -95,7 +95,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		internal override void RenderTableFrame()
 		{
 			this.siw(this.concat("<table id='", this.lo.Name, "_main' border='0' cellpadding='0' cellspacing='0'"));
-			this.w(this.ClassAttribute(((Style)this.lo.FrameStyle).CssClass));
+			this.w(this.ClassAttribute(this.lo.FrameStyle.CssClass));
 			this.swl(this.concat(this.StyleAttribute(this.writeStyles(this.lo.FrameStyle, "")), ">"));
 			this.indent();
 			if (ViewType.OutlookGroupBy == this.lo.ViewType && BoxLocation.Top == this.lo.GroupByBox.Location && !this.lo.GroupByBox.Hidden)
@@ -305,7 +305,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		{
 			if (kind != 0)
 				return own == null ? string.Empty : this.writeStyles(own, "");
-			string css = own == null ? string.Empty : ((Style)own).CssClass;
+			string css = own == null ? string.Empty : own.CssClass;
 			return css.Length == 0 ? generated : generated.Length == 0 ? css : this.concat(generated, " ", css);
 		}
 
@@ -366,9 +366,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 			}
 			string cls = this.ItemClass(row);
 			string style = string.Empty;
-			if (column.HasCellStyle) { cls = this.concat(cls, " ", ((Style)column.CellStyle).CssClass); style = this.writeStyles(column.CellStyle, ""); }
-			if (row.HasStyle) { cls = this.concat(cls, " ", ((Style)row.Style).CssClass); style += this.writeStyles(row.Style, ""); }
-			if (cell.HasStyle) { cls = this.concat(cls, " ", ((Style)cell.Style).CssClass); style += this.writeStyles(cell.Style, ""); }
+			if (column.HasCellStyle) { cls = this.concat(cls, " ", column.CellStyle.CssClass); style = this.writeStyles(column.CellStyle, ""); }
+			if (row.HasStyle) { cls = this.concat(cls, " ", row.Style.CssClass); style += this.writeStyles(row.Style, ""); }
+			if (cell.HasStyle) { cls = this.concat(cls, " ", cell.Style.CssClass); style += this.writeStyles(cell.Style, ""); }
 			this.siw(this.concat("<td id='", id, "'", this.ClassAttribute(cls.Trim()), this.StyleAttribute(column, style)));
 			if (cell.Value != null && !string.IsNullOrEmpty(column.Format))
 				this.w(this.concat(" unmaskedValue=\"", HttpUtility.HtmlEncode(cell.Value.ToString()), "\""));
@@ -409,7 +409,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		{
 			UltraGridColumn column = cell.Column;
 			string cls = column.HasCellButtonStyle
-				? this.concat(((Style)column.CellButtonStyle).CssClass, " ", this.lo.Name, DASH, column.Band.Index.ToString(), DASH, column.Index.ToString(), DASH, this.cellButtonClassStr).Trim()
+				? this.concat(column.CellButtonStyle.CssClass, " ", this.lo.Name, DASH, column.Band.Index.ToString(), DASH, column.Index.ToString(), DASH, this.cellButtonClassStr).Trim()
 				: string.Empty;
 			return this.concat("<input type='button' value=\"", HttpUtility.HtmlAttributeEncode(cell.Text), "\"", this.ClassAttribute(cls), " />");
 		}
@@ -457,7 +457,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 		private string RowSelectorWidth(UltraGridBand band)
 		{
-			Unit width = ((Style)band.RowSelectorStyleMerged).Width;
+			Unit width = band.RowSelectorStyleMerged.Width;
 			return width.IsEmpty ? "22px" : width.ToString();
 		}
 
@@ -529,7 +529,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				items.RemoveAt(items.Count - 1);
 
 			this.siwl("<tr><td>");
-			this.siw(this.concat("<div id='", this.lo.Name, "_groupBox' groupInfo='top'", this.ClassAttribute(((Style)box.StyleMerged).CssClass),
+			this.siw(this.concat("<div id='", this.lo.Name, "_groupBox' groupInfo='top'", this.ClassAttribute(box.StyleMerged.CssClass),
 				" style='overflow:auto;width:100%;", this.writeStyles(box.StyleMerged, ""), "'>"));
 			if (items.Count == 0)
 				this.w(box.Prompt);
