@@ -441,11 +441,11 @@ namespace Infragistics.WebUI.UltraWebGrid
 		// The row's item classes of the grid and of its band, and the alternate ones on alternate rows.
 		private string ItemClass(UltraGridRow row)
 		{
-			string band = row.Band.Index.ToString();
+			string bandIndex = row.Band.Index.ToString();
 			string cls = this.concat(this.GetStyleName(this.lo.RowStyleMerged, this.concat(this.lo.Name, DASH, this.itemClassStr)),
-				" ", this.lo.Name, DASH, band, DASH, this.itemClassStr);
+				" ", this.lo.Name, DASH, bandIndex, DASH, this.itemClassStr);
 			if (row.IsAlternate() && (this.lo.HasRowAlternateStyleDefault || row.Band.HasRowAlternateStyle))
-				cls = this.concat(cls, " ", this.lo.Name, DASH, this.altItemClassStr, " ", this.lo.Name, DASH, band, DASH, this.altItemClassStr);
+				cls = this.concat(cls, " ", this.lo.Name, DASH, this.altItemClassStr, " ", this.lo.Name, DASH, bandIndex, DASH, this.altItemClassStr);
 			return cls.Trim();
 		}
 
