@@ -286,7 +286,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		Yes,
 	}
 
-	// The client sends these codes back as numbers (UltraWebGrid.2.cs decodes them).
+	// The client sends these codes back as numbers (UltraWebGrid.ClientChanges.cs decodes them).
 	public enum SortIndicator
 	{
 		None = 0,
