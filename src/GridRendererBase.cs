@@ -29,7 +29,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 		#region Writer state
 
 		internal UltraGridLayout lo;							// layout being rendered
-		internal UltraGridLayout g;								// the same layout (the column arrays name it g)
 		internal HtmlTextWriter o;								// output
 		internal UltraGridBand currentBand;						// band of the table being rendered
 		internal RowsCollection currentRows;					// rows whose headers are being rendered
@@ -75,7 +74,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 		protected GridRendererBase(UltraGridLayout lo)
 		{
 			this.lo = lo;
-			this.g = lo;
 		}
 
 		#region Visit

@@ -19,10 +19,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 	{
 		internal override void RenderColumnArray( int bandNo )
 		{
-			this.iwl("igtbl_" + this.g.Name + "_Columns_" + bandNo.ToString() + " = [");
+			this.iwl("igtbl_" + this.lo.Name + "_Columns_" + bandNo.ToString() + " = [");
 			indent();
 
-			UltraGridBand band = g.Bands[bandNo];
+			UltraGridBand band = lo.Bands[bandNo];
 
         #region Border Collapse
 			if(band.GridLinesResolved != UltraGridLines.Both) 
@@ -70,9 +70,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 						column.Selected.ToString().ToLower(CultureInfo.CurrentCulture) + GridRendererBase.COMMA +
 						((int)column.SortIndicator).ToString() + GridRendererBase.COMMA +
 						GridRendererBase.QUOTE + RenderDHTMLGrid.EscapeJsString(column.NullText) + GridRendererBase.QUOTE + GridRendererBase.COMMA +
-						GridRendererBase.QUOTE + (column.HasCellButtonStyle ? (column.CellButtonStyle.CssClass != null && column.CellButtonStyle.CssClass.Length != 0 ? column.CellButtonStyle.CssClass + " " : "") + this.g.Name + GridRendererBase.DASH + column.Band.Index.ToString() + GridRendererBase.DASH + column.Index.ToString() + GridRendererBase.DASH + this.cellButtonClassStr : "") + GridRendererBase.QUOTE + GridRendererBase.COMMA +
-						GridRendererBase.QUOTE + (column.HasSelectedCellStyle ? (column.SelectedCellStyleMerged.CssClass != null && column.SelectedCellStyleMerged.CssClass.Length != 0 ? column.SelectedCellStyleMerged.CssClass + " " : "") + this.g.Name + GridRendererBase.DASH + column.Band.Index.ToString() + GridRendererBase.DASH + column.Index.ToString() + GridRendererBase.DASH + this.selectedColumnItemClassStr : "") + GridRendererBase.QUOTE + GridRendererBase.COMMA +
-						GridRendererBase.QUOTE + (column.HasSelectedHeaderStyle ? (column.SelectedHeaderStyleMerged.CssClass != null && column.SelectedHeaderStyleMerged.CssClass.Length != 0 ? column.SelectedHeaderStyleMerged.CssClass + " " : "") + this.g.Name + GridRendererBase.DASH + column.Band.Index.ToString() + GridRendererBase.DASH + column.Index.ToString() + GridRendererBase.DASH + this.selectedColumnHeaderClassStr : "") + GridRendererBase.QUOTE + GridRendererBase.COMMA +
+						GridRendererBase.QUOTE + (column.HasCellButtonStyle ? (column.CellButtonStyle.CssClass != null && column.CellButtonStyle.CssClass.Length != 0 ? column.CellButtonStyle.CssClass + " " : "") + this.lo.Name + GridRendererBase.DASH + column.Band.Index.ToString() + GridRendererBase.DASH + column.Index.ToString() + GridRendererBase.DASH + this.cellButtonClassStr : "") + GridRendererBase.QUOTE + GridRendererBase.COMMA +
+						GridRendererBase.QUOTE + (column.HasSelectedCellStyle ? (column.SelectedCellStyleMerged.CssClass != null && column.SelectedCellStyleMerged.CssClass.Length != 0 ? column.SelectedCellStyleMerged.CssClass + " " : "") + this.lo.Name + GridRendererBase.DASH + column.Band.Index.ToString() + GridRendererBase.DASH + column.Index.ToString() + GridRendererBase.DASH + this.selectedColumnItemClassStr : "") + GridRendererBase.QUOTE + GridRendererBase.COMMA +
+						GridRendererBase.QUOTE + (column.HasSelectedHeaderStyle ? (column.SelectedHeaderStyleMerged.CssClass != null && column.SelectedHeaderStyleMerged.CssClass.Length != 0 ? column.SelectedHeaderStyleMerged.CssClass + " " : "") + this.lo.Name + GridRendererBase.DASH + column.Band.Index.ToString() + GridRendererBase.DASH + column.Index.ToString() + GridRendererBase.DASH + this.selectedColumnHeaderClassStr : "") + GridRendererBase.QUOTE + GridRendererBase.COMMA +
 						((int)column.Type).ToString() + GridRendererBase.COMMA +
 						GridRendererBase.QUOTE + RenderDHTMLGrid.EscapeJsString(column.ValueList.Prompt) + GridRendererBase.QUOTE + GridRendererBase.COMMA +
 						"[");
@@ -120,7 +120,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				// does not provide an embeddable editor throws.
 				if (column.EditorControlID!= null && column.EditorControlID.Length>0)
 				{
-					Control ctrl = RenderDHTMLGrid.FindControlNearGrid(g.Grid, column.EditorControlID);
+					Control ctrl = RenderDHTMLGrid.FindControlNearGrid(lo.Grid, column.EditorControlID);
 					if (ctrl!=null)
 					{
 						IProvidesEmbeddableEditor editorProvider = ctrl as Infragistics.WebUI.Shared.IProvidesEmbeddableEditor;
@@ -180,7 +180,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				// The editor slot holds the custom editor's client ID only for Custom columns that
 				// have one; every other column gets the combo ID, which may be empty.
 				this.w("]" + GridRendererBase.COMMA +
-						GridRendererBase.QUOTE + this.GetStyleName(column.ValueList.Style, this.g.Name + GridRendererBase.DASH + this.valueListClassStr + GridRendererBase.DASH + band.Index.ToString() + GridRendererBase.DASH + i.ToString()) + GridRendererBase.QUOTE + GridRendererBase.COMMA +
+						GridRendererBase.QUOTE + this.GetStyleName(column.ValueList.Style, this.lo.Name + GridRendererBase.DASH + this.valueListClassStr + GridRendererBase.DASH + band.Index.ToString() + GridRendererBase.DASH + i.ToString()) + GridRendererBase.QUOTE + GridRendererBase.COMMA +
 						GridRendererBase.QUOTE + (column.Type == ColumnType.Custom && column.EditorClientID != null && column.EditorClientID.Length>0  ? column.EditorClientID : webComboId) + GridRendererBase.QUOTE + GridRendererBase.COMMA +
 						GridRendererBase.QUOTE + columnDefaultValue + GridRendererBase.QUOTE + GridRendererBase.COMMA +
 						templates.ToString().ToLower(CultureInfo.CurrentCulture) + GridRendererBase.COMMA +
@@ -193,13 +193,13 @@ namespace Infragistics.WebUI.UltraWebGrid
 				// script enabled. Matches are written comma separated.
 				for(int j = 0; j < column.Validators.Count; j++)
 				{
-					for (int k = 0; k < this.g.Grid.Page.Validators.Count; k++)
+					for (int k = 0; k < this.lo.Grid.Page.Validators.Count; k++)
 					{
-						if (this.g.Grid.Page.Validators[k] is System.Web.UI.WebControls.BaseValidator)
+						if (this.lo.Grid.Page.Validators[k] is System.Web.UI.WebControls.BaseValidator)
 						{
-							System.Web.UI.WebControls.BaseValidator validator = (System.Web.UI.WebControls.BaseValidator)this.g.Grid.Page.Validators[k];
+							System.Web.UI.WebControls.BaseValidator validator = (System.Web.UI.WebControls.BaseValidator)this.lo.Grid.Page.Validators[k];
 
-							if (column.Validators[j].Value == validator.ID && this.g.Grid.NamingContainer.ID == validator.NamingContainer.ID &&
+							if (column.Validators[j].Value == validator.ID && this.lo.Grid.NamingContainer.ID == validator.NamingContainer.ID &&
 								validator.Enabled && validator.EnableClientScript)
 							{
 								if (hasValidators)
@@ -217,12 +217,12 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 				// Order matters: grid fixed style, then band fixed style, then the column cell
 				// style. Later declarations in the string override earlier ones.
-				if (this.g.UseFixedHeaders && column.Header.Fixed)
+				if (this.lo.UseFixedHeaders && column.Header.Fixed)
 				{
 					// Render grid and band level cell fixed styles into its own 
 					// appendable string
-					if (this.g.HasFixedCellStyleDefault)
-						styles.Append(this.writeStyles(this.g.FixedCellStyleDefault, ""));
+					if (this.lo.HasFixedCellStyleDefault)
+						styles.Append(this.writeStyles(this.lo.FixedCellStyleDefault, ""));
 				
 					if (column.Band.HasFixedCellStyle)
 						styles.Append(this.writeStyles(column.Band.FixedCellStyle, ""));
@@ -241,7 +241,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 						(column.HasCellStyle && column.CellStyle.Wrap || column.Band.RowStyleMerged.Wrap).ToString().ToLower() + GridRendererBase.COMMA +
 						column.ServerOnly.ToString().ToLower() + GridRendererBase.COMMA +  
 						GridRendererBase.QUOTE + columnStyle + GridRendererBase.QUOTE + GridRendererBase.COMMA +
-						GridRendererBase.QUOTE + ((this.g.Browser != BrowserTarget.IE5 || !column.HasCellButtonStyle || column.CellButtonStyle.Width.IsEmpty && column.CellButtonStyle.Height.IsEmpty) ? (column.CellButtonStyle.Width.IsEmpty ? "width:100%;" : "") + (column.CellButtonStyle.Height.IsEmpty ? "height:100%;" : "") : "") + GridRendererBase.QUOTE + GridRendererBase.COMMA +
+						GridRendererBase.QUOTE + ((this.lo.Browser != BrowserTarget.IE5 || !column.HasCellButtonStyle || column.CellButtonStyle.Width.IsEmpty && column.CellButtonStyle.Height.IsEmpty) ? (column.CellButtonStyle.Width.IsEmpty ? "width:100%;" : "") + (column.CellButtonStyle.Height.IsEmpty ? "height:100%;" : "") : "") + GridRendererBase.QUOTE + GridRendererBase.COMMA +
                         column.Header.Fixed.ToString().ToLower() + GridRendererBase.COMMA +
 						GridRendererBase.QUOTE + columnFooterStyle + GridRendererBase.QUOTE + GridRendererBase.COMMA +
 						((int)column.Header.FixedHeaderIndicator).ToString() + GridRendererBase.COMMA +
@@ -354,14 +354,14 @@ namespace Infragistics.WebUI.UltraWebGrid
 		
 		internal override void RenderClientSideEventsArray()
 		{
-			UltraWebGrid grid = this.g.Grid;
-			ClientSideEvents evts = this.g.ClientSideEvents;
+			UltraWebGrid grid = this.lo.Grid;
+			ClientSideEvents evts = this.lo.ClientSideEvents;
 			StringBuilder str = null;
 
 			// Each entry pairs a client handler name with a flag. A nonzero flag marks that the
 			// event also posts back to the server. Entries are read by position, so the order must
 			// stay fixed, and only the last entry has no trailing comma.
-			this.iwl("igtbl_" + this.g.Name + "_Events = [");
+			this.iwl("igtbl_" + this.lo.Name + "_Events = [");
 
 			indent();
 			
@@ -400,7 +400,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			wfCSE( str, evts.BeforeRowTemplateOpenHandler, 0, COMMA );
 			// DO Not Mark the Event as being toggled if the Event has been wired
 			// via the designer
-			wfCSE( str, evts.BeforeRowExpandedHandler, (this.g.LoadOnDemand == LoadOnDemandType.None ? 0 : 1), COMMA );
+			wfCSE( str, evts.BeforeRowExpandedHandler, (this.lo.LoadOnDemand == LoadOnDemand.None ? 0 : 1), COMMA );
 			wfCSE( str, evts.BeforeRowInsertHandler, 0, COMMA );
 			wfCSE( str, evts.BeforeRowSizeChangeHandler, 0, COMMA );
 			wfCSE( str, evts.BeforeSelectChangeHandler, 0, COMMA );

@@ -1,5 +1,6 @@
 namespace Infragistics.WebUI.UltraWebGrid
 {
+    using System;
     using System.Text;
     using System.IO;
     using System.Collections;
@@ -293,7 +294,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
             if ( !layout.GroupByBox.Hidden )
             {
-                if ( layout.GroupByBox.Location == GroupByBoxLocation.Top )
+                if ( layout.GroupByBox.Location == BoxLocation.Top )
                 {
                     writer.Write( "where='top' " );
                 }
@@ -2377,7 +2378,7 @@ namespace Infragistics.WebUI.UltraWebGrid
             {
                 this.w(" ");
                 this.w(this.litPrefix);
-                this.w("" + this.lo.Grid.dtdRowVertAlign + "=\"");
+                this.w("" + this.lo.Grid.dtdRowHeightAttribute + "=\"");
                 this.w( row.GetHeightResolvedDTD(true).ToString() );
                 this.w("\"");
             }

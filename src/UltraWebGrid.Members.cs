@@ -56,7 +56,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		}
 
 		/// <summary>The row attribute that carries a row's height in XHTML documents.</summary>
-		internal string dtdRowVertAlign = "height";
+		internal string dtdRowHeightAttribute = "height";
 
 		/// <summary>True while the grid answers an XmlHttp (callback) request.</summary>
 		internal bool IsXmlHttpRequest
