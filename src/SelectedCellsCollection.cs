@@ -26,14 +26,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 			return List.Contains(cell);
 		}
 
-		/// <summary>
-		/// Index of the cell in its row, to find the matching cell of a copied row
-		/// </summary>
-		internal int index(UltraGridCell cell)
-		{
-			return cell.index;
-		}
-
 		internal override string KeyOf(object item)
 		{
 			UltraGridCell cell = (UltraGridCell)item;
